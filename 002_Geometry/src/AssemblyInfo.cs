@@ -1,0 +1,4 @@
+using System.Reflection;
+
+[assembly: AssemblyTitle("PMCalc")]
+[assembly: AssemblyVersion("2012.0.0.0")]
