@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using UtilidadesArchiCAD.Properties;
 
 namespace Holders
 {
@@ -68,7 +67,7 @@ namespace Holders
             //
             btnCerrarReporte.FlatAppearance.BorderColor = System.Drawing.SystemColors.Control;
             btnCerrarReporte.FlatStyle = (System.Windows.Forms.FlatStyle)CodeTable.GetInt(2224);
-            btnCerrarReporte.Image = Resources.Imprimir;
+            btnCerrarReporte.Image = ToolbarImages.print_graphics;
             btnCerrarReporte.ImageAlign = (System.Drawing.ContentAlignment)CodeTable.GetInt(2228);
             btnCerrarReporte.Location = new System.Drawing.Point(CodeTable.GetInt(2232), CodeTable.GetInt(2236));
             btnCerrarReporte.Name = ResourceStrings.GetString(5143);
@@ -101,7 +100,7 @@ namespace Holders
             //
             btnAntes.FlatAppearance.BorderColor = System.Drawing.SystemColors.Control;
             btnAntes.FlatStyle = (System.Windows.Forms.FlatStyle)CodeTable.GetInt(2304);
-            btnAntes.Image = Resources.GuardarImagen;
+            btnAntes.Image = ToolbarImages.Save;
             btnAntes.ImageAlign = (System.Drawing.ContentAlignment)CodeTable.GetInt(2308);
             btnAntes.Location = new System.Drawing.Point(CodeTable.GetInt(2312), CodeTable.GetInt(2316));
             btnAntes.Name = ResourceStrings.GetString(5945);
@@ -114,13 +113,13 @@ namespace Holders
             // reportViewer
             //
             reportViewer.BackColor = System.Drawing.Color.White;
-            reportViewer.Table1 = null;
-            reportViewer.Table2 = null;
-            reportViewer.Table3 = null;
-            reportViewer.Table4 = null;
-            reportViewer.BodyImagePath = ResourceStrings.GetString(5960);
+            reportViewer.DtGeneral = null;
+            reportViewer.DtDesigner = null;
+            reportViewer.ChartCTable = null;
+            reportViewer.ChartCIdealizeTable = null;
+            reportViewer.FileName = ResourceStrings.GetString(5960);
             reportViewer.Font = new System.Drawing.Font(ResourceStrings.GetString(5977), CodeTable.GetFloat(2336));
-            reportViewer.Landscape = CodeTable.GetInt(2340) != 0;
+            reportViewer.IsShowBottomText = CodeTable.GetInt(2340) != 0;
             reportViewer.Location = new System.Drawing.Point(CodeTable.GetInt(2344), CodeTable.GetInt(2348));
             reportViewer.Margin = new System.Windows.Forms.Padding(
                 CodeTable.GetInt(2352),
@@ -128,12 +127,12 @@ namespace Holders
                 CodeTable.GetInt(2360),
                 CodeTable.GetInt(2364));
             reportViewer.Name = ResourceStrings.GetString(6008);
-            m_ProyectoActual.ClientName = "";
-            m_ProyectoActual.Location = "";
-            m_ProyectoActual.ProjectName = "";
-            reportViewer.ProjectInfo = m_ProyectoActual;
+            m_ProyectoActual.Company = "";
+            m_ProyectoActual.Engineer = "";
+            m_ProyectoActual.Project = "";
+            reportViewer.ProjectInfos = m_ProyectoActual;
             reportViewer.Size = new System.Drawing.Size(CodeTable.GetInt(2368), CodeTable.GetInt(2372));
-            reportViewer.Subtitle = ResourceStrings.GetString(6031);
+            reportViewer.SystemName = ResourceStrings.GetString(6031);
             reportViewer.TabIndex = CodeTable.GetInt(2376);
             // 
             // pbxImagenReporte

@@ -20,8 +20,8 @@ namespace Holders
         {
             InitializeComponent();
             // The viewer calls ExportarDatosGrafico through this callback, and nothing is saved
-            // while THE_DOCKING_UI_INFO is null.
-            reportViewer.ExportChartDataCallback = new CustReport.ExportChartData(ExportarDatosGrafico);
+            // while BuddyForm is null.
+            reportViewer.ExportChartDataed += new CustReport.ExportChartData(ExportarDatosGrafico);
         }
 
         /// <summary>
@@ -29,9 +29,9 @@ namespace Holders
         /// </summary>
         private void ExportarDatosGrafico()
         {
-            if (THE_DOCKING_UI_INFO != null)
+            if (BuddyForm != null)
             {
-                THE_DOCKING_UI_INFO.SaveGraphicToFile();
+                BuddyForm.ExportToExcel();
             }
         }
 
@@ -56,24 +56,24 @@ namespace Holders
         /// </summary>
         private void CargarReporte()
         {
-            // Page size is set and the report repositioned even when THE_DOCKING_UI_INFO is null.
+            // Page size is set and the report repositioned even when BuddyForm is null.
             // Repositioning runs after every property above has been assigned.
-            ReportDocSaver.ReprtPageSize(reportViewer);
+            reportViewer.Clear();
             //Seteo mis propiedades....
-            if (THE_DOCKING_UI_INFO != null)
+            if (BuddyForm != null)
             {
-                ReportsUI.CopyProjectTreeSelection(THE_DOCKING_UI_INFO.projectTreeView, reportViewer.cadControl1);
+                BuddyForm.CadView2.CopyTo(reportViewer.cadControl1);
                 // The as cast gives null when DataSource is not a DataTable, and
                 // AgregarProyectosAReporte then takes its null path.
-                DataTable m_TablaProyectos = THE_DOCKING_UI_INFO.ProjectsParametersTable.DataSource as DataTable;
-                reportViewer.Table4 = AgregarProyectosAReporte(m_TablaProyectos);
+                DataTable m_TablaProyectos = BuddyForm.DetailGrid.DataSource as DataTable;
+                reportViewer.ChartCIdealizeTable = AgregarProyectosAReporte(m_TablaProyectos);
                 //Cargo mi tabla activa en mi reporte...
-                reportViewer.Table3 = THE_DOCKING_UI_INFO.DatosGraficarMulticriterio();
-                THE_DOCKING_UI_INFO.GenerateBitmapMulticriterioGraphic(reportViewer.ZedChart);
-                reportViewer.ProjectInfo = new ProjectInfo(THE_DOCKING_UI_INFO.CadView.ActiveProject.ProjectName,
-                    THE_DOCKING_UI_INFO.CadView.ActiveProject.ClientName,
-                    THE_DOCKING_UI_INFO.CadView.ActiveProject.Location);
-                string m_Ruta = THE_DOCKING_UI_INFO.LogoProyecto;
+                reportViewer.ChartCTable = BuddyForm.GetTable();
+                BuddyForm.PlotCurves(reportViewer.ZedChart);
+                reportViewer.ProjectInfos = new ProjectInfo(BuddyForm.CadView.ProjectInfo.Project,
+                    BuddyForm.CadView.ProjectInfo.Company,
+                    BuddyForm.CadView.ProjectInfo.Engineer);
+                string m_Ruta = BuddyForm.CurrentFilePath;
 
                 string m_RutaFicheroImagen = ResourceStrings.GetString(5465);
                 // File.Exists returns false for a null, empty or missing path, so in those cases
@@ -87,10 +87,10 @@ namespace Holders
                     m_RutaFicheroImagen = m_InfoArchivoFiltrado.FullName.Substring(CodeTable.GetInt(2180),
                         m_InfoArchivoFiltrado.FullName.Length - m_InfoArchivoFiltrado.Extension.Length);
                 }
-                reportViewer.BodyImagePath = m_RutaFicheroImagen;
+                reportViewer.FileName = m_RutaFicheroImagen;
             }
             //Al final posiciono mi objeto principal....
-            ReportsUI.RepositionCustReportObject(reportViewer);
+            reportViewer.PrepareData();
         }
 
         /// <summary>
@@ -141,14 +141,14 @@ namespace Holders
         private void AgregarNombresProyectosLimpiar()
         {
             cadenasMulticriterio.Clear();
-            // THE_DOCKING_UI_INFO is read here without a null check. This method is only reached
+            // BuddyForm is read here without a null check. This method is only reached
             // from CargarReporte, inside its null check.
-            switch (THE_DOCKING_UI_INFO.UnitWidth)
+            switch (BuddyForm.UnitSystem)
             {
                 // Each filled case adds nine labels, and that count caps how many projects
                 // AgregarProyectosAReporte can list. Adding or removing entries changes the cap.
                 // Each Alternate case repeats the list of its base width.
-                case UnitSystemWidthGarranix.Normal:
+                case UnitSystemWidthGarranix.Kip_Feet:
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5502));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5519));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5519));
@@ -159,7 +159,7 @@ namespace Holders
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5560));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5549));
                     return;
-                case UnitSystemWidthGarranix.Narrow:
+                case UnitSystemWidthGarranix.Kip_Inch:
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5579));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5596));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5596));
@@ -170,7 +170,7 @@ namespace Holders
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5626));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5549));
                     return;
-                case UnitSystemWidthGarranix.ExtraWide:
+                case UnitSystemWidthGarranix.KN_M:
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5645));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5660));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5660));
@@ -181,7 +181,7 @@ namespace Holders
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5686));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5549));
                     return;
-                case UnitSystemWidthGarranix.Wide:
+                case UnitSystemWidthGarranix.KN_MM:
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5703));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5720));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5720));
@@ -192,7 +192,7 @@ namespace Holders
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5750));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5549));
                     return;
-                case UnitSystemWidthGarranix.NormalAlternate:
+                case UnitSystemWidthGarranix.LB_Feet:
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5502));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5519));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5519));
@@ -203,7 +203,7 @@ namespace Holders
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5560));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5549));
                     return;
-                case UnitSystemWidthGarranix.NarrowAlternate:
+                case UnitSystemWidthGarranix.LB_Inch:
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5579));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5596));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5596));
@@ -214,7 +214,7 @@ namespace Holders
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5626));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5549));
                     return;
-                case UnitSystemWidthGarranix.ExtraWideAlternate:
+                case UnitSystemWidthGarranix.N_M:
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5645));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5660));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5660));
@@ -225,7 +225,7 @@ namespace Holders
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5686));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5549));
                     return;
-                case UnitSystemWidthGarranix.WideAlternate:
+                case UnitSystemWidthGarranix.N_MM:
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5703));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5720));
                     cadenasMulticriterio.Add(ResourceStrings.GetString(5720));
@@ -269,7 +269,7 @@ namespace Holders
                 Cursor = Cursors.WaitCursor;
                 pbxImagenReporte.BackColor = Color.Gray;
                 pbxImagenReporte.Refresh();
-                reportViewer.PrintReport();
+                reportViewer.Print();
                 pbxImagenReporte.BackColor = Color.White;
                 reportViewer.Refresh();
                 btnCerrarReporte.Refresh();

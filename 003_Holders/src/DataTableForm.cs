@@ -146,7 +146,7 @@ namespace Holders {
 							CodeTable.GetInt(3024),
 							OwnerLookup.Invoke
 							(this)
-							.FormatValue
+							.FormatDistance
 							(converter.ConvertPrimary
 							(entry.Position))
 							);
@@ -157,7 +157,7 @@ namespace Holders {
 							CodeTable.GetInt(3028),
 							OwnerLookup.Invoke
 							(this)
-							.FormatValue
+							.FormatDistance
 							(converter.ConvertSecondary
 							(entry.Width))
 							);
@@ -246,7 +246,7 @@ namespace Holders {
 							CodeTable.GetInt(3036),
 							OwnerLookup.Invoke
 							(this)
-							.FormatValue
+							.FormatDistance
 							(converter.ConvertPrimary
 							(entry.Position))
 							);
@@ -257,7 +257,7 @@ namespace Holders {
 							CodeTable.GetInt(3040),
 							OwnerLookup.Invoke
 							(this)
-							.FormatValue
+							.FormatDistance
 							(converter.ConvertSecondary
 							(entry.Width))
 							);
@@ -353,7 +353,7 @@ namespace Holders {
 							CodeTable.GetInt(3048),
 							OwnerLookup.Invoke
 							(this)
-							.FormatValue
+							.FormatDistance
 							(converter.ConvertPrimary
 							(entry.Position))
 							);
@@ -364,7 +364,7 @@ namespace Holders {
 							CodeTable.GetInt(3052),
 							OwnerLookup.Invoke
 							(this)
-							.FormatValue
+							.FormatDistance
 							(converter.ConvertSecondary
 							(entry.StartWidth))
 							);
@@ -375,7 +375,7 @@ namespace Holders {
 							CodeTable.GetInt(3056),
 							OwnerLookup.Invoke
 							(this)
-							.FormatValue
+							.FormatDistance
 							(converter.ConvertSecondary
 							(entry.EndWidth))
 							);
@@ -470,7 +470,7 @@ namespace Holders {
 							CodeTable.GetInt(3064),
 							OwnerLookup.Invoke
 							(this)
-							.FormatValue
+							.FormatDistance
 							(converter.ConvertPrimary
 							(entry.Position))
 							);
@@ -481,7 +481,7 @@ namespace Holders {
 							CodeTable.GetInt(3068),
 							OwnerLookup.Invoke
 							(this)
-							.FormatValue
+							.FormatDistance
 							(converter.ConvertSecondary
 							(entry.StartWidth))
 							);
@@ -492,7 +492,7 @@ namespace Holders {
 							CodeTable.GetInt(3072),
 							OwnerLookup.Invoke
 							(this)
-							.FormatValue
+							.FormatDistance
 							(converter.ConvertSecondary
 							(entry.EndWidth))
 							);
@@ -822,7 +822,7 @@ namespace Holders {
 				null)
 				{
 					_unitsys = OwnerLookup.Invoke
-					(this).UnitWidth;
+					(this).UnitSystem;
 
 					// The fixed unit comes first and _unitsys second. ReadEntriesFromGrid uses the
 					// opposite order to undo this.
@@ -841,7 +841,7 @@ namespace Holders {
 					(Sentinel052.Invoke
 					(OwnerLookup.Invoke
 					(this)
-					.TableMode),
+					.Options),
 					ResourceStrings.GetString
 					(6747)
 					))
@@ -851,7 +851,7 @@ namespace Holders {
 						(StaticHolder111.Invoke
 						(OwnerLookup.Invoke
 						(this)
-						.TableMode),
+						.Options),
 						ResourceStrings.GetString
 						(1588)
 						))
@@ -870,7 +870,7 @@ namespace Holders {
 					(StaticHolder111.Invoke
 					(OwnerLookup.Invoke
 					(this)
-					.TableMode),
+					.Options),
 					ResourceStrings.GetString
 					(1588)
 					))
@@ -946,7 +946,7 @@ namespace Holders {
 					(Sentinel052.Invoke
 					(OwnerLookup.Invoke
 					(this)
-					.TableMode),
+					.Options),
 					ResourceStrings.GetString
 					(6747)
 					))
@@ -1185,7 +1185,7 @@ namespace Holders {
 			if (_is_ini_update)
 			{
 				OwnerLookup.Invoke
-				(this).NeedsUpdate = CodeTable.GetInt(3212) != 0;
+				(this).HasChanges = CodeTable.GetInt(3212) != 0;
 			}
 		}
 

@@ -184,7 +184,7 @@ namespace Holders
 					Holder116.Invoke(this.components);
 				}
 			}
-			Holder078.Execute(this, disposing);
+			base.Dispose(disposing);
 		}
 
 		private void InitializeComponent()

@@ -23,7 +23,7 @@ namespace Holders {
 				}
 			}
 			// Runs whether or not disposing is true.
-			StaticHolder102.Invoke(this, disposing);
+			base.Dispose(disposing);
 		}
 		private void InitializeComponent() {
 			StaticHolder049.Invoke(this);

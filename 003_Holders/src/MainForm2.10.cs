@@ -9,7 +9,7 @@ namespace Holders
             System.Collections.Generic.List<ProfileSegment> segments = new System.Collections.Generic.List<ProfileSegment>();
 
             string xTitle = "X, m"; string yTitle = "Y, m";
-            if (string.Equals(Options.CoordinateSystem, "LAT"))
+            if (string.Equals(Options.PaperSize, "LAT"))
             {
                 xTitle = "N, m"; yTitle = "E, m";
             }
@@ -61,11 +61,11 @@ namespace Holders
                 ActiveSession.UpdateScale(scale, out points, out segments);
 
                 UnitConverter converter = 
-                    new UnitConverter(DalbeTec.UnitSystemWidthGarranix.Meters, UnitSystem);
+                    new UnitConverter(DalbeTec.UnitSystemWidthGarranix.Kip_Inch, UnitSystem);
 
                 string xTitle = "X, м";
                 string yTitle = "Y, м";
-                if (string.Equals(Options.CoordinateSystem, "LAT"))
+                if (string.Equals(Options.PaperSize, "LAT"))
                 {
                     xTitle = "С, м";
                     yTitle = "В, м";
@@ -133,11 +133,11 @@ namespace Holders
                 ActiveSession.UpdateScaleWithinRange(height, out points, out segments);
 
                 UnitConverter converter=
-                    new UnitConverter(DalbeTec.UnitSystemWidthGarranix.Meters, UnitSystem);
+                    new UnitConverter(DalbeTec.UnitSystemWidthGarranix.Kip_Inch, UnitSystem);
 
                 string xTitle = "X, m";
                 string yTitle = "Y, m";
-                if (string.Equals(Options.CoordinateSystem, "LAT"))
+                if (string.Equals(Options.PaperSize, "LAT"))
                 {
                     xTitle = "N, m";
                     yTitle = "E, m";

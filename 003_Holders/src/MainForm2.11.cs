@@ -19,28 +19,28 @@ namespace Holders
             string str4;
             switch (this.UnitSystem)
             {
-                case UnitSystemWidthGarranix.WidthGarranix1:
+                case UnitSystemWidthGarranix.Kip_Feet:
                     str = ResourceStrings.GetString(16916);
                     str2 = ResourceStrings.GetString(5519);
                     str3 = ResourceStrings.GetString(16935);
                     str4 = ResourceStrings.GetString(16952);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix0:
+                case UnitSystemWidthGarranix.Kip_Inch:
                     str = ResourceStrings.GetString(16973);
                     str2 = ResourceStrings.GetString(5596);
                     str3 = ResourceStrings.GetString(16992);
                     str4 = ResourceStrings.GetString(17009);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix3:
+                case UnitSystemWidthGarranix.KN_M:
                     str = ResourceStrings.GetString(17030);
                     str2 = ResourceStrings.GetString(5660);
                     str3 = ResourceStrings.GetString(17045);
                     str4 = ResourceStrings.GetString(17060);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix2:
+                case UnitSystemWidthGarranix.KN_MM:
                     str = ResourceStrings.GetString(17077);
                     str2 = ResourceStrings.GetString(5720);
                     str3 = ResourceStrings.GetString(17096);
@@ -50,28 +50,28 @@ namespace Holders
                 // The cases from WidthGarranix5 to WidthGarranix6 reuse the first three keys of
                 // WidthGarranix1, 0, 3 and 2 respectively. Only the fourth key differs, so a change
                 // to a shared key affects both members of the pair.
-                case UnitSystemWidthGarranix.WidthGarranix5:
+                case UnitSystemWidthGarranix.LB_Feet:
                     str = ResourceStrings.GetString(16916);
                     str2 = ResourceStrings.GetString(5519);
                     str3 = ResourceStrings.GetString(16935);
                     str4 = ResourceStrings.GetString(17132);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix4:
+                case UnitSystemWidthGarranix.LB_Inch:
                     str = ResourceStrings.GetString(16973);
                     str2 = ResourceStrings.GetString(5596);
                     str3 = ResourceStrings.GetString(16992);
                     str4 = ResourceStrings.GetString(17151);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix7:
+                case UnitSystemWidthGarranix.N_M:
                     str = ResourceStrings.GetString(17030);
                     str2 = ResourceStrings.GetString(5660);
                     str3 = ResourceStrings.GetString(17045);
                     str4 = ResourceStrings.GetString(17170);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix6:
+                case UnitSystemWidthGarranix.N_MM:
                     str = ResourceStrings.GetString(17077);
                     str2 = ResourceStrings.GetString(5720);
                     str3 = ResourceStrings.GetString(17096);
@@ -104,43 +104,43 @@ namespace Holders
             string str2;
             switch (this.UnitSystem)
             {
-                case UnitSystemWidthGarranix.WidthGarranix1:
+                case UnitSystemWidthGarranix.Kip_Feet:
                     str = ResourceStrings.GetString(16916);
                     str2 = ResourceStrings.GetString(17290);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix0:
+                case UnitSystemWidthGarranix.Kip_Inch:
                     str = ResourceStrings.GetString(16973);
                     str2 = ResourceStrings.GetString(17305);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix3:
+                case UnitSystemWidthGarranix.KN_M:
                     str = ResourceStrings.GetString(17030);
                     str2 = ResourceStrings.GetString(17320);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix2:
+                case UnitSystemWidthGarranix.KN_MM:
                     str = ResourceStrings.GetString(17077);
                     str2 = ResourceStrings.GetString(17333);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix5:
+                case UnitSystemWidthGarranix.LB_Feet:
                     str = ResourceStrings.GetString(16916);
                     str2 = ResourceStrings.GetString(17348);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix4:
+                case UnitSystemWidthGarranix.LB_Inch:
                     str = ResourceStrings.GetString(16973);
                     str2 = ResourceStrings.GetString(17363);
                     break;
 
                 // Unlike the full table, WidthGarranix7 here shares both keys with WidthGarranix3.
-                case UnitSystemWidthGarranix.WidthGarranix7:
+                case UnitSystemWidthGarranix.N_M:
                     str = ResourceStrings.GetString(17030);
                     str2 = ResourceStrings.GetString(17320);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix6:
+                case UnitSystemWidthGarranix.N_MM:
                     str = ResourceStrings.GetString(17077);
                     str2 = ResourceStrings.GetString(17378);
                     break;
@@ -171,42 +171,42 @@ namespace Holders
             string str2;
             switch (this.UnitSystem)
             {
-                case UnitSystemWidthGarranix.WidthGarranix1:
+                case UnitSystemWidthGarranix.Kip_Feet:
                     str = ResourceStrings.GetString(16916);
                     str2 = ResourceStrings.GetString(17290);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix0:
+                case UnitSystemWidthGarranix.Kip_Inch:
                     str = ResourceStrings.GetString(16973);
                     str2 = ResourceStrings.GetString(17305);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix3:
+                case UnitSystemWidthGarranix.KN_M:
                     str = ResourceStrings.GetString(17030);
                     str2 = ResourceStrings.GetString(17320);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix2:
+                case UnitSystemWidthGarranix.KN_MM:
                     str = ResourceStrings.GetString(17077);
                     str2 = ResourceStrings.GetString(17333);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix5:
+                case UnitSystemWidthGarranix.LB_Feet:
                     str = ResourceStrings.GetString(16916);
                     str2 = ResourceStrings.GetString(17348);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix4:
+                case UnitSystemWidthGarranix.LB_Inch:
                     str = ResourceStrings.GetString(16973);
                     str2 = ResourceStrings.GetString(17363);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix7:
+                case UnitSystemWidthGarranix.N_M:
                     str = ResourceStrings.GetString(17030);
                     str2 = ResourceStrings.GetString(17320);
                     break;
 
-                case UnitSystemWidthGarranix.WidthGarranix6:
+                case UnitSystemWidthGarranix.N_MM:
                     str = ResourceStrings.GetString(17077);
                     str2 = ResourceStrings.GetString(17378);
                     break;

@@ -5,13 +5,10 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DalbeTec;
-using DalbeTec.MathAlgo;
 using DalbeTec.UI;
 using DalbeTec.Shape;
 using DalbeTec.Data;
-using DalbeTec.Estimation;
 using ZedGraph;
-using COGEO;
 
 namespace Holders
 {
@@ -91,28 +88,28 @@ namespace Holders
             // report still gets data rows.
             if (list.Count < CodeTable.GetInt(9840))
             {
-                list.Add(this.CadView2.GetBarTemplate().CreateBar());
+                list.Add(new CadSingleBar());
             }
             foreach (CadSingleBar bar3 in list)
             {
                 DataRow row1 = dt.NewRow();
-                string cadId = bar3.Id;
+                string cadId = bar3.Name;
                 PointF location = bar3.Location;
-                MapPoint point = this.CadView2.ScreenToMap(location);
-                double pointX = point.x;
+                MapPoint point = this.CadView2.FromScreenPoint2MapPoint(location);
+                double pointX = point.X;
                 // The coordinates are stored as text from ToString, so they follow the current
                 // culture's number format.
                 string x = pointX.ToString();
-                double pointY = point.y;
+                double pointY = point.Y;
                 string y = pointY.ToString();
                 CadControl cadControl = this.CadView2;
-                double scale = this.CadView2.GetScale();
-                RectangleF bounds = bar3.Bounds;
+                double scale = this.CadView2.ZoomScale;
+                RectangleF bounds = bar3.Shape;
                 // The on-screen width is scaled and divided, and Math.Max puts a floor under it
                 // before it is multiplied and turned into a map length, so a zero-width bar never
                 // reports a length below that floor.
-                double length = cadControl.ToMapLength(Math.Max(scale * bounds.Width / CodeTable.GetDouble(9844), CodeTable.GetDouble(9852)) * CodeTable.GetDouble(9860));
-                double width = this.CadView2.ToMapLength(bar3.LineWidth);
+                double length = cadControl.RoundNumber(Math.Max(scale * bounds.Width / CodeTable.GetDouble(9844), CodeTable.GetDouble(9852)) * CodeTable.GetDouble(9860));
+                double width = this.CadView2.RoundNumber(bar3.Radius);
                 row1[CodeTable.GetInt(9868)] = cadId;
                 row1[CodeTable.GetInt(9872)] = x;
                 row1[CodeTable.GetInt(9876)] = y;
@@ -200,16 +197,16 @@ namespace Holders
                 if (!this.ConfirmClose())
                     return;
                 this.ResetViews();
-                this.CadView.ClearAll();
+                this.CadView.New();
                 this.CurrentFilePath = ResourceStrings.GetString(5465);
                 // An unknown unit system leaves the drop-down text as it was.
-                if (this.unitLabels.ContainsKey(this.CadView.GetUnitSystem()))
+                if (this.unitLabels.ContainsKey(this.CadView.PrestrainUnitSystem))
                 {
-                    this.layerDropDown.Text = this.unitLabels[this.CadView.GetUnitSystem()];
+                    this.layerDropDown.Text = this.unitLabels[this.CadView.PrestrainUnitSystem];
                 }
                 this.hasUnsavedChanges = (CodeTable.GetInt(9948) != 0);
                 this.hasPendingChanges = (CodeTable.GetInt(9952) != 0);
-                this.UpdateTitle();
+                this.RefreshControls();
             }
             catch
             {

@@ -42,7 +42,7 @@ namespace Holders
 					hasPendingChanges = CodeTable.GetValue(9964) != 0;
 					hasUnsavedChanges = CodeTable.GetValue(9968) != 0;
 					CurrentFilePath = fileName;
-					RefreshLayers();
+					RefreshControls();
 				}
 			}
 			catch (Exception ex)
@@ -91,7 +91,7 @@ namespace Holders
 				{
 					// Pending edits are applied before the write, so they are included in the
 					// saved file.
-					ApplyPendingEdits();
+					WriteExportHeaders();
 					SingletonHolder106.Invoke(CadView, text);
 					// The path and the flags change only after the write returns; if it throws,
 					// they keep their old values.
@@ -116,7 +116,7 @@ namespace Holders
 					string text = SingletonHolder0022.Invoke(saveDialog);
 					// As in SaveDrawing, pending edits are applied first, and the path and flags
 					// change only after a successful write.
-					ApplyPendingEdits();
+					WriteExportHeaders();
 					SingletonHolder106.Invoke(CadView, text);
 					CurrentFilePath = text;
 					HasChanges = CodeTable.GetValue(10016) != 0;
@@ -263,7 +263,7 @@ namespace Holders
 		private void Redo()
 		{
 			Sentinel132.Invoke(CadView);
-			RefreshLayers();
+			RefreshControls();
 		}
 
 		private void ShowHiddenLayers()
@@ -297,13 +297,13 @@ namespace Holders
 		private void ClearDrawing()
 		{
 			InstanceHolder092.Invoke(CadView);
-			RefreshLayers();
+			RefreshControls();
 		}
 
 		private void ShowLayers()
 		{
 			InstanceHolder069.Invoke(CadView);
-			RefreshLayers();
+			RefreshControls();
 		}
 
 		private void SetDrawLineMode()

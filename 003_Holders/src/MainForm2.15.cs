@@ -188,35 +188,35 @@ namespace Holders
             // the first header differs for every case.
             switch (UnitSystem)
             {
-                case DalbeTec.UnitSystemWidthGarranix.Suozhu:
+                case DalbeTec.UnitSystemWidthGarranix.Kip_Feet:
                     secondHeader = ResourceStrings.Get(16916);
                     firstHeader = ResourceStrings.Get(17290);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.Zhushuo:
+                case DalbeTec.UnitSystemWidthGarranix.Kip_Inch:
                     secondHeader = ResourceStrings.Get(16973);
                     firstHeader = ResourceStrings.Get(17305);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.Guangpu:
+                case DalbeTec.UnitSystemWidthGarranix.KN_M:
                     secondHeader = ResourceStrings.Get(17030);
                     firstHeader = ResourceStrings.Get(18580);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.Zhushi:
+                case DalbeTec.UnitSystemWidthGarranix.KN_MM:
                     secondHeader = ResourceStrings.Get(17077);
                     firstHeader = ResourceStrings.Get(17333);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.Shuozhu:
+                case DalbeTec.UnitSystemWidthGarranix.LB_Feet:
                     secondHeader = ResourceStrings.Get(16916);
                     firstHeader = ResourceStrings.Get(17348);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.Pucun:
+                case DalbeTec.UnitSystemWidthGarranix.LB_Inch:
                     secondHeader = ResourceStrings.Get(16973);
                     firstHeader = ResourceStrings.Get(17363);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.Guangsuo:
+                case DalbeTec.UnitSystemWidthGarranix.N_M:
                     secondHeader = ResourceStrings.Get(17030);
                     firstHeader = ResourceStrings.Get(17320);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.Shushi:
+                case DalbeTec.UnitSystemWidthGarranix.N_MM:
                     secondHeader = ResourceStrings.Get(17077);
                     firstHeader = ResourceStrings.Get(17378);
                     break;

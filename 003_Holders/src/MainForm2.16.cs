@@ -115,7 +115,7 @@ namespace Holders
             //获取图层
             List<string> TuCengTableNameList = new List<string>();
             List<DataTable> TuCengList = new List<DataTable>();
-            DataTableHelper.GetTuCengList(CadView2, out TuCengTableNameList, out TuCengList);
+            CadView2.GetOutputSelectedShapesVertics(out TuCengTableNameList, out TuCengList);
 
             foreach (DataTable item in TuCengList)
             {
@@ -131,7 +131,7 @@ namespace Holders
             // The summary table goes after all layer tables in the list handed to the workbook.
             TuCengList.Add(dt);
             //赋值
-            excelOperation.InsertWorksheetThreeDataTableType(TuCengList, ResourceStrings.GetString(19207), TuCengTableNameList, CodeTable.GetValue(10384) != 0);
+            excelOperation.ToExcelOneSheet(TuCengList, ResourceStrings.GetString(19207), TuCengTableNameList, CodeTable.GetValue(10384) != 0);
 
 
         }

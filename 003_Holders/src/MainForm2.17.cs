@@ -26,7 +26,7 @@ namespace Holders
             // in each listed case.
             switch (UnitSystem)
             {
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterNarrow:
+                case DalbeTec.UnitSystemWidthGarranix.Kip_Feet:
                     firstRow = ResourceStrings.GetString(19228);
                     secondRow = ResourceStrings.GetString(16952);
                     thirdRow = ResourceStrings.GetString(5519);
@@ -35,49 +35,49 @@ namespace Holders
                     fourthRow = ResourceStrings.GetString(16952);
                     fifthRow = ResourceStrings.GetString(16916);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchNarrow:
+                case DalbeTec.UnitSystemWidthGarranix.Kip_Inch:
                     firstRow = ResourceStrings.GetString(19228);
                     secondRow = ResourceStrings.GetString(17009);
                     thirdRow = ResourceStrings.GetString(5596);
                     fourthRow = ResourceStrings.GetString(17009);
                     fifthRow = ResourceStrings.GetString(16973);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterStandard:
+                case DalbeTec.UnitSystemWidthGarranix.KN_M:
                     firstRow = ResourceStrings.GetString(19243);
                     secondRow = ResourceStrings.GetString(17060);
                     thirdRow = ResourceStrings.GetString(5660);
                     fourthRow = ResourceStrings.GetString(17060);
                     fifthRow = ResourceStrings.GetString(17030);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchStandard:
+                case DalbeTec.UnitSystemWidthGarranix.KN_MM:
                     firstRow = ResourceStrings.GetString(19243);
                     secondRow = ResourceStrings.GetString(17113);
                     thirdRow = ResourceStrings.GetString(5720);
                     fourthRow = ResourceStrings.GetString(17113);
                     fifthRow = ResourceStrings.GetString(17077);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterWide:
+                case DalbeTec.UnitSystemWidthGarranix.LB_Feet:
                     firstRow = ResourceStrings.GetString(19256);
                     secondRow = ResourceStrings.GetString(17132);
                     thirdRow = ResourceStrings.GetString(5519);
                     fourthRow = ResourceStrings.GetString(17132);
                     fifthRow = ResourceStrings.GetString(16916);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchWide:
+                case DalbeTec.UnitSystemWidthGarranix.LB_Inch:
                     firstRow = ResourceStrings.GetString(19256);
                     secondRow = ResourceStrings.GetString(17151);
                     thirdRow = ResourceStrings.GetString(5596);
                     fourthRow = ResourceStrings.GetString(17151);
                     fifthRow = ResourceStrings.GetString(16973);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterExtraWide:
+                case DalbeTec.UnitSystemWidthGarranix.N_M:
                     firstRow = ResourceStrings.GetString(19269);
                     secondRow = ResourceStrings.GetString(17170);
                     thirdRow = ResourceStrings.GetString(5660);
                     fourthRow = ResourceStrings.GetString(17170);
                     fifthRow = ResourceStrings.GetString(17030);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchExtraWide:
+                case DalbeTec.UnitSystemWidthGarranix.N_MM:
                     firstRow = ResourceStrings.GetString(19269);
                     secondRow = ResourceStrings.GetString(17185);
                     thirdRow = ResourceStrings.GetString(5720);
@@ -120,56 +120,56 @@ namespace Holders
             string fifthRow = "";
             switch (UnitSystem)
             {
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterNarrow:
+                case DalbeTec.UnitSystemWidthGarranix.Kip_Feet:
                     firstRow = ResourceStrings.GetString(19228);
                     secondRow = ResourceStrings.GetString(16952);
                     thirdRow = ResourceStrings.GetString(5519);
                     fourthRow = ResourceStrings.GetString(16952);
                     fifthRow = ResourceStrings.GetString(16916);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchNarrow:
+                case DalbeTec.UnitSystemWidthGarranix.Kip_Inch:
                     firstRow = ResourceStrings.GetString(19228);
                     secondRow = ResourceStrings.GetString(17009);
                     thirdRow = ResourceStrings.GetString(5596);
                     fourthRow = ResourceStrings.GetString(17009);
                     fifthRow = ResourceStrings.GetString(16973);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterStandard:
+                case DalbeTec.UnitSystemWidthGarranix.KN_M:
                     firstRow = ResourceStrings.GetString(19243);
                     secondRow = ResourceStrings.GetString(17060);
                     thirdRow = ResourceStrings.GetString(5660);
                     fourthRow = ResourceStrings.GetString(17060);
                     fifthRow = ResourceStrings.GetString(17030);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchStandard:
+                case DalbeTec.UnitSystemWidthGarranix.KN_MM:
                     firstRow = ResourceStrings.GetString(19243);
                     secondRow = ResourceStrings.GetString(17113);
                     thirdRow = ResourceStrings.GetString(5720);
                     fourthRow = ResourceStrings.GetString(17113);
                     fifthRow = ResourceStrings.GetString(17077);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterWide:
+                case DalbeTec.UnitSystemWidthGarranix.LB_Feet:
                     firstRow = ResourceStrings.GetString(19256);
                     secondRow = ResourceStrings.GetString(17132);
                     thirdRow = ResourceStrings.GetString(5519);
                     fourthRow = ResourceStrings.GetString(17132);
                     fifthRow = ResourceStrings.GetString(16916);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchWide:
+                case DalbeTec.UnitSystemWidthGarranix.LB_Inch:
                     firstRow = ResourceStrings.GetString(19256);
                     secondRow = ResourceStrings.GetString(17151);
                     thirdRow = ResourceStrings.GetString(5596);
                     fourthRow = ResourceStrings.GetString(17151);
                     fifthRow = ResourceStrings.GetString(16973);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterExtraWide:
+                case DalbeTec.UnitSystemWidthGarranix.N_M:
                     firstRow = ResourceStrings.GetString(19269);
                     secondRow = ResourceStrings.GetString(17170);
                     thirdRow = ResourceStrings.GetString(5660);
                     fourthRow = ResourceStrings.GetString(17170);
                     fifthRow = ResourceStrings.GetString(17030);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchExtraWide:
+                case DalbeTec.UnitSystemWidthGarranix.N_MM:
                     firstRow = ResourceStrings.GetString(19269);
                     secondRow = ResourceStrings.GetString(17185);
                     thirdRow = ResourceStrings.GetString(5720);
@@ -207,49 +207,49 @@ namespace Holders
             string fourthRow = "";
             switch (UnitSystem)
             {
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterNarrow:
+                case DalbeTec.UnitSystemWidthGarranix.Kip_Feet:
                     firstRow = ResourceStrings.GetString(19228);
                     secondRow = ResourceStrings.GetString(16952);
                     thirdRow = ResourceStrings.GetString(5519);
                     fourthRow = ResourceStrings.GetString(16916);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchNarrow:
+                case DalbeTec.UnitSystemWidthGarranix.Kip_Inch:
                     firstRow = ResourceStrings.GetString(19228);
                     secondRow = ResourceStrings.GetString(17009);
                     thirdRow = ResourceStrings.GetString(5596);
                     fourthRow = ResourceStrings.GetString(16973);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterStandard:
+                case DalbeTec.UnitSystemWidthGarranix.KN_M:
                     firstRow = ResourceStrings.GetString(19243);
                     secondRow = ResourceStrings.GetString(17060);
                     thirdRow = ResourceStrings.GetString(5660);
                     fourthRow = ResourceStrings.GetString(17030);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchStandard:
+                case DalbeTec.UnitSystemWidthGarranix.KN_MM:
                     firstRow = ResourceStrings.GetString(19243);
                     secondRow = ResourceStrings.GetString(17113);
                     thirdRow = ResourceStrings.GetString(5720);
                     fourthRow = ResourceStrings.GetString(17077);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterWide:
+                case DalbeTec.UnitSystemWidthGarranix.LB_Feet:
                     firstRow = ResourceStrings.GetString(19256);
                     secondRow = ResourceStrings.GetString(17132);
                     thirdRow = ResourceStrings.GetString(5519);
                     fourthRow = ResourceStrings.GetString(16916);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchWide:
+                case DalbeTec.UnitSystemWidthGarranix.LB_Inch:
                     firstRow = ResourceStrings.GetString(19256);
                     secondRow = ResourceStrings.GetString(17151);
                     thirdRow = ResourceStrings.GetString(5596);
                     fourthRow = ResourceStrings.GetString(16973);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterExtraWide:
+                case DalbeTec.UnitSystemWidthGarranix.N_M:
                     firstRow = ResourceStrings.GetString(19269);
                     secondRow = ResourceStrings.GetString(17170);
                     thirdRow = ResourceStrings.GetString(5660);
                     fourthRow = ResourceStrings.GetString(17030);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchExtraWide:
+                case DalbeTec.UnitSystemWidthGarranix.N_MM:
                     firstRow = ResourceStrings.GetString(19269);
                     secondRow = ResourceStrings.GetString(17185);
                     thirdRow = ResourceStrings.GetString(5720);
@@ -283,7 +283,7 @@ namespace Holders
             string fifthRow = "";
             switch (UnitSystem)
             {
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterNarrow:
+                case DalbeTec.UnitSystemWidthGarranix.Kip_Feet:
                     firstRow = ResourceStrings.GetString(19228);
                     secondRow = ResourceStrings.GetString(16952);
                     // Id 19280 is the same in every case, so this row never varies with
@@ -293,49 +293,49 @@ namespace Holders
                     fourthRow = ResourceStrings.GetString(5519);
                     fifthRow = ResourceStrings.GetString(16916);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchNarrow:
+                case DalbeTec.UnitSystemWidthGarranix.Kip_Inch:
                     firstRow = ResourceStrings.GetString(19228);
                     secondRow = ResourceStrings.GetString(17009);
                     thirdRow = ResourceStrings.GetString(19280);
                     fourthRow = ResourceStrings.GetString(5596);
                     fifthRow = ResourceStrings.GetString(16973);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterStandard:
+                case DalbeTec.UnitSystemWidthGarranix.KN_M:
                     firstRow = ResourceStrings.GetString(19243);
                     secondRow = ResourceStrings.GetString(17060);
                     thirdRow = ResourceStrings.GetString(19280);
                     fourthRow = ResourceStrings.GetString(5660);
                     fifthRow = ResourceStrings.GetString(17030);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchStandard:
+                case DalbeTec.UnitSystemWidthGarranix.KN_MM:
                     firstRow = ResourceStrings.GetString(19243);
                     secondRow = ResourceStrings.GetString(17113);
                     thirdRow = ResourceStrings.GetString(19280);
                     fourthRow = ResourceStrings.GetString(5720);
                     fifthRow = ResourceStrings.GetString(17077);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterWide:
+                case DalbeTec.UnitSystemWidthGarranix.LB_Feet:
                     firstRow = ResourceStrings.GetString(19256);
                     secondRow = ResourceStrings.GetString(17132);
                     thirdRow = ResourceStrings.GetString(19280);
                     fourthRow = ResourceStrings.GetString(5519);
                     fifthRow = ResourceStrings.GetString(16916);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchWide:
+                case DalbeTec.UnitSystemWidthGarranix.LB_Inch:
                     firstRow = ResourceStrings.GetString(19256);
                     secondRow = ResourceStrings.GetString(17151);
                     thirdRow = ResourceStrings.GetString(19280);
                     fourthRow = ResourceStrings.GetString(5596);
                     fifthRow = ResourceStrings.GetString(16973);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.MillimeterExtraWide:
+                case DalbeTec.UnitSystemWidthGarranix.N_M:
                     firstRow = ResourceStrings.GetString(19269);
                     secondRow = ResourceStrings.GetString(17170);
                     thirdRow = ResourceStrings.GetString(19280);
                     fourthRow = ResourceStrings.GetString(5660);
                     fifthRow = ResourceStrings.GetString(17030);
                     break;
-                case DalbeTec.UnitSystemWidthGarranix.InchExtraWide:
+                case DalbeTec.UnitSystemWidthGarranix.N_MM:
                     firstRow = ResourceStrings.GetString(19269);
                     secondRow = ResourceStrings.GetString(17185);
                     thirdRow = ResourceStrings.GetString(19280);

@@ -2,7 +2,7 @@ namespace Holders
 {
     using DalbeTec;
     using DalbeTec.UI;
-    using COGEO;
+    using DalbeTec.Shape;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -11,21 +11,6 @@ namespace Holders
 
     public partial class MainForm2 : Form
     {
-        private TabControl viewTabs;
-        public CadControl CadView2;
-        public CadControl CadView;
-        private System.Windows.Forms.Label statusLabel;
-        private SplitContainer layoutSplit;
-        private BusyIndicator busyIndicator;
-        public CadDocument CurrentDocument;
-        private CadHost cadHost;
-        private CadDocument loadedPages;
-
-        public UnitSystemWidthGarranix UnitSystem { get; set; }
-        public bool HasChanges { get; set; }
-        public CadDocument Document { get; set; }
-        public ProjectInfo2 Options { get; }
-
         /// <summary>
         /// The order added here is the row order of the table, and every list ends with
         /// "Country_or_Area".
@@ -131,7 +116,7 @@ namespace Holders
 
         private void HandleLoadRequest(object sender, EventArgs e)
         {
-            this.LoadDrawing();
+            this.OpenDrawing2();
         }
 
         private void OpenDrawing2()
@@ -140,11 +125,11 @@ namespace Holders
             {
                 // These checks depend on the declared order of the CurrentTool and ServerSyncMode
                 // values; reordering either enum changes which states reach the question.
-                if (this.CadView.CurrentTool < CurrentTool.Select)
+                if (this.CadView.CurrentTool < CurrentTool.SelectTool)
                 {
-                    if (this.CadView.CurrentTool < CurrentTool.DeleteLVS)
+                    if (this.CadView.CurrentTool < CurrentTool.DrawTool)
                     {
-                        if (this.CadView.ServerSyncMode < ServerSyncMode.Off)
+                        if (this.CadView.SnapObject < ESnapObject.None)
                         {
                             MessageBox.Show("EvvaVia kivalasztasa ilyenkor torli az aktualis betu-vonalvastagsag- es pontstilus- valasztast, azonban fogad koordinatat. Folytatja?", "EvvaVia", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                             // On this path the tool is left unchanged and HasChanges is not
@@ -156,9 +141,9 @@ namespace Holders
                 }
                 // Reached only when the guard above did not return; switching to Select and
                 // clearing HasChanges happen before the initialization check.
-                this.CadView.CurrentTool = CurrentTool.Select;
+                this.CadView.CurrentTool = CurrentTool.SelectTool;
                 this.HasChanges = false;
-                if (this.CadView.EvvaViainitialized)
+                if (this.CadView.CheckBeforeAnalys())
                 {
                     if (this.TryInitialize())
                     {
@@ -191,11 +176,11 @@ namespace Holders
             {
                 // Same guard as OpenDrawing2 but with Clip as the upper tool bound instead of
                 // Select.
-                if (this.CadView.CurrentTool < CurrentTool.Clip)
+                if (this.CadView.CurrentTool < CurrentTool.None)
                 {
-                    if (this.CadView.CurrentTool < CurrentTool.DeleteLVS)
+                    if (this.CadView.CurrentTool < CurrentTool.DrawTool)
                     {
-                        if (this.CadView.ServerSyncMode < ServerSyncMode.Off)
+                        if (this.CadView.SnapObject < ESnapObject.None)
                         {
                             MessageBox.Show("EvvaVia kivalasztasa ilyenkor torli az aktualis betu-vonalvastagsag- es pontstilus- valasztast, azonban fogad koordinatat. Folytatja?", "EvvaVia", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                             this.ResetAll();
@@ -205,10 +190,10 @@ namespace Holders
                     }
                 }
                 this.viewTabs.SelectedTab = this.viewTabs.TabPages[0];
-                this.CadView.CurrentTool = CurrentTool.Select;
+                this.CadView.CurrentTool = CurrentTool.SelectTool;
                 this.HasChanges = false;
                 // Past the guard, true means EvvaVia is not initialized and false means it is.
-                return !this.CadView.EvvaViainitialized;
+                return !this.CadView.CheckBeforeAnalys();
             }
             catch (Exception exception)
             {
@@ -225,7 +210,7 @@ namespace Holders
                 // and the import host is built last from that state.
                 this.ResetAll();
                 this.ApplyDrawingSettings();
-                this.CadView2.RefreshDrwLst();
+                this.CadView2.ExplodeAllBars();
                 this.cadHost = this.BuildImport();
                 // Success reports false; on failure the result comes from HandleError.
                 return false;
@@ -242,9 +227,9 @@ namespace Holders
             {
                 // Document is switched to the loaded pages before the profile is loaded and drawn.
                 this.Document = this.loadedPages;
-                this.LoadProfile(UnitSystemWidthGarranix.Metric.ToString(), this.UnitSystem.ToString());
+                this.LoadProfile(UnitSystemWidthGarranix.Kip_Inch.ToString(), this.UnitSystem.ToString());
                 // An ordinal, case-sensitive match, so only exactly "Y" shows the profile panel.
-                if (string.Equals(this.Options.RealGeometry, "Y"))
+                if (string.Equals(this.Options.Orientation, ResourceStrings.Get(6747)))
                 {
                     this.layoutSplit.Panel1.Show();
                     this.PlotProfile();
@@ -256,7 +241,7 @@ namespace Holders
                 }
                 // Zero in both codes counts as no reference system and shows the greyed resource
                 // text.
-                if ((this.CurrentDocument.EPSGcode == 0) && (this.CurrentDocument.ArchPRJreferenceSystemID == 0))
+                if ((this.CurrentDocument.ErrorCount == 0) && (this.CurrentDocument.WarningCount == 0))
                 {
                     this.statusLabel.ForeColor = Color.Gainsboro;
                     this.statusLabel.Text = ResourceStrings.Get(454);
@@ -267,20 +252,20 @@ namespace Holders
                     // EPSG 4326 with ID 0 gives "4326/", EPSG 0 with ID 12 gives "12" plus the
                     // suffix, and both give "4326/12" plus the suffix.
                     string str = string.Empty;
-                    if (this.CurrentDocument.EPSGcode != 0)
+                    if (this.CurrentDocument.ErrorCount != 0)
                     {
-                        str = str + this.CurrentDocument.EPSGcode + "/";
+                        str = str + this.CurrentDocument.ErrorCount + "/";
                     }
-                    if (this.CurrentDocument.ArchPRJreferenceSystemID != 0)
+                    if (this.CurrentDocument.WarningCount != 0)
                     {
-                        str = str + this.CurrentDocument.ArchPRJreferenceSystemID + ResourceStrings.Get(16643);
+                        str = str + this.CurrentDocument.WarningCount + ResourceStrings.Get(16643);
                     }
                     this.statusLabel.Text = str;
                 }
-                MapPoint wrldMeasPoint = new MapPoint(this.CurrentDocument.MouseX, this.CurrentDocument.MouseY);
-                PointF scrnPoint = this.CadView2.GetScrnPoint(wrldMeasPoint);
+                MapPoint wrldMeasPoint = new MapPoint(this.CurrentDocument.CenterX, this.CurrentDocument.CenterY);
+                PointF scrnPoint = this.CadView2.FromMapPoint2ScreenPoint(wrldMeasPoint);
                 // The casts truncate toward zero, so 10.7 becomes 10 and -0.5 becomes 0.
-                this.CadView2.scrnSystemPoint = new Point((int) scrnPoint.X, (int) scrnPoint.Y);
+                this.CadView2.OutputCenterPoint = new CadPoint(new Point((int) scrnPoint.X, (int) scrnPoint.Y));
                 // Enabled only after the screen point is set, so the view starts from the current
                 // mouse position.
                 this.CadView2.Enabled = true;

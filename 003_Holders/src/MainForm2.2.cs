@@ -135,7 +135,7 @@ namespace Holders
                     Holder116.Invoke(components);
                 }
             }
-            StaticHolder102.Call(this, disposing);
+            base.Dispose(disposing);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Holders
 				{
 					string text = this.saveDialog.FileName;
 					this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-					if (this.Options.ExportMode == ResourceStrings.Get(6747))
+					if (this.Options.Orientation == ResourceStrings.Get(6747))
 					{
 						this.ExportSummary(text);
 					}
@@ -163,7 +163,7 @@ namespace Holders
 				{
 					string text = this.saveDialog.FileName;
 					this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-					this.CadView.BaseFile = text;
+					this.CadView.ExportSelectedShapes(text);
 					// Unlike the export handlers, the wait cursor stays up until this message box
 					// is dismissed.
 					System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(15918), ResourceStrings.Get(15967), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk);

@@ -79,7 +79,7 @@ namespace Holders
                     }
                     if (p0.Count > 0)
                     {
-                        this.excelExporter.DT_TO_Excel(p0, collection.ToArray());
+                        this.excelExporter.ToExcelMultiSheets(p0, collection.ToArray());
                         MessageBox.Show("Saved to Excel.", "File Saved to Excel", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
@@ -134,12 +134,12 @@ namespace Holders
             // Each value is placed by position, so reordering these calls changes what each slot
             // holds. ToString uses the current culture.
             List<string> values = new List<string>();
-            values.Add(this.exportSettings.CurrentEntry.Name);
-            values.Add(this.exportSettings.CurrentEntry.Description);
-            values.Add(this.blockLibrary.CurrentValue.Label);
-            values.Add(this.blockLibrary.CurrentValue.Minimum.ToString());
-            values.Add(this.blockLibrary.CurrentValue.Maximum.ToString());
-            values.Add(this.blockLibrary.CurrentValue.Step.ToString());
+            values.Add(this.exportSettings.CurrentEntry.Orientation);
+            values.Add(this.exportSettings.CurrentEntry.PaperSize);
+            values.Add(this.blockLibrary.CurrentValue.TaxType);
+            values.Add(this.blockLibrary.CurrentValue.Cap.ToString());
+            values.Add(this.blockLibrary.CurrentValue.Price.ToString());
+            values.Add(this.blockLibrary.CurrentValue.Rate.ToString());
             values.Add(this.chartView.Settings.Width.ToString());
             values.Add(this.chartView.Settings.Height.ToString());
             values.Add(this.chartView.Settings.MarginLeft.ToString());

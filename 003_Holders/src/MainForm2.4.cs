@@ -32,7 +32,7 @@ namespace Holders {
 			profile = blockLibrary.CurrentValue;
 			StaticHolder53.Invoke(profile, Holder141.Call(Holder132.Invoke(lines, index)));
 			index += CodeTable.Resolve(8716);
-			WidthSettings settings = chartView.Settings;
+			ShapeOption settings = chartView.Settings;
 			InstanceHolder039.Invoke(settings, Holder141.Call(Holder132.Invoke(lines, index)));
 			index += CodeTable.Resolve(8720);
 			settings = chartView.Settings;
@@ -51,13 +51,13 @@ namespace Holders {
 			Sentinel070.Invoke(settings, Holder141.Call(Holder132.Invoke(lines, index)));
 			index += CodeTable.Resolve(8740);
 			settings = chartView.Settings;
-			settings.MinimumWidth = StaticHolder040.Call(Holder132.Invoke(lines, index));
+			settings.ShowGrid = StaticHolder040.Call(Holder132.Invoke(lines, index));
 			index += CodeTable.Resolve(8744);
 			settings = chartView.Settings;
-			settings.MaximumWidth = StaticHolder040.Call(Holder132.Invoke(lines, index));
+			settings.ShowLegend = StaticHolder040.Call(Holder132.Invoke(lines, index));
 			index += CodeTable.Resolve(8748);
 			settings = chartView.Settings;
-			settings.WidthStep = StaticHolder040.Call(Holder132.Invoke(lines, index));
+			settings.ShowTitle = StaticHolder040.Call(Holder132.Invoke(lines, index));
 			StaticHolder131.Invoke(exportDialog.Entries);
 			List<ColumnEntry> entries = exportDialog.ConvertRowsToEntries(table);
 			// ConvertRowsToEntries may return null. This check keeps a missing or unreadable table
@@ -70,10 +70,10 @@ namespace Holders {
 			// The layout refresh flag depends on the project info entry that was just restored
 			// above, so this check must stay after that entry is set.
 			if (Loader.Call(Sentinel052.Invoke(exportSettings.CurrentEntry), ResourceStrings.Get(6747))) {
-				RefreshLayout(CodeTable.Resolve(8760) != 0);
+				SetOrientation(CodeTable.Resolve(8760) != 0);
 				return;
 			}
-			RefreshLayout(CodeTable.Resolve(8764) != 0);
+			SetOrientation(CodeTable.Resolve(8764) != 0);
 		}
 		private void SaveList(List<string> lines) {
 			try {
@@ -186,7 +186,7 @@ namespace Holders {
 				StaticHolder131.Invoke(host.Columns);
 				foreach (ColumnEntry entry in exportDialog.Entries) {
 					// Each entry is copied, so the host does not share the dialog's entry objects.
-					CallHolder4.Invoke(host.Columns, new ColumnEntry(entry.Part1, entry.Part2, entry.Part3, entry.Part4));
+					CallHolder4.Invoke(host.Columns, new ColumnEntry(entry.Position, entry.Width, entry.StartWidth, entry.EndWidth));
 				}
 			} catch {
 				// Any failure while building returns null instead of a partly filled host, so

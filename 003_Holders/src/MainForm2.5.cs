@@ -32,7 +32,7 @@ namespace Holders
                     // extension length 4) gives "plan". A name without an extension is kept whole.
                     strTitle = fi.Name.Substring(0, fi.Name.Length - fi.Extension.Length);
                 }
-                this.Text = fs_Title + "  - " + strTitle;
+                this.Text = CaptionText + "  - " + strTitle;
             }
         }
         #endregion
@@ -46,13 +46,13 @@ namespace Holders
             {
                 // When CurrentDocument is null, both lists are left as they were.
                 shapeCopies.Clear();
-                sourceShapes.Clear();
-                sourceShapes = CadView2.Shapes;
+                shapeList.Clear();
+                shapeList = CadView2.GetAllShapes();
 
-                foreach (CadShape shape in sourceShapes)
+                foreach (CadShape shape in shapeList)
                 {
                     // One clone per shape in view order, so shapeCopies lines up index for index
-                    // with sourceShapes.
+                    // with shapeList.
                     shapeCopies.Add(shape.Clone());
                 }
             }
@@ -68,18 +68,18 @@ namespace Holders
         /// <param name="point">鼠标位置</param>
         private void ShowCoordinates(PointF point)
         {
-            MapPoint curMapPoint = CadView.ConvertPointToMapPoint(point);
+            MapPoint curMapPoint = CadView.FromScreenPoint2MapPoint(point);
             this.secondStatusLabel.Text = string.Format("({0},{1})", Math.Round(curMapPoint.X, 2), Math.Round(curMapPoint.Y, 2));
         }
 
         private void OnSelectPanTool(object sender, EventArgs e)
         {
-            CadView.PanTool = layerDialog.SelectedTool;
+            CadView.GridSettings = layerDialog.Settings;
         }
 
         private void OnSelectZoomTool(object sender, EventArgs e)
         {
-            CadView.ZoomTool = exportDialog2.SelectedTool;
+            CadView.SnapObject = exportDialog2.SelectedSnap;
         }
 
         protected override void OnLoad(EventArgs e)
@@ -91,24 +91,24 @@ namespace Holders
             suppressPrompt = false;
             viewTabs.SelectedIndex = 0;
             CadView2.Font = new Font(ResourceStrings.GetString(1), 9F, FontStyle.Regular);
-            CadView2.ShowAxes = true;
-            CadView2.ShowGrid = true;
+            CadView2.IsShowAxisLine = true;
+            CadView2.IsShowGrid = true;
             promptState.Owner = this;
             hasPendingChanges = false;
             hasUnsavedChanges = false;
-            if (startupFilePath != null)
+            if (CurrentFileName != null)
             {
                 try
                 {
-                    CadView.OpenFile(startupFilePath);
+                    CadView.Open(CurrentFileName);
                     // The drop-down text changes only when the opened file's unit has a label in
                     // unitLabels. Otherwise it keeps its previous text.
-                    if (unitLabels.ContainsKey(CadView.ApplicationUnit))
+                    if (unitLabels.ContainsKey(CadView.PrestrainUnitSystem))
                     {
-                        layerDropDown.Text = unitLabels[CadView.ApplicationUnit];
+                        layerDropDown.Text = unitLabels[CadView.PrestrainUnitSystem];
                     }
-                    CurrentFilePath = startupFilePath;
-                    RefreshView();
+                    CurrentFilePath = CurrentFileName;
+                    RefreshControls();
                 }
                 catch (Exception ex)
                 {
@@ -164,15 +164,15 @@ namespace Holders
             catch
             {
             }
-            CadView.DataFolder = DataRoot;
+            CadView.CadFolderPath = DataRoot;
             lastFilePath = lastPath;
         }
 
         private void OnMouseDownRecordPoint(object sender, MouseEventArgs e)
         {
-            MapPoint curMapPoint = CadView.ConvertPointToMapPoint(e.Location);
+            MapPoint curMapPoint = CadView.FromScreenPoint2MapPoint(e.Location);
             this.secondStatusLabel.Text = string.Format("({0},{1})", Math.Round(curMapPoint.X, 2), Math.Round(curMapPoint.Y, 2));
-            RefreshView();
+            RefreshControls();
         }
 
         public string FormatDistance(double value)
@@ -191,7 +191,7 @@ namespace Holders
         {
             // This converts through CadView2, while the mouse-down handler converts through
             // CadView. Both round to two decimals.
-            MapPoint curMapPoint = CadView2.ConvertPointToMapPoint(e.Location);
+            MapPoint curMapPoint = CadView2.FromScreenPoint2MapPoint(e.Location);
             this.secondStatusLabel.Text = string.Format("({0},{1})", Math.Round(curMapPoint.X, 2), Math.Round(curMapPoint.Y, 2));
         }
 
@@ -204,15 +204,15 @@ namespace Holders
             // Clearing first lets this run again without adding the same keys twice. The labels
             // copy the menu texts as they are at call time.
             unitLabels.Clear();
-            unitLabels.Add(UnitSystemWidthGarranix.Micron, scientificMenuItem.Text);
-            unitLabels.Add(UnitSystemWidthGarranix.Millimeter, decimalMenuItem.Text);
-            unitLabels.Add(UnitSystemWidthGarranix.Centimeter, metricMenuItem.Text);
-            unitLabels.Add(UnitSystemWidthGarranix.Decimeter, imperialMenuItem.Text);
-            unitLabels.Add(UnitSystemWidthGarranix.Meter, usUnitMenuItem.Text);
-            unitLabels.Add(UnitSystemWidthGarranix.Kilometer, customUnitMenuItem.Text);
-            unitLabels.Add(UnitSystemWidthGarranix.CentimeterStar2, metricUnitMenuItem.Text);
-            unitLabels.Add(UnitSystemWidthGarranix.Inch, imperialUnitMenuItem.Text);
-            unitLabels.Add(UnitSystemWidthGarranix.Foot, ResourceStrings.GetString(16224));
+            unitLabels.Add(UnitSystemWidthGarranix.Kip_Inch, scientificMenuItem.Text);
+            unitLabels.Add(UnitSystemWidthGarranix.Kip_Feet, decimalMenuItem.Text);
+            unitLabels.Add(UnitSystemWidthGarranix.KN_MM, metricMenuItem.Text);
+            unitLabels.Add(UnitSystemWidthGarranix.KN_M, imperialMenuItem.Text);
+            unitLabels.Add(UnitSystemWidthGarranix.LB_Inch, usUnitMenuItem.Text);
+            unitLabels.Add(UnitSystemWidthGarranix.LB_Feet, customUnitMenuItem.Text);
+            unitLabels.Add(UnitSystemWidthGarranix.N_MM, metricUnitMenuItem.Text);
+            unitLabels.Add(UnitSystemWidthGarranix.N_M, imperialUnitMenuItem.Text);
+            unitLabels.Add(UnitSystemWidthGarranix.None, ResourceStrings.GetString(16224));
         }
         /// <summary>
         /// 单位设置
@@ -223,29 +223,29 @@ namespace Holders
         {
             // Both views get the same unit so they stay in step. The drop-down shows the same
             // label that ConfigureUnitTable stores for this unit.
-            CadView.ApplicationUnit = UnitSystemWidthGarranix.CentimeterStar2;
-            CadView2.ApplicationUnit = UnitSystemWidthGarranix.CentimeterStar2;
+            CadView.PrestrainUnitSystem = UnitSystemWidthGarranix.N_MM;
+            CadView2.PrestrainUnitSystem = UnitSystemWidthGarranix.N_MM;
             layerDropDown.Text = metricUnitMenuItem.Text;
         }
 
         private void OnUnitSystemImperialClick(object sender, EventArgs e)
         {
-            CadView.ApplicationUnit = UnitSystemWidthGarranix.Inch;
-            CadView2.ApplicationUnit = UnitSystemWidthGarranix.Inch;
+            CadView.PrestrainUnitSystem = UnitSystemWidthGarranix.N_M;
+            CadView2.PrestrainUnitSystem = UnitSystemWidthGarranix.N_M;
             layerDropDown.Text = imperialUnitMenuItem.Text;
         }
 
         private void OnUnitSystemUsClick(object sender, EventArgs e)
         {
-            CadView.ApplicationUnit = UnitSystemWidthGarranix.Meter;
-            CadView2.ApplicationUnit = UnitSystemWidthGarranix.Meter;
+            CadView.PrestrainUnitSystem = UnitSystemWidthGarranix.LB_Inch;
+            CadView2.PrestrainUnitSystem = UnitSystemWidthGarranix.LB_Inch;
             layerDropDown.Text = usUnitMenuItem.Text;
         }
 
         private void OnUnitSystemCustomClick(object sender, EventArgs e)
         {
-            CadView.ApplicationUnit = UnitSystemWidthGarranix.Kilometer;
-            CadView2.ApplicationUnit = UnitSystemWidthGarranix.Kilometer;
+            CadView.PrestrainUnitSystem = UnitSystemWidthGarranix.LB_Feet;
+            CadView2.PrestrainUnitSystem = UnitSystemWidthGarranix.LB_Feet;
             layerDropDown.Text = customUnitMenuItem.Text;
         }
         #endregion

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using DalbeTec;
-using DalbeTec.Utilities;
 using DalbeTec.UI;
 using PMCalc;
 using ZedGraph;
@@ -110,16 +109,16 @@ namespace Holders
 
                         // Cells are written by index, so each index must match the column order
                         // created above. Adding or reordering a column shifts every later cell.
-                        SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9088), FormatDistance(SingletonHolder123.Invoke(CurrentDocument.Segments, li).StartValue));
-                        SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9092), FormatDistance(SingletonHolder123.Invoke(CurrentDocument.Segments, li).EndValue));
+                        SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9088), FormatDistance(SingletonHolder123.Invoke(CurrentDocument.Segments, li).X));
+                        SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9092), FormatDistance(SingletonHolder123.Invoke(CurrentDocument.Segments, li).Y));
 
                         // For other statuses both section cells get the same placeholder text
                         // instead of a number.
                         if ((int)StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Status == CodeTable.Resolve(9096)
                             || (int)StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Status == CodeTable.Resolve(9100))
                         {
-                            SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9104), FormatDistance(SingletonHolder0472.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Section)));
-                            SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9108), FormatDistance(Holder030.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Section)));
+                            SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9104), FormatDistance(SingletonHolder0472.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Element)));
+                            SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9108), FormatDistance(Holder030.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Element)));
                         }
                         else
                         {
@@ -134,7 +133,7 @@ namespace Holders
                             || (int)StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Status == CodeTable.Resolve(9124)
                             || StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Status == default(PMCalc.CheckStatus))
                         {
-                            SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9128), FormatDistance(SingletonHolder117.Invoke(Holder080.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Section))));
+                            SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9128), FormatDistance(SingletonHolder117.Invoke(Holder080.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Element))));
                         }
                         else
                         {
@@ -147,7 +146,7 @@ namespace Holders
                             || (int)StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Status == CodeTable.Resolve(9140)
                             || StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Status == default(PMCalc.CheckStatus))
                         {
-                            SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9144), FormatDistance(StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Rate));
+                            SingletonHolder1292.Invoke(datarow, CodeTable.Resolve(9144), FormatDistance(StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Value));
                         }
                         else if ((int)StaticHolder56.Invoke(CurrentDocument.CheckResults, li).Status == CodeTable.Resolve(9148))
                         {

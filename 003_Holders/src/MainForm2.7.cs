@@ -30,20 +30,20 @@ namespace Holders
 		{
 		    // Start and step come from CodeTable. CheckStatus is indexed with the same i as
 		    // Coordinates, so it must hold at least Coordinates.Count entries.
-		    for (int EndPtSqn=this.CurrentDocument.Coordinates.Count,i=CodeTable.GetValue(9172);i<EndPtSqn;i+=CodeTable.GetValue(9256))
+		    for (int EndPtSqn=this.CurrentDocument.Points.Count,i=CodeTable.GetValue(9172);i<EndPtSqn;i+=CodeTable.GetValue(9256))
 		    {
 			DataRow dr = dtTable.NewRow();
 			// Row indexes from CodeTable must stay below the six columns above, or the row
 			// assignment throws.
-			dr[CodeTable.GetValue(9176)] = FormatDistance(this.CurrentDocument.Coordinates[i].X);
-			dr[CodeTable.GetValue(9180)] = FormatDistance(this.CurrentDocument.Coordinates[i].Station);
+			dr[CodeTable.GetValue(9176)] = FormatDistance(this.CurrentDocument.Points[i].X);
+			dr[CodeTable.GetValue(9180)] = FormatDistance(this.CurrentDocument.Points[i].Station);
 			// Only these two status types carry AX1/AY1. Every other type gets the placeholder
 			// label in both columns.
-			if ((int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9184)
-			    || (int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9188))
+			if ((int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9184)
+			    || (int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9188))
 			{
-			    dr[CodeTable.GetValue(9192)] = FormatDistance(this.CurrentDocument.CheckStatus[i].Element.AX1);
-			    dr[CodeTable.GetValue(9196)] = FormatDistance(this.CurrentDocument.CheckStatus[i].Element.AY1);
+			    dr[CodeTable.GetValue(9192)] = FormatDistance(this.CurrentDocument.CheckResults[i].Element.AX1);
+			    dr[CodeTable.GetValue(9196)] = FormatDistance(this.CurrentDocument.CheckResults[i].Element.AY1);
 			} 
 			else
 			{
@@ -52,27 +52,27 @@ namespace Holders
 			}
 			// The default status is treated like a typed element here and in the next check, so it
 			// gets Point2 and Value rather than labels.
-			if ((int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9208)
-			    || (int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9212)
-			    || this.CurrentDocument.CheckStatus[i].Status == default(PMCalc.CheckStatus))
+			if ((int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9208)
+			    || (int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9212)
+			    || this.CurrentDocument.CheckResults[i].Status == default(PMCalc.CheckStatus))
 			{
-			    dr[CodeTable.GetValue(9216)] = FormatDistance(this.CurrentDocument.CheckStatus[i].Element.Point2.X);
+			    dr[CodeTable.GetValue(9216)] = FormatDistance(this.CurrentDocument.CheckResults[i].Element.Location.X);
 			}
 			else
 			{
 			    dr[CodeTable.GetValue(9220)] = ResourceStrings.GetString(16416);
 			}
-			if ((int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9224)
-			    || (int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9228)
-			    || this.CurrentDocument.CheckStatus[i].Status == default(PMCalc.CheckStatus))
+			if ((int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9224)
+			    || (int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9228)
+			    || this.CurrentDocument.CheckResults[i].Status == default(PMCalc.CheckStatus))
 			{
-			    dr[CodeTable.GetValue(9232)] = FormatDistance(this.CurrentDocument.CheckStatus[i].Value);
+			    dr[CodeTable.GetValue(9232)] = FormatDistance(this.CurrentDocument.CheckResults[i].Value);
 			}
-			else if ((int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9236))
+			else if ((int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9236))
 			{
 			    dr[CodeTable.GetValue(9240)] = ResourceStrings.GetString(16425);
 			}
-			else if ((int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9244))
+			else if ((int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9244))
 			{
 			    dr[CodeTable.GetValue(9248)] = ResourceStrings.GetString(16442);
 			}
@@ -127,44 +127,44 @@ namespace Holders
 		{
 		    // CheckStatus must be at least as long as Coordinates here too, or the catch returns
 		    // null.
-		    for (int EndPtSqn=this.CurrentDocument.Coordinates.Count,i=CodeTable.GetValue(9260);i<EndPtSqn;i+=CodeTable.GetValue(9348))
+		    for (int EndPtSqn=this.CurrentDocument.Points.Count,i=CodeTable.GetValue(9260);i<EndPtSqn;i+=CodeTable.GetValue(9348))
 		    {
 			DataRow dr = dtTable.NewRow();
-			dr[CodeTable.GetValue(9264)] = FormatDistance(this.CurrentDocument.Coordinates[i].X);
-			dr[CodeTable.GetValue(9268)] = FormatDistance(this.CurrentDocument.Coordinates[i].Y);
-			dr[CodeTable.GetValue(9272)] = FormatDistance(this.CurrentDocument.Coordinates[i].Z);
-			if ((int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9276)
-			    || (int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9280))
+			dr[CodeTable.GetValue(9264)] = FormatDistance(this.CurrentDocument.Points[i].X);
+			dr[CodeTable.GetValue(9268)] = FormatDistance(this.CurrentDocument.Points[i].Y);
+			dr[CodeTable.GetValue(9272)] = FormatDistance(this.CurrentDocument.Points[i].Z);
+			if ((int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9276)
+			    || (int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9280))
 			{
-			    dr[CodeTable.GetValue(9284)] = FormatDistance(this.CurrentDocument.CheckStatus[i].Element.AX1);
-			    dr[CodeTable.GetValue(9288)] = FormatDistance(this.CurrentDocument.CheckStatus[i].Element.AY1);
+			    dr[CodeTable.GetValue(9284)] = FormatDistance(this.CurrentDocument.CheckResults[i].Element.AX1);
+			    dr[CodeTable.GetValue(9288)] = FormatDistance(this.CurrentDocument.CheckResults[i].Element.AY1);
 			} 
 			else
 			{
 			    dr[CodeTable.GetValue(9292)] = ResourceStrings.GetString(16416);
 			    dr[CodeTable.GetValue(9296)] = ResourceStrings.GetString(16416);
 			}
-			if ((int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9300)
-			    || (int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9304)
-			    || this.CurrentDocument.CheckStatus[i].Status == default(PMCalc.CheckStatus))
+			if ((int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9300)
+			    || (int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9304)
+			    || this.CurrentDocument.CheckResults[i].Status == default(PMCalc.CheckStatus))
 			{
-			    dr[CodeTable.GetValue(9308)] = FormatDistance(this.CurrentDocument.CheckStatus[i].Element.Point2.Y);
+			    dr[CodeTable.GetValue(9308)] = FormatDistance(this.CurrentDocument.CheckResults[i].Element.Location.Y);
 			}
 			else
 			{
 			    dr[CodeTable.GetValue(9312)] = ResourceStrings.GetString(16416);
 			}
-			if ((int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9316)
-			    || (int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9320)
-			    || this.CurrentDocument.CheckStatus[i].Status == default(PMCalc.CheckStatus))
+			if ((int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9316)
+			    || (int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9320)
+			    || this.CurrentDocument.CheckResults[i].Status == default(PMCalc.CheckStatus))
 			{
-			    dr[CodeTable.GetValue(9324)] = FormatDistance(this.CurrentDocument.CheckStatus[i].Value);
+			    dr[CodeTable.GetValue(9324)] = FormatDistance(this.CurrentDocument.CheckResults[i].Value);
 			}
-			else if ((int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9328))
+			else if ((int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9328))
 			{
 			    dr[CodeTable.GetValue(9332)] = ResourceStrings.GetString(16425);
 			}
-			else if ((int)this.CurrentDocument.CheckStatus[i].Status == CodeTable.GetValue(9336))
+			else if ((int)this.CurrentDocument.CheckResults[i].Status == CodeTable.GetValue(9336))
 			{
 			    dr[CodeTable.GetValue(9340)] = ResourceStrings.GetString(16442);
 			}

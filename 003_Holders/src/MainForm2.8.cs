@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using COGEO;
 using PMCalc;
 using ZedGraph;
 
@@ -34,8 +33,8 @@ namespace Holders
                         SingletonHolder1292.Invoke(row, CodeTable.GetInt(9364), FormatDistance(SingletonHolder123.Invoke(CurrentDocument.Points, index).Z));
                         if ((int)StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Status == CodeTable.GetInt(9368) || (int)StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Status == CodeTable.GetInt(9372))
                         {
-                            SingletonHolder1292.Invoke(row, CodeTable.GetInt(9376), FormatDistance(SingletonHolder0472.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Result)));
-                            SingletonHolder1292.Invoke(row, CodeTable.GetInt(9380), FormatDistance(Holder030.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Result)));
+                            SingletonHolder1292.Invoke(row, CodeTable.GetInt(9376), FormatDistance(SingletonHolder0472.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Element)));
+                            SingletonHolder1292.Invoke(row, CodeTable.GetInt(9380), FormatDistance(Holder030.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Element)));
                         }
                         else
                         {
@@ -46,7 +45,7 @@ namespace Holders
                         // the first check, which shows the status text for zero.
                         if ((int)StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Status == CodeTable.GetInt(9392) || ((int)StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Status == CodeTable.GetInt(9396) || StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Status == 0))
                         {
-                            SingletonHolder1292.Invoke(row, CodeTable.GetInt(9400), FormatDistance(SingletonHolder071.Invoke(Holder080.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Result))));
+                            SingletonHolder1292.Invoke(row, CodeTable.GetInt(9400), FormatDistance(SingletonHolder071.Invoke(Holder080.Invoke(StaticHolder56.Invoke(CurrentDocument.CheckResults, index).Element))));
                         }
                         else
                         {

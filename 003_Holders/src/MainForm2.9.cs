@@ -39,7 +39,7 @@ namespace Holders
             SingletonHolder0872.Invoke(pane, CodeTable.GetInt(0x2550) != 0);
             // Hooks the context menu builder so GraphView_ContextMenuBuilder can adjust the
             // chart's menu each time ZedGraph builds it.
-            InstanceHolder042.Invoke(graph, new ZedGraphControl.ContextMenuBuilderEventHandler(GraphView_ContextMenuBuilder));
+            InstanceHolder042.Invoke(graph, new ZedGraphControl.ContextMenuBuilderEventHandler(BuildContextMenu));
         }
 
         public CadDocument Document

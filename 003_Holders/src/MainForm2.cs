@@ -303,11 +303,6 @@ namespace Holders
         private GridSettingsForm layerDialog;
         private SnapSettingsDialog exportDialog2;
 
-        /// <summary>
-        /// 数据表间复制粘贴
-        /// </summary>
-        private DataGridViewCopyPaster gridCopyPaster;
-
         ValueEditorForm blockLibrary;
         PageSettingsDialog exportSettings;
 

@@ -537,11 +537,11 @@ namespace Holders
                     int index = Convert.ToInt32(sIndex);
                     if (appendMode)
                     {
-                        target.CadView.AppendPoint(dX, dY, index);
+                        target.CadView.ReplicateTranslation(dX, dY, index);
                     }
                     else
                     {
-                        target.CadView.AddPoint(dX, dY);
+                        target.CadView.MoveTranslation(dX, dY);
                     }
                     Target.CadView.Refresh();
                 }
@@ -584,11 +584,11 @@ namespace Holders
                     MapPoint point = new MapPoint(dX, dY);
                     if (appendMode)
                     {
-                        target.CadView.AppendPoint(point, value, index);
+                        target.CadView.ReplicateRotation(point, value, index);
                     }
                     else
                     {
-                        target.CadView.AddPoint(point, value);
+                        target.CadView.MoveRotation(point, value);
                     }
                     Target.CadView.Refresh();
                 }
@@ -624,11 +624,11 @@ namespace Holders
                     MapPoint endPoint = new MapPoint(Convert.ToDouble(sEndX), Convert.ToDouble(sEndY));
                     if (appendMode)
                     {
-                        target.CadView.AppendSegment(startPoint, endPoint);
+                        target.CadView.ReplicateMirror(startPoint, endPoint);
                     }
                     else
                     {
-                        target.CadView.AddSegment(startPoint, endPoint);
+                        target.CadView.MoveMirror(startPoint, endPoint);
                     }
                     Target.CadView.Refresh();
                 }
@@ -656,9 +656,9 @@ namespace Holders
             base.OnMouseEnter(e);
             // Repaints only when a point was set, so moving in and out of the dialog does not
             // repaint the view each time.
-            if (Target.CadView.MousePoint != System.Drawing.PointF.Empty)
+            if (Target.CadView.SnapPoint != System.Drawing.PointF.Empty)
             {
-                Target.CadView.MousePoint = System.Drawing.PointF.Empty;
+                Target.CadView.SnapPoint = System.Drawing.PointF.Empty;
                 Target.CadView.Invalidate();
             }
         }
@@ -686,9 +686,9 @@ namespace Holders
                 // save the paused tool and restore it on hide.
                 savedTool = Target.CadView.CurrentTool;
                 Target.CadView.CurrentTool = (CurrentTool)CodeTable.GetInt32(4984);
-                if (Target.CadView.MousePoint != System.Drawing.PointF.Empty)
+                if (Target.CadView.SnapPoint != System.Drawing.PointF.Empty)
                 {
-                    Target.CadView.MousePoint = System.Drawing.PointF.Empty;
+                    Target.CadView.SnapPoint = System.Drawing.PointF.Empty;
                     Target.CadView.Invalidate();
                 }
             }
@@ -700,7 +700,7 @@ namespace Holders
             }
             // Cleared on both show and hide, but with no Invalidate here. The view repaints only
             // when something else invalidates it.
-            Target.CadView.MousePoint = System.Drawing.PointF.Empty;
+            Target.CadView.SnapPoint = System.Drawing.PointF.Empty;
         }
     }
 }

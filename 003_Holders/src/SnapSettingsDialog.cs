@@ -27,16 +27,16 @@ namespace Holders
         {
             switch (snap)
             {
-                case ESnapObject.eSnapPoint:
+                case ESnapObject.Shapes:
                     this.nearestRadioButton.Checked = true;
                     break;
-                case ESnapObject.eSnapCenter:
+                case ESnapObject.Grid:
                     this.endPointRadioButton.Checked = true;
                     break;
-                case ESnapObject.eSnapIntersection:
+                case ESnapObject.ShapesAndGrid:
                     this.intersectionRadioButton.Checked = true;
                     break;
-                case ESnapObject.eSnapMidPoint:
+                case ESnapObject.None:
                     this.onOffSnapRadioButton.Checked = true;
                     break;
                 default:
@@ -53,19 +53,19 @@ namespace Holders
                 // round-trips as eSnapCenter and on/off as eSnapMidPoint.
                 if (this.nearestRadioButton.Checked)
                 {
-                    selectedSnap = ESnapObject.eSnapPoint;
+                    selectedSnap = ESnapObject.Shapes;
                 }
                 else if (this.intersectionRadioButton.Checked)
                 {
-                    selectedSnap = ESnapObject.eSnapIntersection;
+                    selectedSnap = ESnapObject.ShapesAndGrid;
                 }
                 else if (this.endPointRadioButton.Checked)
                 {
-                    selectedSnap = ESnapObject.eSnapCenter;
+                    selectedSnap = ESnapObject.Grid;
                 }
                 else if (this.onOffSnapRadioButton.Checked)
                 {
-                    selectedSnap = ESnapObject.eSnapMidPoint;
+                    selectedSnap = ESnapObject.None;
                 }
 
             }

@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using System.Text;
 using System.Xml.XPath;
 using System.Xml.Xsl;
-using ZedGraph;
 namespace Holders
 {
 	/// <summary>

@@ -528,7 +528,7 @@ namespace Holders
 
 				if (this.BuddyForm != null)
 				{
-					if (this.csvWallStandribData.innerStorageRegion)
+					if (this.csvWallStandribData.ShowGrid)
 					{
 						// Changing Checked raises CheckedChanged, which runs the Update methods
 						// before the text boxes and cadUnit below are set. That is why they are
@@ -539,7 +539,7 @@ namespace Holders
 					{
 						this.radioButtonInNoWater.Checked = CodeTable.GetInt(1260) != 0;
 					}
-					if (this.csvWallStandribData.outterStorageRegion)
+					if (this.csvWallStandribData.ShowLegend)
 					{
 						this.radioButtonOutWater.Checked = CodeTable.GetInt(1264) != 0;
 					}
@@ -547,7 +547,7 @@ namespace Holders
 					{
 						this.radioButtonOutNoWater.Checked = CodeTable.GetInt(1268) != 0;
 					}
-					if (this.csvWallStandribData.BodyTypeStatus)
+					if (this.csvWallStandribData.ShowTitle)
 					{
 						this.radioButton04.Checked = CodeTable.GetInt(1272) != 0;
 					}
@@ -560,15 +560,15 @@ namespace Holders
 						Convert.ToInt32((DalbeTec.UnitSystemWidthGarranix)CodeTable.GetInt(1280)),
 						Convert.ToInt32(this.cadUnit));
 					//计算
-					double initialFlushThickness = unitValue.ConvertValue(this.csvWallStandribData.waterErosionThickness);
-					double initialOutDesignWaterElev = unitValue.ConvertValue(this.csvWallStandribData.outterDesignWaterLevel);
+					double initialFlushThickness = unitValue.ConvertValue(this.csvWallStandribData.Width);
+					double initialOutDesignWaterElev = unitValue.ConvertValue(this.csvWallStandribData.Height);
 					// Inner lowest and inner design water levels are read, checked and written
 					// without unit conversion everywhere in this form. Only the other four values
 					// pass through UnitConverter.
-					double initialInLowestWaterElev = this.csvWallStandribData.innerDesignLowestWaterLevel;
-					double initialInDesignWaterElev = this.csvWallStandribData.innerDesignWaterLevel;
-					double initialInDesignFloorElev = unitValue.ConvertValue(this.csvWallStandribData.innerDesignElevation);
-					double initialOutDesignFloorElev = unitValue.ConvertValue(this.csvWallStandribData.outterDesignElevation);
+					double initialInLowestWaterElev = this.csvWallStandribData.MarginLeft;
+					double initialInDesignWaterElev = this.csvWallStandribData.MarginRight;
+					double initialInDesignFloorElev = unitValue.ConvertValue(this.csvWallStandribData.MarginTop);
+					double initialOutDesignFloorElev = unitValue.ConvertValue(this.csvWallStandribData.MarginBottom);
 					//赋值
 					this.textBoxFlushThickness.Text = this.BuddyForm.FormatDistance(initialFlushThickness);
 					this.textBoxOutDesignWaterElev.Text = this.BuddyForm.FormatDistance(initialOutDesignWaterElev);
@@ -603,23 +603,23 @@ namespace Holders
 			{
 				if (this.BuddyForm != null)
 				{
-					if (this.csvWallStandribData.innerStorageRegion)
+					if (this.csvWallStandribData.ShowGrid)
 					{
 						double outDesignWaterElev = CadDocumentProvider.CalculateOutDesignWaterElev(
-							this.csvWallStandribData.waterErosionThickness,
+							this.csvWallStandribData.Width,
 							this.BuddyForm.Options.ToString());
-						this.csvWallStandribData.outterDesignWaterLevel = outDesignWaterElev;
+						this.csvWallStandribData.Height = outDesignWaterElev;
 						this.BuddyForm.HasChanges = CodeTable.GetInt(1284) != 0;
 					}
-					if (this.csvWallStandribData.outterStorageRegion)
+					if (this.csvWallStandribData.ShowLegend)
 					{
 						double inLowestWaterElev = CadDocumentProvider.CalculateInLowestWaterElev(
-							this.csvWallStandribData.waterErosionThickness,
+							this.csvWallStandribData.Width,
 							this.BuddyForm.Options.ToString());
-						this.csvWallStandribData.innerDesignLowestWaterLevel = inLowestWaterElev;
+						this.csvWallStandribData.MarginLeft = inLowestWaterElev;
 						this.BuddyForm.HasChanges = CodeTable.GetInt(1288) != 0;
 					}
-					if (this.csvWallStandribData.BodyTypeStatus)
+					if (this.csvWallStandribData.ShowTitle)
 					{
 						double inDesignWaterElev = CodeTable.GetDouble(1292);
 						// The design water level depends only on the buddy's Options text, not on
@@ -628,7 +628,7 @@ namespace Holders
 						{
 							inDesignWaterElev = CodeTable.GetDouble(1300);
 						}
-						this.csvWallStandribData.innerDesignWaterLevel = inDesignWaterElev;
+						this.csvWallStandribData.MarginRight = inDesignWaterElev;
 						this.BuddyForm.HasChanges = CodeTable.GetInt(1308) != 0;
 					}
 				}
@@ -761,15 +761,15 @@ namespace Holders
 				inDesignFloorElev = autoTrans.ConvertValue(inDesignFloorElev);
 				outDesignFloorElev = autoTrans.ConvertValue(outDesignFloorElev);
 				//赋值
-				this.csvWallStandribData.waterErosionThickness = flushThickness;
-				this.csvWallStandribData.outterDesignWaterLevel = outDesignWaterElev;
-				this.csvWallStandribData.innerDesignLowestWaterLevel = inLowestWaterElev;
-				this.csvWallStandribData.innerDesignWaterLevel = inDesignWaterElev;
-				this.csvWallStandribData.innerDesignElevation = inDesignFloorElev;
-				this.csvWallStandribData.outterDesignElevation = outDesignFloorElev;
-				this.csvWallStandribData.innerStorageRegion = this.radioButtonInWater.Checked;
-				this.csvWallStandribData.outterStorageRegion = this.radioButtonOutWater.Checked;
-				this.csvWallStandribData.BodyTypeStatus = this.radioButton04.Checked;
+				this.csvWallStandribData.Width = flushThickness;
+				this.csvWallStandribData.Height = outDesignWaterElev;
+				this.csvWallStandribData.MarginLeft = inLowestWaterElev;
+				this.csvWallStandribData.MarginRight = inDesignWaterElev;
+				this.csvWallStandribData.MarginTop = inDesignFloorElev;
+				this.csvWallStandribData.MarginBottom = outDesignFloorElev;
+				this.csvWallStandribData.ShowGrid = this.radioButtonInWater.Checked;
+				this.csvWallStandribData.ShowLegend = this.radioButtonOutWater.Checked;
+				this.csvWallStandribData.ShowTitle = this.radioButton04.Checked;
 				// HasChanges is set only when CompareTheTextString returns false.
 				if (!this.CompareTheTextString())
 				{
