@@ -66,8 +66,7 @@ namespace DalbeTec
         }
 
         /// <summary>
-        /// Empty fields are skipped by NoEmptySplit, so a blank value shifts every later value one
-        /// column to the left; writers must avoid empty values.
+        /// Data rows keep their empty fields, so a blank value stays in its own column.
         /// </summary>
         public static DataTable Open(string filePath)
         {
@@ -106,7 +105,7 @@ namespace DalbeTec
             // cover the header names.
             for (int i = 0; i < rows.Length; i++)
             {
-                string[] mycolumn = NoEmptySplit(rows[i], uniColunmSpliter);
+                string[] mycolumn = rows[i].Split(columnSplitter, StringSplitOptions.None);
                 DataRow dr = dataTable.NewRow();
 
                 for (int j = 0; j < mycolumn.Length; j++)

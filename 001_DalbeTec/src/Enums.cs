@@ -99,6 +99,7 @@ namespace DalbeTec
         Bar,
         CircularPatternBarGroup,
         RectangularPatternBarGroup,
+        None,
     }
 
     public enum EditType

@@ -135,5 +135,13 @@ namespace DalbeTec
 
             return lastPt;
         }
+
+        /// <summary>
+        /// Puts the rotated point back in place of the one at index.
+        /// </summary>
+        private void UpdatePt(List<PointF> pts, PointF pt, int index)
+        {
+            pts[index] = pt;
+        }
     }
 }

@@ -44,7 +44,7 @@ namespace DalbeTec
         /// <summary>
         /// 报表中，根据InputDataTable统计出的图形
         /// </summary>
-        public ChartControl Chart { get; set; }
+        public ZedGraph.ZedGraphControl Chart { get; set; }
 
         /// <summary>
         /// This empty constructor leaves all properties null for the caller to set.

@@ -1,6 +1,6 @@
 using System;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using System.Windows.Forms;
 using System.Xml;
 namespace DalbeTec

@@ -88,13 +88,6 @@ namespace DalbeTec.Property
         public string BarArea { get; set; }
 
 
-        [Category("PatternBarProperties")]
-        [Description("Gets or sets parts of Bar Area")]
-        public BarRebarParts BarRebarParts { get; set; }
-        [Browsable(false)]
-        [ReadOnly(true)]  
-        public int CarHeight { get; set; }
-
         public override void Load()
         {
             base.Load();
@@ -102,13 +95,11 @@ namespace DalbeTec.Property
             {
                 // Shape coordinates are in drawing units; multiplying by ZoomScale gives user
                 // units for the grid.
-                this.Center_X = RoundNumber(BindingShapeMe.Center.X * this.BuddyFrm.BuddyControl.ZoomScale);
-                this.Center_Y = RoundNumber(BindingShapeMe.Center.Y * this.BuddyFrm.BuddyControl.ZoomScale);
+                this.Center_X = RoundNumber(BindingShapeMe.GetCenterPointUnit().X);
+                this.Center_Y = RoundNumber(BindingShapeMe.GetCenterPointUnit().Y);
                 // The grid shows the radius, which is half the bounding square's width.
                 this.Radius = RoundNumber(BindingShapeMe.Shape.Width / 2 * this.BuddyFrm.BuddyControl.ZoomScale);
                 this.BarArea = RoundNumberStro(BindingShapeMe.GetBarRadius() * BindingShapeMe.GetBarRadius() * Math.PI);
-                this.BarRebarParts = BindingShapeMe.BarRebarParts;
-                this.CarHeight = this.BindingShapeMe.Position.Z;
             }
         }
 
@@ -124,7 +115,6 @@ namespace DalbeTec.Property
                 float rectWidth = Convert.ToSingle(this.Radius / this.BuddyFrm.BuddyControl.ZoomScale);
                 // A square of diameter size around the old centre keeps the circle centred.
                 BindingShapeMe.Shape = new RectangleF(rectCenter.X - rectWidth / 2, rectCenter.Y - rectWidth / 2, rectWidth, rectWidth);
-                BindingShapeMe.BarRebarParts = this.BarRebarParts;
                 double area = 0;
                 //判断是否属于已知的面积
                 if (this.NumAndAreaList.ContainsKey(this.BarArea))//属于已知的面积

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using DalbeTec.Commands;
 using DalbeTec.Data;
 using DalbeTec.UI;
 namespace DalbeTec.Shape

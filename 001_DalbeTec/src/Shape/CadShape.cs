@@ -876,7 +876,7 @@ namespace DalbeTec.Shape
                     }
                     break;
 
-                case PointStyle.Polygonse:
+                case PointStyle.RegularPolygon:
                     if (IsSelected)
                     {
                         eg.FillEllipse(SelectedNodeBrush, pt.X - radius, pt.Y - radius, radius * 2, radius * 2);
@@ -935,7 +935,7 @@ namespace DalbeTec.Shape
                    
                     break;
 
-                case PointStyle.Polygonse:
+                case PointStyle.RegularPolygon:
           
                         eg.FillEllipse(BrushNode, pt.X - ptSize, pt.Y - ptSize, ptSize * 2, ptSize * 2);
                         eg.DrawEllipse(SelectedNodePen, pt.X - ptSize, pt.Y - ptSize, ptSize * 2, ptSize * 2);
@@ -1061,7 +1061,7 @@ namespace DalbeTec.Shape
                     eg.DrawPolygon(bordePen, diamandVertise.ToArray());
 
                     break;
-                case PointStyle.Polygonse:
+                case PointStyle.RegularPolygon:
                     eg.FillEllipse(fillBrush, pt.X - radius, pt.Y - radius, radius * 2, radius * 2);
                     eg.DrawEllipse(bordePen, pt.X - radius, pt.Y - radius, radius * 2, radius * 2);
                     break;

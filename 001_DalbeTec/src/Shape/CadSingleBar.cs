@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using DalbeTec.Data;
-using DalbeTec.Interface;
 
 namespace DalbeTec.Shape
 {

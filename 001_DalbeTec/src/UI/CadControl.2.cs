@@ -6,20 +6,13 @@ using System.Collections.Generic;
 using DalbeTec.Data;
 using DalbeTec.Shape;
 using DalbeTec.Shapes;
-using SmartElementTrain.Helper;
 using ZedGraph;
-using DalbeTec.UI.FormShow;
 
 namespace DalbeTec.UI
 {
     public partial class CadControl : UserControl
     {
         #region ==变量==
-        /// <summary>
-        /// 选择信息改变委托（通知事件）
-        /// </summary>
-        public delegate void SelectedShapesChange();
-
         /// <summary>
         /// 选择信息改变委托
         /// </summary>
@@ -28,8 +21,6 @@ namespace DalbeTec.UI
             add { v += value; }
             remove { v -= value; }
         }
-
-        public delegate void EditShapeEvent();
 
         /// <summary>
         /// Raised from AddView, which runs before each edit is applied and at the first Undo after
@@ -44,10 +35,6 @@ namespace DalbeTec.UI
         /// <summary>
         /// Raised by the PrestrainUnitSystem setter with the old and new values, after UnitSystem
         /// has already been switched.
-        /// </summary>
-        public delegate void UnitChange(UnitSystemWidthGarranix before, UnitSystemWidthGarranix after);
-        /// <summary>
-        /// 单位改变委托
         /// </summary>
         public event UnitChange UnitChanged
         {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DalbeTec.Shape;
 using DalbeTec.Shapes;
 using System.Drawing;
-using DalbeTec.Drawing;
 
 namespace DalbeTec.UI
 {
@@ -13,21 +12,6 @@ namespace DalbeTec.UI
     /// </summary>
     public partial class CadControl : UserControl
     {
-        #region 自定义事件
-
-        //用于自定义缩放改变事件
-        public delegate void ZoomSacleChange();
-        /// <summary>
-        /// 创建一个新 Shape 通知 Form1
-        /// </summary>
-        public delegate void EditShapeEvent();
-        /// <summary>
-        /// 捕捉已经完成
-        /// </summary>
-        public delegate void SnapeOn();
-
-        #endregion
-
         #region 缩放平移相关elta
 
         /// <summary>
@@ -533,7 +517,7 @@ namespace DalbeTec.UI
             // new to old.
             LastScale = ZoomScaleOrigion;
             double W = 40;
-            if (_UnitSystem == UnitSystem.Inches)
+            if (_UnitSystem == UnitSystem.Inch)
             {
                 ZoomScaleOrigion = W / minLength;
             }

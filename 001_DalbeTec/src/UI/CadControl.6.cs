@@ -395,7 +395,7 @@ namespace DalbeTec.UI
                     return;
                 }
             }
-            else if (this._CurrentTool == CurrentTool.PanTool)
+            else if (this._CurrentTool == CurrentTool.FreedomTool)
             {
                 if (this.IsOnDragging)
                 {

@@ -70,7 +70,7 @@ namespace DalbeTec.UI
                 {
                     this.Cursor = Cursors.Cross;
                 }
-                else if (value == DalbeTec.CurrentTool.PanTool)
+                else if (value == DalbeTec.CurrentTool.FreedomTool)
                 {
                     this.Cursor = Cursors.Hand;
                 }

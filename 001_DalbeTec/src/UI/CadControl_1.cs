@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data;
 using DalbeTec.Shape;
 using DalbeTec.Shapes;
-using DalbeTec.GeoSourceFlow;
 using DalbeTec.DataOutput;
 namespace DalbeTec.UI
 {
@@ -160,7 +159,7 @@ namespace DalbeTec.UI
         }
 
         #region 事件管理
-        public event ShapeAdd ShapeAdded;
+        public event ShapeAdd ShapeAdded { add { o += value; } remove { o -= value; } }
 
         private void CadControl_ShapeAdded()
         {
@@ -206,7 +205,7 @@ namespace DalbeTec.UI
         {
         }
 
-        public event PanMethod PanEvent;
+        public event PanMethod PanEvent { add { q += value; } remove { q -= value; } }
         #endregion
         #endregion
 
@@ -357,7 +356,7 @@ namespace DalbeTec.UI
             List<CadShape> Shapes = new List<CadShape>();
             foreach (CadShape shape in shapes)
             {
-                if (shape.Type == ShapeType.PointD)
+                if (shape.Type == ShapeType.Point)
                 {
                     ShapesP.Add(shape);
                     continue;
@@ -403,7 +402,7 @@ namespace DalbeTec.UI
             List<CadShape> Shapes = new List<CadShape>();
             foreach (CadShape shape in shapes)
             {
-                if (shape.Type == ShapeType.PointD)
+                if (shape.Type == ShapeType.Point)
                 {
                     ShapesP.Add(shape);
                     continue;
@@ -516,7 +515,7 @@ namespace DalbeTec.UI
                 {
                     // Point shapes carry no section geometry and are left out of the analysis
                     // input.
-                    if (shape.Type == ShapeType.PointD)
+                    if (shape.Type == ShapeType.Point)
                     {
                         continue;
                     }
