@@ -96,18 +96,18 @@ namespace Holders
             promptState.Owner = this;
             hasPendingChanges = false;
             hasUnsavedChanges = false;
-            if (CurrentFileName != null)
+            if (startupFilePath != null)
             {
                 try
                 {
-                    CadView.Open(CurrentFileName);
+                    CadView.Open(startupFilePath);
                     // The drop-down text changes only when the opened file's unit has a label in
                     // unitLabels. Otherwise it keeps its previous text.
                     if (unitLabels.ContainsKey(CadView.PrestrainUnitSystem))
                     {
                         layerDropDown.Text = unitLabels[CadView.PrestrainUnitSystem];
                     }
-                    CurrentFilePath = CurrentFileName;
+                    CurrentFilePath = startupFilePath;
                     RefreshControls();
                 }
                 catch (Exception ex)
