@@ -1,0 +1,25 @@
+using System;
+using System.Windows.Forms;
+
+namespace Holders
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application. A file path given as the first argument is
+        /// opened when the main window loads.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            MainForm2 form = new MainForm2();
+            if (args.Length > 0)
+            {
+                form.startupFilePath = args[0];
+            }
+            Application.Run(form);
+        }
+    }
+}
