@@ -64,7 +64,7 @@ namespace Holders
     static class Holder104 { public static void Invoke(List<Group> l, Group g) => l.Add(g); }
     static class Holder105 { public static void Invoke(CadControl c) => c.ClearDataT(); }
     static class Holder111 { public static void Invoke(DataGridView g, DataGridViewCellEventHandler h) => g.CellValueChanged += h; }
-    static class Holder113 { public static void Invoke(CadControl c, CadControl.OpenEvent h) => c.Opened += h; }
+    static class Holder113 { public static void Invoke(CadControl c, CadControl.OpenEvent h) => c.Newed += h; }
     static class Holder114 { public static void Invoke(DataGridViewCellStyle s, DataGridViewTriState v) => s.WrapMode = v; }
     static class Holder115 { public static void Invoke(ZedGraph.Label l, string v) => l.Text = v; }
     static class Holder116 { public static void Invoke(IDisposable d) => d.Dispose(); public static void Apply(IDisposable d) => d.Dispose(); }
@@ -282,7 +282,7 @@ namespace Holders
     static class StaticHolder023 { public static ProfileSegment InvokeStatic(ref List<ProfileSegment>.Enumerator e) => e.Current; }
     static class StaticHolder028 { public static void Invoke(Control c, EventHandler h) => c.Click += h; }
     static class StaticHolder031 { public static void Invoke(List<int> l, int v) => l.Add(v); }
-    static class StaticHolder032 { public static void Invoke(FileDialog d, string v) => d.Filter = v; }
+    static class StaticHolder032 { public static void Invoke(FileDialog d, string v) => d.Title = v; }
     static class StaticHolder033 { public static double Invoke(ShapeOption s) => s.MarginLeft; }
     static class StaticHolder038 { public static double Invoke(AreaCalculator a) => a.Angle; }
     static class StaticHolder04 { public static void Invoke(DataGridViewCellStyle s, Color v) => s.SelectionForeColor = v; }
