@@ -186,5 +186,14 @@ namespace Geometry
 
             return Clusters;
         }
+
+        /// <summary>
+        /// Sort key of a one-sided path: angles past a half turn count as negative, so the path
+        /// runs from pure tension to pure compression without a jump.
+        /// </summary>
+        public double ComplementRatio(double value)
+        {
+            return value > Math.PI ? value - 2 * Math.PI : value;
+        }
     }
 }

@@ -30,7 +30,7 @@ namespace Geometry {
                 // Values at or above the table threshold get the negative bound, and values below
                 // it get the positive bound, so the bound matches the strain's side.
                 if (strain >= ConstantTable.GetDouble(3228)) strain = LowerLimit.Invoke(-UpperBound, strain);
-                else strain = UpperLimit.Invoke(UpperBound, strain);
+                else strain = Geometry.UpperLimit.Invoke(UpperBound, strain);
                 term = strain * Modulus.Get(Graph) * Weight.Get(benchmark);
                 energy += term;
             }
@@ -80,7 +80,7 @@ namespace Geometry {
                 // Strain is interpolated at depth, while the projections above use level.
                 strain = LineGeometry.Interpolate(depth, ConstantTable.GetDouble(3280), Expiry, Parameter.Get(Graph), Sensitivity.Get(benchmark));
                 if (strain >= ConstantTable.GetDouble(3288)) strain = LowerLimit.Invoke(-UpperBound, strain);
-                else strain = UpperLimit.Invoke(UpperBound, strain);
+                else strain = Geometry.UpperLimit.Invoke(UpperBound, strain);
                 term = strain * Modulus.Get(Graph) * Weight.Get(benchmark);
                 force += term;
             }
@@ -106,7 +106,7 @@ namespace Geometry {
                 stress = Modulus.Get(Graph) * strain;
                 if (stress >= ConstantTable.GetDouble(3344)) //If |N|>|Ncr| , set derivative equal to minus yield stress.
                     stress = LowerLimit.Invoke(-TimeFactor.Get(Graph) * DiscountFactor.Get(Graph), stress);
-                else stress = UpperLimit.Invoke(TimeFactor.Get(Graph) * DiscountFactor.Get(Graph), stress);
+                else stress = Geometry.UpperLimit.Invoke(TimeFactor.Get(Graph) * DiscountFactor.Get(Graph), stress);
                 // Here the Stiffness*Area share is removed for every benchmark, whereas
                 // ComputeSecondDerivative removes it only at or above level.
                 stress -= Stiffness.Get(Graph) * Area.Get(Graph);
@@ -142,7 +142,7 @@ namespace Geometry {
             BaseYear += ConstantTable.GetInt(3356);
             double length = Length.Get(projection);
             double firstMoment = length * Centroid.Get(projection);
-            double secondMoment = length * Offset.Get(projection);
+            double secondMoment = length * Geometry.Offset.Get(projection);
 
             foreach (Boundary sample in Samples)
                 if (IsConnected.Get(sample))
@@ -151,7 +151,7 @@ namespace Geometry {
                     BaseYear += ConstantTable.GetInt(3360);
                     length -= Length.Get(projection);
                     firstMoment -= Length.Get(projection) * Centroid.Get(projection);
-                    secondMoment -= Length.Get(projection) * Offset.Get(projection);
+                    secondMoment -= Length.Get(projection) * Geometry.Offset.Get(projection);
                 }
 
             double centroidX = ConstantTable.GetDouble(3364);
@@ -181,7 +181,7 @@ namespace Geometry {
                 stress = Modulus.Get(Graph) * strain;
                 if (stress >= ConstantTable.GetDouble(3420))
                     stress = LowerLimit.Invoke(-TimeFactor.Get(Graph) * DiscountFactor.Get(Graph), stress);
-                else stress = UpperLimit.Invoke(TimeFactor.Get(Graph) * DiscountFactor.Get(Graph), stress);
+                else stress = Geometry.UpperLimit.Invoke(TimeFactor.Get(Graph) * DiscountFactor.Get(Graph), stress);
                 if (Sensitivity.Get(benchmark) >= level)
                     stress -= Stiffness.Get(Graph) * Area.Get(Graph);
 

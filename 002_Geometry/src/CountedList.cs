@@ -34,6 +34,10 @@ namespace Geometry {
             return this.Items[index];
         }
 
+        public T this[int index] {
+            get { return ItemAt(index); }
+        }
+
         public void SetItem(T value, int index) {
             this.Items[index] = value;
         }

@@ -4,6 +4,11 @@ using System.Text;
 
 namespace Geometry
 {
+	public class RateException : Exception
+	{
+		public RateException(string message) : base(message) { }
+	}
+
 	/// <summary>
 	/// 按工况对换算系数的计算类
 	/// </summary>

@@ -45,7 +45,7 @@ namespace Geometry
             while (i < SegmentCount)
             {
                 // Points are placed at angles i * step around the centre.
-                Points.Add(new Point2D(X + Math.Cos(i * step), Y + Math.Sin(i * step)));
+                Points.Add(new Point2D(X + Diameter / 2 * Math.Cos(i * step), Y + Diameter / 2 * Math.Sin(i * step)));
                 i += NumericResource.ReadInt32(1232);
             }
             IsClosed = NumericResource.ReadInt32(1236) != 0;

@@ -2,6 +2,11 @@ using System.Windows.Forms;
 
 namespace Geometry
 {
+    public class InvalidGeometryException : System.Exception
+    {
+        public InvalidGeometryException(string message) : base(message) { }
+    }
+
     public class LineGeometry
     {
         public LineGeometry()

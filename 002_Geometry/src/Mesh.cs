@@ -54,5 +54,10 @@ namespace Geometry
             Parcel child = new Parcel(this.ID, this.area, child3.x, child3.y);
             return child;
         }
+
+        // BondYieldSolver reads a bar through these (it names Parcel Benchmark).
+        public double GetSensitivity() { return ycoord; }
+        public double GetWeight() { return area; }
+        public Parcel Translate(Point2D cursor, double angle) { return Shift(cursor, angle); }
     }
 }

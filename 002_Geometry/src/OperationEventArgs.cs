@@ -2,6 +2,8 @@ using System;
 
 namespace Geometry
 {
+    enum Visibility { Completed, Cancelled, Failed }
+
     /// <summary>
     /// Carries an operation's outcome, error and timing. Code outside can read only Result and
     /// Error.

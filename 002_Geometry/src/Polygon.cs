@@ -70,6 +70,21 @@ namespace Geometry
 
         public bool clockwise { get { return _clockwise; } protected set { _clockwise = value; } }
 
+        // The names CurveSegment builds a circle with.
+        public double X { get { return _cx; } protected set { _cx = value; } }
+        public double Y { get { return _cy; } protected set { _cy = value; } }
+        public List<Point2D> Points { get { return _vertex; } protected set { _vertex = value; } }
+        public int SegmentCount { get { return _numVertex; } protected set { _numVertex = value; } }
+        public bool IsHole { get { return _isVoid; } protected set { _isVoid = value; } }
+        public string Name { get { return _ID; } protected set { _ID = value; } }
+        public double Area { get { return _area; } protected set { _area = value; } }
+        public double Inertia { get { return _moi; } protected set { _moi = value; } }
+        public bool IsClosed { get; protected set; }
+        public double MaxY { get { return _topCoord; } protected set { _topCoord = value; } }
+        public double MinY { get { return _botCoord; } protected set { _botCoord = value; } }
+        public double MaxX { get { return _rightCoord; } protected set { _rightCoord = value; } }
+        public double MinX { get { return _leftCoord; } protected set { _leftCoord = value; } }
+
         #endregion
 
         #region Methods
@@ -168,14 +183,14 @@ namespace Geometry
             double rArea = 0d, rcy = 0d, rcx = 0d;
             // Each hull piece becomes its own polygon. The results are combined as an
             // area-weighted centroid.
-            for (int i = 0, l = hull.Mode; i <= l; i += 2)
+            for (int i = 1, l = hull.Mode; i <= l; i += 1)
             {
                 List<Point2D> j = new List<Point2D>();
                 int limit;
                 if (i == l) limit = hull.Vertices.Count;
                 else limit = hull.Indices[i + 1] - 1;
 
-                for (int k = hull.Indices[i]; k < limit; k += 2)
+                for (int k = hull.Indices[i]; k < limit; k += 1)
                 {
                     j.Add(new Point2D(hull.Vertices[k].x, hull.Vertices[k].y));
                 }
@@ -212,6 +227,19 @@ namespace Geometry
 
             return r;
         }
+
+        // BondYieldSolver reads a region through these (it names Polygon Boundary).
+        public double GetWeight() { return area; }
+        public double GetX() { return CentroidX; }
+        public double GetY() { return CentroidY; }
+        public bool IsExcluded() { return isVoid; }
+        public double GetBase() { return moi; }
+        public double GetExpiry() { return topCoord; }
+        public double GetLowerBound() { return botCoord; }
+        public double GetOffset() { return leftCoord; }
+        public double GetScale() { return rightCoord; }
+        public SectionProperties Project(double level) { return SliceAt(level); }
+        public Polygon Translate(Point2D center, double angle) { return ApplyTransform(center, angle); }
         #endregion
 
         #region Helper Functions
