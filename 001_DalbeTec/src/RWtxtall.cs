@@ -19,6 +19,8 @@ namespace DalbeTec
         {
             FileStream fs1 = new FileStream(filename, FileMode.Create, FileAccess.Write);//创建写入文件 
             StreamWriter sw = new StreamWriter(fs1);
+            // Read splits on "\r\n" only, so lines end so on every platform.
+            sw.NewLine = "\r\n";
 
             sw.BaseStream.Seek(0, SeekOrigin.Begin);//从文件流的开始位置开始写
 

@@ -16,6 +16,16 @@ namespace Holders {
 			get{ return buddyForm;}
 			set{ buddyForm = value;}
 		}
+		/// <summary>
+		/// Under Mono a modal dialog that ends by hiding leaves the other windows disabled; a dialog
+		/// result ends it as closing does.
+		/// </summary>
+		protected override void OnVisibleChanged(System.EventArgs e) {
+			base.OnVisibleChanged(e);
+			if (!Visible && Modal && DialogResult == DialogResult.None) {
+				DialogResult = DialogResult.Cancel;
+			}
+		}
 		protected override void Dispose(bool disposing){
 			if (disposing) {
 				if (components != null) {

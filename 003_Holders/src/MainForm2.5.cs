@@ -94,6 +94,7 @@ namespace Holders
             CadView2.IsShowAxisLine = true;
             CadView2.IsShowGrid = true;
             promptState.Owner = this;
+            promptState.Target = this;
             hasPendingChanges = false;
             hasUnsavedChanges = false;
             if (startupFilePath != null)

@@ -346,6 +346,11 @@ namespace DalbeTec.UI
                        contextMenuStrip2.Show(this, e.Location);                       
                    }
                 }
+                else if (_CurrentTool == CurrentTool.SelectTool && IsEnableContextMenue)
+                {
+                    // The edit menu for the selection: move, copy, order, select, explode, delete.
+                    contextMenuStrip1.Show(this, e.Location);
+                }
             }
             // Every click repaints, so the preview and the newly added shapes show at once.
             this.Invalidate();

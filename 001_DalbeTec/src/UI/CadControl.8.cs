@@ -27,7 +27,7 @@ namespace DalbeTec.UI
         private CadPoint _OutputCenterPoint;
         private UnitSystemWidthGarranix _PrestrainUnitSystem = UnitSystemWidthGarranix.Kip_Inch;
         private UnitSystem _UnitSystem = UnitSystem.Inch;
-        private bool _IsEnableContextMenue;
+        private bool _IsEnableContextMenue = true;
         private bool _IsEnableDelectShortCut;
         private bool IsDateLoaded;
         private bool IsLoaded;

@@ -29,6 +29,12 @@ namespace DalbeTec.UI
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
+            // Under Mono a modal dialog that ends by hiding leaves the other windows disabled; a
+            // dialog result ends it as closing does.
+            if (!Visible && Modal && DialogResult == DialogResult.None)
+            {
+                DialogResult = DialogResult.Cancel;
+            }
             if (!Visible || BuddyControl == null)
             {
                 return;
