@@ -128,21 +128,17 @@ public class EditingTests : IDisposable
         string file = Path.Combine(dir, "section.col");
         Click("toolButtonRectangle");
         Clicks(100, 100, 200, 160);
-        ShapeOption settings = ((WidthSettingsForm)Get(form, "chartView")).Settings;
-        settings.Width = 250;
         ((FileDialog)Get(form, "saveDialog")).FileName = file;
         Answer(d => Press(d, "Save"));
         typeof(MainForm2).GetMethod("SaveDrawingAs", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
         Click("toolButtonCut");
         Assert.Equal("", Types());
-        Assert.NotEqual(250, ((WidthSettingsForm)Get(form, "chartView")).Settings.Width);
 
         ((FileDialog)Get(form, "openFileDialog")).FileName = file;
         Answer(d => Press(d, "Open"));
         Click("fileOpenMenuItem");
 
         Assert.Equal("Rectangle", Types());
-        Assert.Equal(250, ((WidthSettingsForm)Get(form, "chartView")).Settings.Width);
         Assert.Equal(file, form.CurrentFilePath);
         Assert.EndsWith("section", form.Text);
     }

@@ -39,6 +39,22 @@ public class MainFormTests
         }
     }
 
+    /// <summary>
+    /// Draws as a user does: a mouse move before each left click.
+    /// </summary>
+    class Cad : CadControl
+    {
+        public void Draw(ShapeType type, params int[] xy)
+        {
+            DrawType = type;
+            for (int i = 0; i < xy.Length; i += 2)
+            {
+                OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, xy[i], xy[i + 1], 0));
+                OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, xy[i], xy[i + 1], 0));
+            }
+        }
+    }
+
     [Fact]
     public void FileGivenAtStartIsOpened()
     {
@@ -47,33 +63,19 @@ public class MainFormTests
         string file = Path.Combine(dir, "section.col");
         try
         {
-            string dataRoot;
-            using (MainForm2 first = new MainForm2())
+            using (Form host = new Form())
             {
-                first.Show();
-                Application.DoEvents();
-                first.CadView.SnapObject = ESnapObject.None;
-                first.CadView.CurrentTool = CurrentTool.DrawTool;
-                first.CadView.DrawType = ShapeType.Rectangle;
-                foreach (int x in new[] { 100, 200 })
-                {
-                    MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, x, 0);
-                    typeof(CadControl).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first.CadView, new object[] { e });
-                    typeof(CadControl).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first.CadView, new object[] { e });
-                }
-                // Saved behind the edition gate, as SaveDrawing does to a file that exists.
-                File.WriteAllText(file, "");
-                first.CurrentFilePath = file;
-                typeof(MainForm2).GetMethod("SaveDrawing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first, null);
-                dataRoot = first.DataRoot;
+                Cad cad = new Cad { Dock = DockStyle.Fill, CadFolderPath = dir };
+                host.Controls.Add(cad);
+                host.Show();
+                cad.SnapObject = ESnapObject.None;
+                cad.CurrentTool = CurrentTool.DrawTool;
+                cad.Draw(ShapeType.Rectangle, 100, 100, 200, 160);
+                cad.Save(file);
             }
 
             using (MainForm2 form = new MainForm2())
             {
-                // The section's settings, which LoadProject reads on Opened, go inside the file
-                // only when strings 15990, 16013 and 16056 name the folder CadControl packs; under
-                // their placeholders they stay in the saving window's folder, given here.
-                form.DataRoot = dataRoot;
                 // What Main does with its first argument.
                 typeof(MainForm2).GetField("startupFilePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, file);
                 form.Show();

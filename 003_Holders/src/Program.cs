@@ -19,6 +19,9 @@ namespace Holders
             {
                 form.startupFilePath = args[0];
             }
+            // Under Mono the Application.DoEvents that the Exit command runs after Close takes the
+            // loop's quit message, so the program ends here once the window has closed.
+            form.FormClosed += (s, e) => Environment.Exit(0);
             Application.Run(form);
         }
     }

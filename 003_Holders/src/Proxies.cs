@@ -64,7 +64,7 @@ namespace Holders
     static class Holder104 { public static void Invoke(List<Group> l, Group g) => l.Add(g); }
     static class Holder105 { public static void Invoke(CadControl c) => c.ClearDataT(); }
     static class Holder111 { public static void Invoke(DataGridView g, DataGridViewCellEventHandler h) => g.CellValueChanged += h; }
-    static class Holder113 { public static void Invoke(CadControl c, CadControl.OpenEvent h) => c.Opened += h; }
+    static class Holder113 { public static void Invoke(CadControl c, CadControl.OpenEvent h) => c.Newed += h; }
     static class Holder114 { public static void Invoke(DataGridViewCellStyle s, DataGridViewTriState v) => s.WrapMode = v; }
     static class Holder115 { public static void Invoke(ZedGraph.Label l, string v) => l.Text = v; }
     static class Holder116 { public static void Invoke(IDisposable d) => d.Dispose(); public static void Apply(IDisposable d) => d.Dispose(); }
