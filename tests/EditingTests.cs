@@ -163,7 +163,7 @@ public class EditingTests : IDisposable
     {
         Click("toolButtonRectangle");
         Clicks(100, 100, 200, 160);
-        Click("plotApplyButton");
+        Click("editSelectAllMenuItem");
         double x = form.CadView.GetAllShapes()[0].GetCenterPointUnit().X;
 
         Answer(d =>
@@ -217,7 +217,7 @@ public class EditingTests : IDisposable
     {
         Click("toolButtonRectangle");
         Clicks(100, 100, 200, 160);
-        Click("plotApplyButton");
+        Click("editSelectAllMenuItem");
         Click("editDeleteMenuItem");
         Assert.Equal("", Types());
 

@@ -96,7 +96,7 @@ namespace Holders
     static class InstanceHolder056 { public static void Invoke(Symbol s, float v) => s.Size = v; }
     static class InstanceHolder065 { public static double Invoke(ProfilePoint p) => p.Height; }
     static class InstanceHolder067 { public static void Invoke(DataRowCollection c, DataRow r) => c.Add(r); }
-    static class InstanceHolder069 { public static void Invoke(CadControl c) => c.ShowFrmBarManage(); }
+    static class InstanceHolder069 { public static void Invoke(CadControl c) => c.SelectAll(); }
     static class InstanceHolder070 { public static ESnapObject Invoke(CadControl c) => c.SnapObject; }
     static class InstanceHolder071 { public static void Call(DataTable t, string f) => DataTable2Txt.Save(t, f); }
     static class InstanceHolder075 { public static SplitterPanel Invoke(SplitContainer s) => s.Panel1; }
@@ -243,7 +243,7 @@ namespace Holders
     static class SingletonHolder103 { public static string Invoke(ToolStripItem t) => t.Text; }
     static class SingletonHolder106 { public static void Invoke(CadControl c, string f) => c.Save(f); }
     static class SingletonHolder1072 { public static List<string> Invoke() => new List<string>(); public static List<string> Call() => new List<string>(); }
-    static class SingletonHolder1082 { public static void Invoke(CadControl c) => c.SelectAll(); }
+    static class SingletonHolder1082 { public static void Invoke(CadControl c) => c.ShowFrmBarManage(); }
     static class SingletonHolder110 { public static string[] Call(string f) => RWTxtAll.Read(f); }
     static class SingletonHolder111 { public static void Invoke(CadControl c) => c.ZoomIn(); }
     static class SingletonHolder1112 { public static string Invoke(string s) => s.Trim(); }
