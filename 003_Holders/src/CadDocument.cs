@@ -19,6 +19,7 @@ namespace Holders
         public int WarningCount;
         public double CenterX;
         public double CenterY;
+        public double SteelRatio;
         public string Name;
 
         public void SetName(string name)

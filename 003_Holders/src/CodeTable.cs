@@ -163,21 +163,22 @@ namespace Holders
             9008, 2, 9012, 2, 9016, 3, 9020, 3, 9024, 0, 9028, 0, 9032, 1, 9036, 1, 9040, 27, 9044, 2,
             // MainForm2.ConfirmClose: OK/Cancel questions
             9048, 1, 9052, 32, 9068, 1, 9072, 64,
-            // MainForm2.BuildEntityTable: rows from 0 step 1, six columns; CheckStatus 1 and 2 are the
-            // computed codes, 3 and 4 have their own texts
-            9084, 0, 9168, 1, 9088, 0, 9092, 1, 9096, 1, 9100, 2, 9104, 2, 9108, 3, 9112, 2, 9116, 3,
+            // MainForm2.BuildEntityTable: rows from 0 step 1, six columns; phi and strain for the two
+            // statuses that carry a capacity point (Computed 0, Exceeded 1); capacity and ratio for
+            // 1 and 2 besides the default; 3 and 4 have their own texts
+            9084, 0, 9168, 1, 9088, 0, 9092, 1, 9096, 0, 9100, 1, 9104, 2, 9108, 3, 9112, 2, 9116, 3,
             9120, 1, 9124, 2, 9128, 4, 9132, 4, 9136, 1, 9140, 2, 9144, 5, 9148, 3, 9152, 5, 9156, 4,
             9160, 5, 9164, 5,
             // MainForm2.BuildSummaryTable2 (six columns), BuildDetailTable2 (seven columns): same rows and
             // status codes
-            9172, 0, 9256, 1, 9176, 0, 9180, 1, 9184, 1, 9188, 2, 9192, 2, 9196, 3, 9200, 2, 9204, 3,
+            9172, 0, 9256, 1, 9176, 0, 9180, 1, 9184, 0, 9188, 1, 9192, 2, 9196, 3, 9200, 2, 9204, 3,
             9208, 1, 9212, 2, 9216, 4, 9220, 4, 9224, 1, 9228, 2, 9232, 5, 9236, 3, 9240, 5, 9244, 4,
-            9248, 5, 9252, 5, 9260, 0, 9348, 1, 9264, 0, 9268, 1, 9272, 2, 9276, 1, 9280, 2, 9284, 3,
+            9248, 5, 9252, 5, 9260, 0, 9348, 1, 9264, 0, 9268, 1, 9272, 2, 9276, 0, 9280, 1, 9284, 3,
             9288, 4, 9292, 3, 9296, 4, 9300, 1, 9304, 2, 9308, 5, 9312, 5, 9316, 1, 9320, 2, 9324, 6,
             9328, 3, 9332, 6, 9336, 4, 9340, 6, 9344, 6,
             // MainForm2.BuildPointTable (seven columns), ResetAll, RenderCurve: result grid on; main curve
             // a plain line of width 2, load points as circles of size 6
-            9352, 0, 9440, 1, 9356, 0, 9360, 1, 9364, 2, 9368, 1, 9372, 2, 9376, 3, 9380, 4, 9384, 3,
+            9352, 0, 9440, 1, 9356, 0, 9360, 1, 9364, 2, 9368, 0, 9372, 1, 9376, 3, 9380, 4, 9384, 3,
             9388, 4, 9392, 1, 9396, 2, 9400, 5, 9404, 5, 9408, 1, 9412, 2, 9416, 6, 9420, 3, 9424, 6,
             9428, 4, 9432, 6, 9436, 6, 9444, 1, 9448, 12, 9452, 3, 9456, 6, 9460, 2, 9464, 0,
             // MainForm2.BindPlotEvents: left and middle buttons; point values shown; titles and grids on;
@@ -264,18 +265,19 @@ namespace Holders
 
         private static readonly Dictionary<int, double> doubles = new Dictionary<int, double> {
             // WidthSettingsForm.ResetSettings, CompareTheTextString, UpdateFromSettings, StoreValues:
-            // ResetSettings defaults, the option-dependent factor
-            { 1188, 120.0 }, { 1196, 120.0 }, { 1204, 1.0 }, { 1212, 1.0 }, { 1220, 120.0 },
-            { 1228, 120.0 }, { 1292, 1.0 }, { 1300, 2.0 },
+            // the material's defaults in ksi (f'c 4, 0.85 f'c, beta1, crushing strain, fy 60, Es
+            // 29000), the crushing strain of the criteria
+            { 1188, 4.0 }, { 1196, 3.4 }, { 1204, 0.85 }, { 1212, 0.003 }, { 1220, 60.0 },
+            { 1228, 29000.0 }, { 1292, 0.003 }, { 1300, 0.003 },
             // WidthSettingsForm.FormatDistance, TestTextBox: FormatDistance threshold
             { 1312, 0.001 },
-            // WidthSettingsForm Update* and radio handlers: factor by option
-            { 1464, 1.0 }, { 1472, 2.0 },
-            // WidthSettingsForm fields: defaults and upper limits (lengths in inches; two unconverted
-            // factors)
-            { 1500, 120.0 }, { 1508, 120.0 }, { 1516, 1.0 }, { 1524, 1.0 }, { 1532, 120.0 },
-            { 1540, 120.0 }, { 1548, 1200.0 }, { 1556, 1200.0 }, { 1564, 100.0 }, { 1572, 10.0 },
-            { 1580, 1200.0 }, { 1588, 1200.0 },
+            // WidthSettingsForm Update* and radio handlers: crushing strain of the criteria
+            { 1464, 0.003 }, { 1472, 0.003 },
+            // WidthSettingsForm fields: the material's defaults and upper limits (stresses in ksi; beta1
+            // and the strain unconverted)
+            { 1500, 4.0 }, { 1508, 3.4 }, { 1516, 0.85 }, { 1524, 0.003 }, { 1532, 60.0 },
+            { 1540, 29000.0 }, { 1548, 20.0 }, { 1556, 20.0 }, { 1564, 1.0 }, { 1572, 0.01 },
+            { 1580, 200.0 }, { 1588, 100000.0 },
             // ValueEditorForm: resistance factors (ACI 318): 0.80 axial cap, 0.65 compression, 0.90
             // tension; range (0, 1]
             { 2776, 0.8 }, { 2784, 0.65 }, { 2792, 0.9 }, { 2828, 0.0 }, { 2836, 1.0 }, { 2864, 0.0 },

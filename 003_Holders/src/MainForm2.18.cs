@@ -212,8 +212,8 @@ namespace Holders
                 this.ApplyDrawingSettings();
                 this.CadView2.ExplodeAllBars();
                 this.cadHost = this.BuildImport();
-                // Success reports false; on failure the result comes from HandleError.
-                return false;
+                // Success reports true; on failure the result comes from HandleError, which is false.
+                return true;
             }
             catch (Exception exception)
             {

@@ -31,7 +31,8 @@ namespace Holders
             {
                 // Saving comes before the view is set up. If either step fails, the method returns
                 // before any worker or busy indicator is created.
-                bool ok = TrySaveDrawing();
+                // TrySaveDrawing returns true when the run must stop (refused checks, guard, error).
+                bool ok = !TrySaveDrawing();
                 if (!ok)
                 {
                     return;

@@ -94,7 +94,8 @@ namespace Holders
 
     /// <summary>
     /// Converts values from one unit system to another through 002's CrossRateConverter: lengths,
-    /// forces and moments (force times length).
+    /// forces and moments (force times length). A unit system converted to itself needs no rate,
+    /// so the values pass unchanged.
     /// </summary>
     public class UnitConverter
     {
@@ -102,7 +103,10 @@ namespace Holders
 
         public UnitConverter(string from, string to)
         {
-            rates = new CrossRateConverter(from, to);
+            if (from != to)
+            {
+                rates = new CrossRateConverter(from, to);
+            }
         }
 
         public UnitConverter(UnitSystemWidthGarranix from, UnitSystemWidthGarranix to) : this(from.ToString(), to.ToString())
@@ -113,12 +117,15 @@ namespace Holders
         {
         }
 
-        public double Convert(double value) { return rates.ApplyReverseRate(value); }
-        public double ConvertLength(double value) { return rates.ApplyReverseRate(value); }
-        public double ConvertValue(double value) { return rates.ApplyReverseRate(value); }
-        public double ConvertHeight(double value) { return rates.ApplyForwardRate(value); }
-        public double ConvertScale(double value) { return rates.ApplyForwardRate(value); }
-        public double ConvertPrimary(double value) { return rates.ApplyForwardRate(value); }
-        public double ConvertSecondary(double value) { return rates.ConvertViaBothRates(value); }
+        private double Length(double value) { return rates == null ? value : rates.ApplyReverseRate(value); }
+        private double Force(double value) { return rates == null ? value : rates.ApplyForwardRate(value); }
+
+        public double Convert(double value) { return Length(value); }
+        public double ConvertLength(double value) { return Length(value); }
+        public double ConvertValue(double value) { return Length(value); }
+        public double ConvertHeight(double value) { return Force(value); }
+        public double ConvertScale(double value) { return Force(value); }
+        public double ConvertPrimary(double value) { return Force(value); }
+        public double ConvertSecondary(double value) { return rates == null ? value : rates.ConvertViaBothRates(value); }
     }
 }

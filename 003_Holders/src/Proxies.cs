@@ -109,7 +109,7 @@ namespace Holders
     static class InstanceHolder099 { public static ZedGraph.Label Invoke(PaneBase p) => p.Title; }
     static class InstanceHolder100 { public static DataGridViewRow Invoke(DataGridViewCell c) => c.OwningRow; }
     static class InstanceHolder101 { public static void Invoke(Form f, bool v) => f.ShowInTaskbar = v; }
-    static class InstanceHolder107 { public static DataGridViewSelectedCellCollection Invoke(DataGridView g) => g.SelectedCells; }
+    static class InstanceHolder107 { public static DataGridViewRow Invoke(DataGridView g) => g.CurrentRow; }
     static class InstanceHolder108 { public static ColumnEntry[] Invoke(List<ColumnEntry> l) => l.ToArray(); }
     static class InstanceHolder109 { public static void Invoke(List<string> l, string s) => l.Add(s); }
     static class InstanceHolder113 { public static DataGridViewCellStyle Invoke(DataGridViewRowPostPaintEventArgs e) => e.InheritedRowStyle; }
@@ -362,7 +362,7 @@ namespace Holders
     static class StaticHolder77 { public static void Invoke(Control c, bool v) => c.ResumeLayout(v); public static void Run(Control c, bool v) => c.ResumeLayout(v); public static void Execute(Control c, bool v) => c.ResumeLayout(v); }
     static class StaticHolder79 { public static List<DataTable> Call() => new List<DataTable>(); }
     static class StaticHolder80 { public static void Invoke(PropertyGridControl c, PropertyGridControl.PropertyChangedEvent h) => c.PropertyChanged += h; }
-    static class StaticHolder81 { public static DataGridViewCell Invoke(DataGridViewSelectedCellCollection c, int i) => c[i]; }
+    static class StaticHolder81 { public static DataGridViewCell Invoke(DataGridViewRow r, int i) => r.Cells[i]; }
     static class StaticHolder83 { public static int Run(ref Point p) => p.X; }
     static class StaticHolder85 { public static CadPoint InvokeStatic(PointF p) => new CadPoint(p); }
     static class StaticHolder86 { public static void Invoke(RadioButton r, EventHandler h) => r.CheckedChanged += h; }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using DalbeTec;
 using Geometry;
 
@@ -23,13 +24,30 @@ namespace Holders
     }
 
     /// <summary>
-    /// The report of an analysis shown in DetailGrid. Part of the engine: not written yet.
+    /// The report of an analysis shown in DetailGrid: one row of name and value for the section's
+    /// centroid and steel ratio, the largest and smallest axial loads of its P-M diagram, and the
+    /// counts of loads, of failing loads and of loads that could not be checked.
     /// </summary>
     public static class SystemReport
     {
         public static DataTable BuildSystemReport(CadDocument document)
         {
-            throw new NotImplementedException();
+            DataTable table = new DataTable();
+            table.Columns.Add("Item");
+            table.Columns.Add("Value");
+            if (document == null || document.Lines.Count == 0)
+            {
+                return table;
+            }
+            table.Rows.Add("Centroid X", document.CenterX);
+            table.Rows.Add("Centroid Y", document.CenterY);
+            table.Rows.Add("Steel ratio", document.SteelRatio);
+            table.Rows.Add("Largest axial load", document.Lines.Max(point => point.Height));
+            table.Rows.Add("Smallest axial load", document.Lines.Min(point => point.Height));
+            table.Rows.Add("Loads", document.CheckResults.Count);
+            table.Rows.Add("Failing loads", document.ErrorCount);
+            table.Rows.Add("Loads not checked", document.WarningCount);
+            return table;
         }
     }
 }

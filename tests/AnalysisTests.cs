@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DalbeTec;
+using DalbeTec.UI;
+using Holders;
+using Xunit;
+using ZedGraph;
+
+/// <summary>
+/// Run from the menu on a drawn section: a rectangle with four bars, materials and factors at the
+/// dialogs' defaults (f'c 4 ksi, fy 60 ksi, phi 0.65, cap 0.80), loads in kip and kip-inch.
+/// </summary>
+public class AnalysisTests : IDisposable
+{
+    class Cad : CadControl
+    {
+        public void Draw(ShapeType type, params int[] xy)
+        {
+            DrawType = type;
+            for (int i = 0; i < xy.Length; i += 2)
+            {
+                OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, xy[i], xy[i + 1], 0));
+                OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, xy[i], xy[i + 1], 0));
+            }
+        }
+    }
+
+    readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+    readonly MainForm2 form;
+    double area, steel;
+
+    public AnalysisTests()
+    {
+        Directory.CreateDirectory(dir);
+        // The session folder is the application data folder followed by hidden path pieces; Mono's
+        // is ~/.config, whose leading dot would leave the session file no name before its extension.
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+        form = new MainForm2();
+    }
+
+    public void Dispose()
+    {
+        form.Dispose();
+        Directory.Delete(dir, true);
+    }
+
+    static T Field<T>(object owner, string name)
+    {
+        return (T)typeof(MainForm2).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    /// <summary>
+    /// Draws the section with the given bars (screen points) in a CadControl of its own, saves it,
+    /// and opens it in the main window as Main does with its argument.
+    /// </summary>
+    void Open(params int[] bars)
+    {
+        string file = Path.Combine(dir, "section.col");
+        using (Form host = new Form { ClientSize = new Size(800, 600) })
+        {
+            Cad cad = new Cad { Dock = DockStyle.Fill, CadFolderPath = dir };
+            host.Controls.Add(cad);
+            host.Show();
+            cad.SnapObject = ESnapObject.None;
+            cad.CurrentTool = CurrentTool.DrawTool;
+            cad.Draw(ShapeType.Rectangle, 200, 100, 440, 500);
+            for (int i = 0; i < bars.Length; i += 2)
+            {
+                cad.Draw(ShapeType.Bar, bars[i], bars[i + 1]);
+            }
+            MCShapesInput input = cad.GetOutputData();
+            List<MapPoint> v = input.shapes[0].vertices;
+            area = Math.Abs(v.Select((p, i) => p.X * v[(i + 1) % v.Count].Y - v[(i + 1) % v.Count].X * p.Y).Sum()) / 2;
+            steel = input.bars.Sum(b => b.barArea);
+            cad.Save(file);
+        }
+        typeof(MainForm2).GetField("startupFilePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, file);
+        form.Show();
+        Application.DoEvents();
+    }
+
+    void Run()
+    {
+        Field<ToolStripMenuItem>(form, "chartMenuItem5").PerformClick();
+        Application.DoEvents();
+    }
+
+    List<PointPair> Curve(int index)
+    {
+        return Field<ZedGraphControl>(form, "GraphView").GraphPane.CurveList[index].Points is IPointList points
+            ? Enumerable.Range(0, points.Count).Select(i => points[i]).ToList() : null;
+    }
+
+    [Fact]
+    public void RunNamesTheLoadInsideAsPassingAndTheOneOutsideAsFailing()
+    {
+        Open(230, 130, 410, 130, 410, 470, 230, 470);
+        form.exportDialog.Entries.Add(new ColumnEntry(100, 10, 0, 0));
+        form.exportDialog.Entries.Add(new ColumnEntry(100, 1e5, 0, 0));
+        Run();
+
+        Assert.Equal(1, Field<TabControl>(form, "viewTabs").SelectedIndex);
+        CadDocument document = form.CurrentDocument;
+        Assert.Equal(PMCalc.CheckStatus.Computed, document.CheckResults[0].Status);
+        Assert.Equal(PMCalc.CheckStatus.Exceeded, document.CheckResults[1].Status);
+        Assert.Equal(1, document.ErrorCount);
+        DataTable table = (DataTable)Field<DataGridView>(form, "PageGrid").DataSource;
+        Assert.Equal(2, table.Rows.Count);
+        Assert.True(double.Parse((string)table.Rows[0][5]) > 1);
+        Assert.True(double.Parse((string)table.Rows[1][5]) < 1);
+        // The P-M diagram tops out at the capped pure compression load, 0.80 phi P0.
+        double p0 = 0.85 * 4 * (area - steel) + 60 * steel;
+        Assert.Equal(0.8 * 0.65 * p0, Curve(0).Max(p => p.Y), 6);
+        Assert.Equal(new[] { 10.0, 1e5 }, Curve(1).Concat(Curve(2)).Select(p => p.X));
+    }
+}
