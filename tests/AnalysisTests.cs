@@ -114,9 +114,66 @@ public class AnalysisTests : IDisposable
         Assert.Equal(2, table.Rows.Count);
         Assert.True(double.Parse((string)table.Rows[0][5]) > 1);
         Assert.True(double.Parse((string)table.Rows[1][5]) < 1);
-        // The P-M diagram tops out at the capped pure compression load, 0.80 phi P0.
+        // The P-M diagram (P across, as in the loads' table) reaches the capped pure compression
+        // load, 0.80 phi P0, and each load is drawn at its P and M.
         double p0 = 0.85 * 4 * (area - steel) + 60 * steel;
-        Assert.Equal(0.8 * 0.65 * p0, Curve(0).Max(p => p.Y), 6);
-        Assert.Equal(new[] { 10.0, 1e5 }, Curve(1).Concat(Curve(2)).Select(p => p.X));
+        Assert.Equal(0.8 * 0.65 * p0, Curve(0).Max(p => p.X), 6);
+        Assert.Equal(new[] { 10.0, 1e5 }, Curve(1).Concat(Curve(2)).Select(p => p.Y));
+    }
+
+    [Fact]
+    public void SelectedLoadRowRedrawsTheDiagramsForThatLoad()
+    {
+        Open(230, 130, 410, 130, 410, 470, 230, 470);
+        // Biaxial loads (P, Mx, My), the second criterion.
+        Field<PageSettingsDialog>(form, "exportSettings").CurrentEntry = new ProjectInfo2(ResourceStrings.GetString(21694), ResourceStrings.GetString(21853));
+        form.exportDialog.Entries.Add(new ColumnEntry(100, 0, 500, 300));
+        form.exportDialog.Entries.Add(new ColumnEntry(300, 0, 1200, 1600));
+        Run();
+        DataGridView grid = Field<DataGridView>(form, "PageGrid");
+        grid.CurrentCell = grid.Rows[1].Cells[0];
+
+        // M-M diagram at the row's P, with the load at (Mx, My).
+        Field<ToolStripMenuItem>(form, "sectionMenuItem").PerformClick();
+        List<PointPair> contour = Curve(0);
+        Assert.Equal(37, contour.Count);
+        Assert.EndsWith("300", Field<ZedGraphControl>(form, "GraphView").GraphPane.CurveList[0].Label.Text);
+        Assert.Equal(new[] { 1200.0, 1600.0 }, new[] { Curve(1)[0].X, Curve(1)[0].Y });
+        // The load's check lies on that contour, along its direction.
+        ProfilePoint capacity = form.CurrentDocument.CheckResults[1].Element.Location;
+        Assert.Equal(capacity.Y / capacity.X, 1600.0 / 1200.0, 6);
+        Assert.InRange(capacity.X, contour.Min(p => p.X), contour.Max(p => p.X));
+
+        // P-M diagram in the direction of the row's moment, with the load at (M, P).
+        Field<ToolStripMenuItem>(form, "profileMenuItem").PerformClick();
+        Assert.Equal(new[] { 2000.0, 300.0 }, new[] { Curve(1)[0].X, Curve(1)[0].Y }.Select(v => Math.Round(v, 6)));
+        Assert.Equal(form.CurrentDocument.Lines.Max(p => p.Height), Curve(0).Max(p => p.Y), 6);
+    }
+
+    [Fact]
+    public void SectionRefusedByTheChecksEndsInItsMessageWithoutResults()
+    {
+        // A bar outside the concrete.
+        Open(230, 130, 410, 130, 410, 470, 600, 470);
+        form.exportDialog.Entries.Add(new ColumnEntry(100, 10, 0, 0));
+        List<string> messages = new List<string>();
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                messages.Add(f.Text);
+                f.Close();
+            }
+        };
+        timer.Start();
+        Run();
+        timer.Stop();
+
+        // The control's checks title their messages so; the run's own errors have no title.
+        Assert.Contains("Error", messages);
+        Assert.Null(form.CurrentDocument);
+        Assert.Null(Field<DataGridView>(form, "PageGrid").DataSource);
+        Assert.Equal(0, Field<TabControl>(form, "viewTabs").SelectedIndex);
     }
 }

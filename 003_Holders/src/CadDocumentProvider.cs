@@ -55,6 +55,8 @@ namespace Holders
     /// X and Height the axial load P, Y and Z the moments Mx and My, Station the moment along the
     /// diagram's direction, AX1 phi, AY1 the strain of the extreme tension bar, Area the angle of the
     /// neutral axis; Location holds the moments (X, Y, Station) of the point drawn on the diagrams.
+    /// The loads stand in Segments as drawn, (P, M) or (Mx, My), and the biaxial ones in Points, which
+    /// for uniaxial loads hold their P-M diagram; CheckResults go with the loads index for index.
     /// </summary>
     public class CadDocumentProvider
     {
@@ -109,7 +111,7 @@ namespace Holders
             }
             if (Uniaxial)
             {
-                result.Points.AddRange(result.Lines);
+                result.Points = result.Lines.ConvertAll(Plotted);
             }
             foreach (ColumnEntry load in host.Columns)
             {
@@ -117,7 +119,7 @@ namespace Holders
                 double my = Uniaxial ? 0 : load.EndWidth;
                 CheckResult check = Uniaxial ? Check(load.Position, mx) : Check(load.Position, mx, my);
                 result.CheckResults.Add(check);
-                result.Segments.Add(Uniaxial ? new ProfileSegment(mx, load.Position) : new ProfileSegment(mx, my));
+                result.Segments.Add(Uniaxial ? new ProfileSegment(load.Position, mx) : new ProfileSegment(mx, my));
                 if (!Uniaxial)
                 {
                     result.Points.Add(new ProfilePoint { X = load.Position, Y = mx, Z = my, Height = load.Position, Station = Math.Sqrt(mx * mx + my * my), Area = Math.Atan2(my, mx), Location = check.Element.Location });
@@ -150,12 +152,12 @@ namespace Holders
             Converter<ProfilePoint, ProfilePoint> convert = point => Convert(point, force, moment);
             Converter<GeometryItem, GeometryItem> convertItem = point => (GeometryItem)Convert(point, force, moment);
             CadDocument result = new CadDocument { ErrorCount = document.ErrorCount, WarningCount = document.WarningCount, CenterX = document.CenterX * length, CenterY = document.CenterY * length, SteelRatio = document.SteelRatio, Name = document.Name };
-            result.Points = document.Points.ConvertAll(convert);
             result.Lines = document.Lines.ConvertAll(convert);
+            result.Points = Uniaxial ? result.Lines.ConvertAll(Plotted) : document.Points.ConvertAll(convert);
             result.Items = document.Items.ConvertAll(convertItem);
             result.Polylines = document.Polylines.ConvertAll(points => points.ConvertAll(convert));
             result.ItemGroups = document.ItemGroups.ConvertAll(points => points.ConvertAll(convertItem));
-            result.Segments = document.Segments.ConvertAll(segment => new ProfileSegment(segment.X * moment, segment.Y * (Uniaxial ? force : moment)));
+            result.Segments = document.Segments.ConvertAll(segment => new ProfileSegment(segment.X * (Uniaxial ? force : moment), segment.Y * moment));
             result.CheckResults = document.CheckResults.ConvertAll(check => new CheckResult { Status = check.Status, Value = check.Value, Element = convert(check.Element) });
             return result;
         }
@@ -291,6 +293,13 @@ namespace Holders
             GeometryItem point = new GeometryItem { X = cell.Level, Y = cell.Position.X, Z = cell.Position.Y, Height = cell.Level, Station = along, AX1 = solver.ComputeByOptionType(cell.Strain), AY1 = cell.Strain, Area = cell.Offset };
             point.Location = new ProfilePoint { X = cell.Position.X, Y = cell.Position.Y, Station = along };
             return point;
+        }
+
+        // The uniaxial diagram as PlotProfile draws it beside the loads (Segments), in the order of
+        // the loads' table: P across, M up.
+        private static ProfilePoint Plotted(ProfilePoint point)
+        {
+            return new ProfilePoint { X = point.Height, Station = point.Station, Height = point.Station, Location = new ProfilePoint { X = point.Height } };
         }
 
         private static ProfilePoint Convert(ProfilePoint point, double force, double moment)

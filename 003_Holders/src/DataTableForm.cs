@@ -1925,6 +1925,13 @@ namespace Holders {
 			(dataGridView),
 			CodeTable.GetInt(3584)
 			);
+			// Rows take their font from the template: DataGridView_RowPostPaint draws the row
+			// numbers in it.
+			Sentinel123.Invoke
+			(InstanceHolder121.Invoke
+			(dataGridView).DefaultCellStyle,
+			SingletonHolder130.Invoke(cellStyle)
+			);
 			Sentinel017.Invoke
 			(dataGridView,
 			new Size

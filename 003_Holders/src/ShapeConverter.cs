@@ -39,14 +39,13 @@ namespace Holders
             {
                 return table;
             }
-            table.Rows.Add("Centroid X", document.CenterX);
-            table.Rows.Add("Centroid Y", document.CenterY);
-            table.Rows.Add("Steel ratio", document.SteelRatio);
-            table.Rows.Add("Largest axial load", document.Lines.Max(point => point.Height));
-            table.Rows.Add("Smallest axial load", document.Lines.Min(point => point.Height));
-            table.Rows.Add("Loads", document.CheckResults.Count);
-            table.Rows.Add("Failing loads", document.ErrorCount);
-            table.Rows.Add("Loads not checked", document.WarningCount);
+            double[] values = { document.CenterX, document.CenterY, document.SteelRatio, document.Lines.Max(point => point.Height), document.Lines.Min(point => point.Height), document.CheckResults.Count, document.ErrorCount, document.WarningCount };
+            string[] names = { "Centroid X", "Centroid Y", "Steel ratio", "Largest axial load", "Smallest axial load", "Loads", "Failing loads", "Loads not checked" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                // Four decimals, and no negative zero left by rounding.
+                table.Rows.Add(names[i], Math.Round(values[i], 4) + 0.0);
+            }
             return table;
         }
     }
