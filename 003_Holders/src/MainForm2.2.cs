@@ -50,6 +50,8 @@ namespace Holders
             displayFont = new Font(ResourceStrings.GetString(1), CodeTable.GetFloat(10808), (FontStyle)CodeTable.GetInt(10812), (GraphicsUnit)CodeTable.GetInt(10816));
             aboutDialog = new ValueEntryForm();
             helpDialog = new WidthInputForm();
+            // The toolbar's Run (OpenDrawing2) hides it; the menu's Run makes a new one each time.
+            busyIndicator = new BusyIndicator();
             isEnabled = null;
             reportLines = new List<string>();
             columnFilter = new List<string>();
