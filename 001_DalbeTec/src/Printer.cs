@@ -45,7 +45,16 @@ namespace DalbeTec
                     IntPtr hPrinter = System.IntPtr.Zero;
                     if (OpenPrinter(printDialog1.PrinterSettings.PrinterName, ref hPrinter, 0) == false)
                         return;
-                    IntPtr hDevMode = printDocument1.PrinterSettings.GetHdevmode(printDocument1.DefaultPageSettings);
+                    IntPtr hDevMode = IntPtr.Zero;
+                    try
+                    {
+                        hDevMode = printDocument1.PrinterSettings.GetHdevmode(printDocument1.DefaultPageSettings);
+                    }
+                    catch (NotImplementedException)
+                    {
+                        // Mono has no DEVMODE: its CUPS printing takes the page settings from the
+                        // document itself.
+                    }
                     // Level 9 sets the printer's per-user default DEVMODE; printing goes ahead
                     // only if this succeeds.
                     bool bSuccess = SetPrinter(hPrinter, 9, hDevMode, 0);
@@ -88,7 +97,23 @@ namespace DalbeTec
             if (control == null) return null;
             Bitmap mBitmap = new Bitmap(control.Width, control.Height);
             control.DrawToBitmap(mBitmap, new Rectangle(0, 0, mBitmap.Width, mBitmap.Height));
+            // Mono's DrawToBitmap draws the control alone, so its children are drawn over it here.
+            if (Type.GetType("Mono.Runtime") != null)
+                DrawChildren(control, mBitmap, Point.Empty);
             return mBitmap;
+        }
+
+        private void DrawChildren(Control control, Bitmap bitmap, Point origin)
+        {
+            // The last child is the bottom one, so drawing from the end keeps the z-order.
+            for (int i = control.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = control.Controls[i];
+                if (!child.Visible) continue;
+                Rectangle bounds = new Rectangle(origin.X + child.Left, origin.Y + child.Top, child.Width, child.Height);
+                child.DrawToBitmap(bitmap, bounds);
+                DrawChildren(child, bitmap, bounds.Location);
+            }
         }
 
         private Font PrinttextFont = new Font("Times New Roman, 12pt", 12, FontStyle.Regular, GraphicsUnit.Pixel);
@@ -115,6 +140,12 @@ namespace DalbeTec
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
             RectangleF rect = e.Graphics.VisibleClipBounds;
+            // Mono's printer Graphics has no clip bounds: there the whole paper is the page.
+            if (rect.IsEmpty)
+            {
+                PaperSize paper = e.PageSettings.PaperSize;
+                rect = e.PageSettings.Landscape ? new RectangleF(0, 0, paper.Height, paper.Width) : new RectangleF(0, 0, paper.Width, paper.Height);
+            }
             float whScale = rect.Width / rect.Height;
             float imgWhSacle = Images2Print.Width * 1.0f / Images2Print.Height;
             float width = rect.Width-20;
