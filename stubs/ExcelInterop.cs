@@ -1,8 +1,10 @@
 // Stand-in for Microsoft.Office.Interop.Excel, which needs Excel installed and is not served here.
-// It holds only the members that ExcelOperation, DataHelper and OutputDataHelper call, and writes
-// the real workbook file through NPOI (.xls for a path ending in ".xls", .xlsx otherwise).
+// Built as its own assembly, Microsoft.Office.Interop.Excel.dll (ExcelInterop.csproj). It holds only
+// the members that ExcelOperation, DataHelper and OutputDataHelper call, and writes the real workbook
+// file through NPOI (.xls for a path ending in ".xls", .xlsx otherwise).
 // Cell values are written; formatting (fonts, colours, number formats, column widths) is kept
-// on the objects but not applied to the file.
+// on the objects but not applied to the file. A sheet name that Excel would refuse (one of
+// : \ / ? * [ ], or longer than 31 characters) is made safe as NPOI's CreateSafeSheetName does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -68,7 +70,7 @@ namespace Microsoft.Office.Interop.Excel
             IWorkbook book = path.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? (IWorkbook)new HSSFWorkbook() : new XSSFWorkbook();
             foreach (Worksheet item in Items)
             {
-                ISheet sheet = book.CreateSheet(item.Name);
+                ISheet sheet = book.CreateSheet(NPOI.SS.Util.WorkbookUtil.CreateSafeSheetName(item.Name));
                 foreach (KeyValuePair<Tuple<int, int>, object> cell in item.Values)
                 {
                     IRow row = sheet.GetRow(cell.Key.Item1 - 1) ?? sheet.CreateRow(cell.Key.Item1 - 1);

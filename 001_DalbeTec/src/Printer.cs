@@ -140,11 +140,14 @@ namespace DalbeTec
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
             RectangleF rect = e.Graphics.VisibleClipBounds;
-            // Mono's printer Graphics has no clip bounds: there the whole paper is the page.
+            // Mono's printer Graphics has no clip bounds and its text ignores the page unit: there
+            // the whole paper is the page, drawn in points scaled to hundredths of an inch.
             if (rect.IsEmpty)
             {
                 PaperSize paper = e.PageSettings.PaperSize;
                 rect = e.PageSettings.Landscape ? new RectangleF(0, 0, paper.Height, paper.Width) : new RectangleF(0, 0, paper.Width, paper.Height);
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
             }
             float whScale = rect.Width / rect.Height;
             float imgWhSacle = Images2Print.Width * 1.0f / Images2Print.Height;

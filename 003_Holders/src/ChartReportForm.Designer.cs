@@ -113,10 +113,10 @@ namespace Holders
             // reportViewer
             //
             reportViewer.BackColor = System.Drawing.Color.White;
-            reportViewer.DtGeneral = null;
-            reportViewer.DtDesigner = null;
             reportViewer.ChartCTable = null;
             reportViewer.ChartCIdealizeTable = null;
+            reportViewer.DtDesigner = null;
+            reportViewer.DtGeneral = null;
             reportViewer.FileName = ResourceStrings.GetString(5960);
             reportViewer.Font = new System.Drawing.Font(ResourceStrings.GetString(5977), CodeTable.GetFloat(2336));
             reportViewer.IsShowBottomText = CodeTable.GetInt(2340) != 0;

@@ -66,9 +66,9 @@ namespace Holders
                 // The as cast gives null when DataSource is not a DataTable, and
                 // AgregarProyectosAReporte then takes its null path.
                 DataTable m_TablaProyectos = BuddyForm.DetailGrid.DataSource as DataTable;
-                reportViewer.ChartCIdealizeTable = AgregarProyectosAReporte(m_TablaProyectos);
+                reportViewer.DtGeneral = AgregarProyectosAReporte(m_TablaProyectos);
                 //Cargo mi tabla activa en mi reporte...
-                reportViewer.ChartCTable = BuddyForm.GetTable();
+                reportViewer.DtDesigner = BuddyForm.GetTable();
                 BuddyForm.PlotCurves(reportViewer.ZedChart);
                 reportViewer.ProjectInfos = new ProjectInfo(BuddyForm.CadView.ProjectInfo.Project,
                     BuddyForm.CadView.ProjectInfo.Company,

@@ -283,7 +283,14 @@ namespace Holders
 
 		private void OpenWebsite(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start(ResourceStrings.Get(21246), ResourceStrings.Get(21263));
+			try
+			{
+				System.Diagnostics.Process.Start(ResourceStrings.Get(21246), ResourceStrings.Get(21263));
+			}
+			catch (Exception ex)
+			{
+				System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+			}
 		}
 	}
 }

@@ -372,7 +372,7 @@ namespace Holders
     static class StaticHolder92 { public static FontSpec Invoke(Legend l) => l.FontSpec; }
     static class StaticHolder96 { public static void Invoke(DataRowCollection c) => c.Clear(); }
     static class StaticHolder99 { public static void Invoke(CadControl c) => c.ZoomAll(); }
-    static class TableFileReader { public static DataTable Run(string f) => DataHelper.FromExcel(f); }
+    static class TableFileReader { public static DataTable Run(string f) => DataHelper.FromExcel1stTable(f); }
     static class Tracker { public static void Invoke(Control c, Padding v) => c.Margin = v; }
     static class UnitLabelLookup { public static bool Invoke(Dictionary<UnitSystemWidthGarranix, string> d, UnitSystemWidthGarranix k) => d.ContainsKey(k); }
     static class Validator { public static void Invoke(BackgroundWorker w, bool v) => w.WorkerSupportsCancellation = v; }

@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DalbeTec;
+using DalbeTec.Shape;
+using DalbeTec.UI;
+using Holders;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+public class OutputTests : IDisposable
+{
+    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+    readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+    readonly MainForm2 form = new MainForm2();
+    /// <summary>Type and caption of each dialog that Answer answered.</summary>
+    readonly List<string> answered = new List<string>();
+
+    public OutputTests()
+    {
+        Directory.CreateDirectory(dir);
+        form.Show();
+        Application.DoEvents();
+        form.CadView.SnapObject = ESnapObject.None;
+        form.CadView.CurrentTool = CurrentTool.DrawTool;
+    }
+
+    public void Dispose()
+    {
+        form.Dispose();
+        Directory.Delete(dir, true);
+    }
+
+    static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, Any).GetValue(o);
+    }
+
+    static object Call(object o, Type type, string name, params object[] args)
+    {
+        return type.GetMethod(name, Any).Invoke(o, args);
+    }
+
+    /// <summary>
+    /// Draws on the main window's section as a user does: a mouse move before each left click.
+    /// </summary>
+    void Draw(ShapeType type, params int[] xy)
+    {
+        form.CadView.DrawType = type;
+        for (int i = 0; i < xy.Length; i += 2)
+        {
+            Call(form.CadView, typeof(Control), "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, xy[i], xy[i + 1], 0));
+            Call(form.CadView, typeof(CadControl), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, xy[i], xy[i + 1], 0));
+        }
+    }
+
+    /// <summary>
+    /// Answers each modal dialog that opens (print and file dialogs, message boxes, AboutForm)
+    /// with its accept button, or closes it when it has none.
+    /// </summary>
+    System.Windows.Forms.Timer Answer()
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            {
+                answered.Add(f.GetType().Name + ":" + f.Text);
+                if (f.AcceptButton != null)
+                    f.AcceptButton.PerformClick();
+                else
+                    f.Close();
+            }
+        };
+        timer.Start();
+        return timer;
+    }
+
+    static List<string[]> Rows(IWorkbook book, string sheet)
+    {
+        ISheet s = book.GetSheet(sheet);
+        return Enumerable.Range(0, s.LastRowNum + 1).Select(r => s.GetRow(r)).Where(r => r != null)
+            .Select(r => r.Cells.Select(c => c.ToString()).ToArray()).ToList();
+    }
+
+    static void Near(double expected, string actual)
+    {
+        Assert.True(Math.Abs(expected - double.Parse(actual)) < 1e-3, expected + " != " + actual);
+    }
+
+    [Fact]
+    public void PrintFromTheMenuPutsTheSectionOnThePage()
+    {
+        Draw(ShapeType.Rectangle, 100, 100, 500, 400);
+        // cups-pdf writes each printed page to ~/PDF.
+        string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        Directory.CreateDirectory(pdfs);
+        string[] before = Directory.GetFiles(pdfs, "*.pdf");
+        using (Answer())
+            Field<ToolStripMenuItem>(form, "filePrintMenuItem").PerformClick();
+        Assert.Contains(answered, a => a.EndsWith(":Print"));
+
+        string page = null;
+        for (int i = 0; i < 120 && page == null; i++)
+        {
+            Thread.Sleep(500);
+            page = Directory.GetFiles(pdfs, "*.pdf").Except(before).FirstOrDefault();
+        }
+        Assert.NotNull(page);
+        Thread.Sleep(1000);
+        string png = Path.Combine(dir, "page.png");
+        Process.Start(new ProcessStartInfo("gs", "-q -dSAFER -dBATCH -dNOPAUSE -sDEVICE=png16m -r40 -sOutputFile=" + png + " " + page) { UseShellExecute = false }).WaitForExit();
+        File.Delete(page);
+        using (Bitmap bmp = new Bitmap(png))
+        {
+            // The rectangle's silver fill covers a good part of the landscape page.
+            int silver = 0;
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                    if (bmp.GetPixel(x, y).ToArgb() == Color.Silver.ToArgb())
+                        silver++;
+            Assert.True(bmp.Width > bmp.Height);
+            Assert.True(silver > bmp.Width * bmp.Height / 20, silver + " silver pixels");
+        }
+    }
+
+    [Fact]
+    public void ExportSelectedShapesWritesEachShapeOnItsSheet()
+    {
+        Draw(ShapeType.Rectangle, 100, 100, 400, 300);
+        Draw(ShapeType.Bar, 150, 150);
+        form.CadView.SelectAll();
+        string file = Path.Combine(dir, "shapes.xls");
+
+        form.CadView.ExportSelectedShapes(file);
+
+        IWorkbook book = WorkbookFactory.Create(file);
+        List<string[]> rect = Rows(book, form.CadView.CadRectangleList[0].Name);
+        Assert.Equal(new[] { "X", "Y" }, rect[0]);
+        List<MapPoint> corners = form.CadView.CadRectangleList[0].GetMapPoint();
+        for (int i = 0; i < corners.Count; i++)
+        {
+            Near(corners[i].X, rect[i + 1][0]);
+            Near(corners[i].Y, rect[i + 1][1]);
+        }
+        List<string[]> bars = Rows(book, "Bars");
+        MapPoint bar = form.CadView.CadSingleBarList[0].GetCenterPointUnit();
+        Near(bar.X, bars[1][0]);
+        Near(bar.Y, bars[1][1]);
+    }
+
+    [Fact]
+    public void ChartSaveDataWritesTheCurve()
+    {
+        var chart = Field<ZedGraph.ZedGraphControl>(form, "GraphView");
+        var curve = new ZedGraph.PointPairList { { 0, 500 }, { 120, 300 }, { 150, 0 } };
+        Call(form, typeof(MainForm2), "RenderCurve", chart, curve, new List<ZedGraph.PointPairList> { curve }, Color.Blue, "P-M", "M", "P");
+        var menu = new ContextMenuStrip();
+        Call(form, typeof(MainForm2), "BuildContextMenu", chart, menu, Point.Empty, ZedGraph.ZedGraphControl.ContextMenuObjectState.Background);
+        string file = Path.Combine(dir, "curve.xls");
+        Field<SaveFileDialog>(form, "saveDialog").FileName = file;
+
+        using (Answer())
+            menu.Items.Cast<ToolStripItem>().Single(i => (string)i.Tag == "save_data").PerformClick();
+
+        ISheet sheet = WorkbookFactory.Create(file).GetSheetAt(0);
+        Assert.Equal("M", sheet.GetRow(0).GetCell(0).ToString());
+        Assert.Equal("P", sheet.GetRow(0).GetCell(1).ToString());
+        for (int i = 0; i < curve.Count; i++)
+        {
+            Near(curve[i].X, sheet.GetRow(i + 1).GetCell(0).ToString());
+            Near(curve[i].Y, sheet.GetRow(i + 1).GetCell(1).ToString());
+        }
+    }
+
+    [Fact]
+    public void ExcelImportOfLoadsEndsInTheFormsMessageHere()
+    {
+        string file = Path.Combine(dir, "loads.xls");
+        var book = new HSSFWorkbook();
+        book.CreateSheet("Loads").CreateRow(0).CreateCell(0).SetCellValue(100);
+        using (var fs = File.Create(file))
+            book.Write(fs);
+        DataTableForm loads = Field<DataTableForm>(form, "exportDialog");
+        loads.Show();
+        Field<OpenFileDialog>(loads, "openFileDialog").FileName = file;
+
+        // The Jet OLE DB provider that reads the workbook exists only on Windows.
+        using (Answer())
+            Field<Button>(loads, "btnImport").PerformClick();
+        Assert.Equal(2, answered.Count);
+        Assert.StartsWith("MessageBoxForm:#74", answered[1]);
+    }
+
+    [Fact]
+    public void HelpOpensWhatItNamesOrEndsInTheProgramsMessage()
+    {
+        using (Answer())
+        {
+            foreach (string item in new[] { "contextMenuItem21", "contextMenuItem22", "chartMenuItem7", "helpAboutMenuItem" })
+                Field<ToolStripMenuItem>(form, item).PerformClick();
+        }
+        // Documentation, read-me and website name files this machine lacks.
+        Assert.Equal(new[] { "MessageBoxForm:#74", "MessageBoxForm:#74", "MessageBoxForm:#74", "AboutForm:" }, answered);
+    }
+}
