@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -154,6 +155,53 @@ public class OutputTests : IDisposable
         MapPoint bar = form.CadView.CadSingleBarList[0].GetCenterPointUnit();
         Near(bar.X, bars[1][0]);
         Near(bar.Y, bars[1][1]);
+    }
+
+    static string[] Values(DataRow row)
+    {
+        return row.ItemArray.Select(v => v.ToString()).ToArray();
+    }
+
+    /// <summary>
+    /// What ExportDocument writes once its save dialog is answered: its Filter is a hidden string
+    /// (placeholder "#6812"), which the dialog refuses, so here the menu ends in the message.
+    /// </summary>
+    [Fact]
+    public void ExportDocumentWritesTheSummaryAndDetailTables()
+    {
+        var point = new ProfilePoint { Station = 1.5, Height = 2.5, AX1 = 3.5, AY1 = 4.5, Location = new ProfilePoint { X = 10, Y = 20 } };
+        form.CurrentDocument = new CadDocument();
+        form.CurrentDocument.Lines.Add(point);
+        form.CurrentDocument.Polylines.Add(new List<ProfilePoint> { point });
+
+        foreach (string[] job in new[] { new[] { "ExportSummary", "BuildLineTable" }, new[] { "ExportDetail", "BuildPolylineTable" } })
+        {
+            string file = Path.Combine(dir, job[0] + ".xls");
+            Call(form, typeof(MainForm2), job[0], file);
+
+            ISheet sheet = WorkbookFactory.Create(file).GetSheetAt(0);
+            DataTable table = (DataTable)Call(form, typeof(MainForm2), job[1]);
+            Assert.Equal(Values(table.Rows[0]), sheet.GetRow(sheet.LastRowNum).Cells.Select(c => c.ToString()));
+        }
+    }
+
+    /// <summary>
+    /// What SaveAsReport writes once its save dialog is answered (its Filter is "#6812" too).
+    /// </summary>
+    [Fact]
+    public void SaveAsReportWritesTheResultsGrid()
+    {
+        var results = new DataTable();
+        for (int i = 0; i < 6; i++)
+            results.Columns.Add("c" + i);
+        results.Rows.Add("1", "0.5", "-2", "3.25", "OK", "7");
+        Field<DataGridView>(form, "PageGrid").DataSource = results;
+        string file = Path.Combine(dir, "results.xls");
+
+        Call(form, typeof(MainForm2), "ExportWorkbook", file);
+
+        ISheet sheet = WorkbookFactory.Create(file).GetSheetAt(0);
+        Assert.Equal(Values(results.Rows[0]), sheet.GetRow(sheet.LastRowNum).Cells.Select(c => c.ToString()));
     }
 
     [Fact]
