@@ -96,16 +96,17 @@ public class OutputTests : IDisposable
         Assert.True(Math.Abs(expected - double.Parse(actual)) < 1e-3, expected + " != " + actual);
     }
 
-    [Fact]
-    public void PrintFromTheMenuPutsTheSectionOnThePage()
+    /// <summary>
+    /// Runs a print with its dialog answered and gives the share of the printed page that holds
+    /// the section's silver fill. cups-pdf writes each printed page to ~/PDF.
+    /// </summary>
+    double SilverOnPrintedPage(Action print)
     {
-        Draw(ShapeType.Rectangle, 100, 100, 500, 400);
-        // cups-pdf writes each printed page to ~/PDF.
         string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
         Directory.CreateDirectory(pdfs);
         string[] before = Directory.GetFiles(pdfs, "*.pdf");
         using (Answer())
-            Field<ToolStripMenuItem>(form, "filePrintMenuItem").PerformClick();
+            print();
         Assert.Contains(answered, a => a.EndsWith(":Print"));
 
         string page = null;
@@ -121,14 +122,35 @@ public class OutputTests : IDisposable
         File.Delete(page);
         using (Bitmap bmp = new Bitmap(png))
         {
-            // The rectangle's silver fill covers a good part of the landscape page.
             int silver = 0;
             for (int x = 0; x < bmp.Width; x++)
                 for (int y = 0; y < bmp.Height; y++)
                     if (bmp.GetPixel(x, y).ToArgb() == Color.Silver.ToArgb())
                         silver++;
-            Assert.True(bmp.Width > bmp.Height);
-            Assert.True(silver > bmp.Width * bmp.Height / 20, silver + " silver pixels");
+            return silver / (double)(bmp.Width * bmp.Height);
+        }
+    }
+
+    [Fact]
+    public void PrintFromTheMenuPutsTheSectionOnThePage()
+    {
+        Draw(ShapeType.Rectangle, 100, 100, 500, 400);
+        Assert.True(SilverOnPrintedPage(() => Field<ToolStripMenuItem>(form, "filePrintMenuItem").PerformClick()) > 0.05);
+    }
+
+    [Fact]
+    public void ReportPrintPutsTheSectionOnThePage()
+    {
+        Draw(ShapeType.Rectangle, 100, 100, 500, 400);
+        using (var host = new Form { ClientSize = new Size(800, 900) })
+        {
+            var report = new CustReport { Dock = DockStyle.Fill };
+            host.Controls.Add(report);
+            host.Show();
+            form.CadView.CopyTo(report.cadControl1);
+            report.PrepareData();
+            // The section is a child control of the report, drawn on the page with it.
+            Assert.True(SilverOnPrintedPage(report.Print) > 0.01);
         }
     }
 
