@@ -32,6 +32,7 @@ public class AnalysisTests : IDisposable
     }
 
     readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+    readonly string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
     readonly MainForm2 form;
     double area, steel;
 
@@ -40,13 +41,14 @@ public class AnalysisTests : IDisposable
         Directory.CreateDirectory(dir);
         // The session folder is the application data folder followed by hidden path pieces; Mono's
         // is ~/.config, whose leading dot would leave the session file no name before its extension.
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "config"));
         form = new MainForm2();
     }
 
     public void Dispose()
     {
         form.Dispose();
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
         Directory.Delete(dir, true);
     }
 
