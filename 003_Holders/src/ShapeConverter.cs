@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using DalbeTec;
 using Geometry;
 
@@ -23,13 +24,29 @@ namespace Holders
     }
 
     /// <summary>
-    /// The report of an analysis shown in DetailGrid. Part of the engine: not written yet.
+    /// The report of an analysis shown in DetailGrid: one row of name and value for the section's
+    /// centroid and steel ratio, the largest and smallest axial loads of its P-M diagram, and the
+    /// counts of loads, of failing loads and of loads that could not be checked.
     /// </summary>
     public static class SystemReport
     {
         public static DataTable BuildSystemReport(CadDocument document)
         {
-            throw new NotImplementedException();
+            DataTable table = new DataTable();
+            table.Columns.Add("Item");
+            table.Columns.Add("Value");
+            if (document == null || document.Lines.Count == 0)
+            {
+                return table;
+            }
+            double[] values = { document.CenterX, document.CenterY, document.SteelRatio, document.Lines.Max(point => point.Height), document.Lines.Min(point => point.Height), document.CheckResults.Count, document.ErrorCount, document.WarningCount };
+            string[] names = { "Centroid X", "Centroid Y", "Steel ratio", "Largest axial load", "Smallest axial load", "Loads", "Failing loads", "Loads not checked" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                // Four decimals, and no negative zero left by rounding.
+                table.Rows.Add(names[i], Math.Round(values[i], 4) + 0.0);
+            }
+            return table;
         }
     }
 }
