@@ -16,13 +16,17 @@ using Xunit;
 /// </summary>
 public class EditingTests : IDisposable
 {
-    readonly MainForm2 form = new MainForm2();
     readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+    readonly string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
     readonly Timer timer = new Timer { Interval = 100 };
+    readonly MainForm2 form;
 
     public EditingTests()
     {
         Directory.CreateDirectory(dir);
+        // The window's session folder goes under the test's own folder.
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "config"));
+        form = new MainForm2();
         form.Show();
         Application.DoEvents();
         form.CadView.SnapObject = ESnapObject.None;
@@ -32,6 +36,7 @@ public class EditingTests : IDisposable
     {
         timer.Dispose();
         form.Dispose();
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
         Directory.Delete(dir, true);
     }
 
