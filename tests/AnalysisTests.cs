@@ -10,6 +10,7 @@ using DalbeTec;
 using DalbeTec.UI;
 using Holders;
 using Xunit;
+using Cad = CadControlTests.Cad;
 using ZedGraph;
 
 /// <summary>
@@ -18,19 +19,6 @@ using ZedGraph;
 /// </summary>
 public class AnalysisTests : IDisposable
 {
-    class Cad : CadControl
-    {
-        public void Draw(ShapeType type, params int[] xy)
-        {
-            DrawType = type;
-            for (int i = 0; i < xy.Length; i += 2)
-            {
-                OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, xy[i], xy[i + 1], 0));
-                OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, xy[i], xy[i + 1], 0));
-            }
-        }
-    }
-
     readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
     readonly string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
     readonly MainForm2 form;

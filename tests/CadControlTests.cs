@@ -16,7 +16,7 @@ public class CadControlTests : IDisposable
     /// <summary>
     /// Draws as a user does: a mouse move before every left click, then the click.
     /// </summary>
-    class Cad : CadControl
+    internal class Cad : CadControl
     {
         public void Draw(ShapeType type, params int[] xy)
         {

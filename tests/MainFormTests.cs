@@ -6,6 +6,7 @@ using DalbeTec;
 using DalbeTec.UI;
 using Holders;
 using Xunit;
+using Cad = CadControlTests.Cad;
 
 public class MainFormTests
 {
@@ -36,22 +37,6 @@ public class MainFormTests
             Assert.Equal(0, tabs.SelectedIndex);
             Assert.True(painted);
             form.Close();
-        }
-    }
-
-    /// <summary>
-    /// Draws as a user does: a mouse move before each left click.
-    /// </summary>
-    class Cad : CadControl
-    {
-        public void Draw(ShapeType type, params int[] xy)
-        {
-            DrawType = type;
-            for (int i = 0; i < xy.Length; i += 2)
-            {
-                OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, xy[i], xy[i + 1], 0));
-                OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, xy[i], xy[i + 1], 0));
-            }
         }
     }
 
