@@ -228,7 +228,7 @@ namespace Holders
                 // Document is switched to the loaded pages before the profile is loaded and drawn.
                 this.Document = this.loadedPages;
                 this.LoadProfile(UnitSystemWidthGarranix.Kip_Inch.ToString(), this.UnitSystem.ToString());
-                // An ordinal, case-sensitive match, so only exactly "Y" shows the profile panel.
+                // An ordinal, case-sensitive match, so only the option #6747 shows the profile panel.
                 if (string.Equals(this.Options.Orientation, ResourceStrings.Get(6747)))
                 {
                     this.layoutSplit.Panel1.Show();

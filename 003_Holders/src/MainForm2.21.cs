@@ -26,6 +26,10 @@ namespace Holders
             layoutSplit.Panel1.Visible = showProfile;
         }
 
+        /// <summary>
+        /// The unit commands set both views together, and SetUnitSystem already keeps CadView's
+        /// unit for the form, so the second view's change needs nothing more.
+        /// </summary>
         private void SetSecondaryUnitSystem(UnitSystemWidthGarranix previous, UnitSystemWidthGarranix current)
         {
         }

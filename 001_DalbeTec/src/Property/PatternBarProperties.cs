@@ -87,6 +87,9 @@ namespace DalbeTec.Property
         [DisplayName("Bar Area")]
         public string BarArea { get; set; }
 
+        [Browsable(false)]
+        [ReadOnly(true)]  
+        public int CarHeight { get; set; }
 
         public override void Load()
         {

@@ -18,30 +18,10 @@ namespace DalbeTec.Shapes
 
      private readonly List<CadSingleBar> _Shapes = new List<CadSingleBar>();
 
-     public List<CadSingleBar> Shapes
-     {
-         get
-         {
-             return _Shapes;
-         }
-
-     }
 
 
         #region Properties
 
-     public string Prefix
-     {
-         get
-         {
-             return _Prefix;
-         }
-         set
-         {
-             _Prefix = value;
-
-         }
-     }
      private string _Prefix = "sb";
 
      public int Count
@@ -63,7 +43,7 @@ namespace DalbeTec.Shapes
              CadShapeList.Add(shape);
          }
          shape.BuddyControl = this.BuddyControl;
-         // The new index is the last bar's index plus 1, not the count. After BringToFront or a
+         // The new index is the last bar's index plus 1, not the count. After a
          // removal, indexes can repeat.
          shape.Index = GetMaxIndex();
          int indexx = shape.Index;
@@ -116,31 +96,6 @@ namespace DalbeTec.Shapes
          
          
      
-     }
-
-     public void BringToFront(CadSingleBar shape)
-     {
-         // Position 0 is the front, and moving a bar changes its position only, not its Index
-         // or Name.
-         if (Contains(shape))
-         {
-             _Shapes.Remove(shape);
-             _Shapes.Insert(0, shape);
-         }
-     }
-
-     public void SendToBack(CadSingleBar shape)
-     {
-         if (Contains(shape))
-         {
-             _Shapes.Remove(shape);
-             _Shapes.Add(shape);
-         }
-     }
-
-     public bool Contains(CadSingleBar shape)
-     {
-         return _Shapes.Contains(shape);
      }
 
      private int GetMaxIndex()
