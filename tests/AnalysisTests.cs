@@ -42,7 +42,7 @@ public class AnalysisTests : IDisposable
 
     static T Field<T>(object owner, string name)
     {
-        return (T)typeof(MainForm2).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
 
     /// <summary>
@@ -138,6 +138,50 @@ public class AnalysisTests : IDisposable
         Field<ToolStripMenuItem>(form, "profileMenuItem").PerformClick();
         Assert.Equal(new[] { 2000.0, 300.0 }, new[] { Curve(1)[0].X, Curve(1)[0].Y }.Select(v => Math.Round(v, 6)));
         Assert.Equal(form.CurrentDocument.Lines.Max(p => p.Height), Curve(0).Max(p => p.Y), 6);
+    }
+
+    [Fact]
+    public void UniaxialRowsPMDiagramIsAboutXWithItsLoad()
+    {
+        Open(230, 130, 410, 130, 410, 470, 230, 470);
+        form.exportDialog.Entries.Add(new ColumnEntry(100, 500, 0, 0));
+        form.exportDialog.Entries.Add(new ColumnEntry(300, 2000, 0, 0));
+        Run();
+        DataGridView grid = Field<DataGridView>(form, "PageGrid");
+        grid.CurrentCell = grid.Rows[1].Cells[0];
+
+        Field<ToolStripMenuItem>(form, "profileMenuItem").PerformClick();
+
+        // The curve's label names the diagram's angle: 0 degrees.
+        Assert.Contains(" " + form.FormatDistance(0) + " ", Field<ZedGraphControl>(form, "GraphView").GraphPane.CurveList[0].Label.Text);
+        // Both loads are about X, so both are drawn, each at (M, P).
+        Assert.Equal(new[] { 500.0, 100.0, 2000.0, 300.0 }, Curve(1).Concat(Curve(2)).SelectMany(p => new[] { p.X, p.Y }).Select(v => Math.Round(v, 6)));
+    }
+
+    [Fact]
+    public void LoadDeletedInTheLoadsFormIsNotAnalysed()
+    {
+        Open(230, 130, 410, 130, 410, 470, 230, 470);
+        form.exportDialog.Entries.Add(new ColumnEntry(100, 10, 0, 0));
+        form.exportDialog.Entries.Add(new ColumnEntry(100, 1e5, 0, 0));
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            if (form.exportDialog.Visible)
+            {
+                timer.Stop();
+                DataGridView loads = Field<DataGridView>(form.exportDialog, "dataGridView");
+                loads.ClearSelection();
+                loads.Rows[1].Cells[0].Selected = true;
+                Field<Button>(form.exportDialog, "btnDeleteRows").PerformClick();
+                Field<Button>(form.exportDialog, "btnOk").PerformClick();
+            }
+        };
+        timer.Start();
+        Field<ToolStripMenuItem>(form, "layerNewMenuItem").PerformClick();
+        Run();
+
+        Assert.Equal(new[] { 10.0 }, form.CurrentDocument.Segments.Select(s => s.Y));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -177,6 +178,44 @@ public class CadControlTests : IDisposable
         Near(1, input.bars[0].barArea);
         Near(barMm.X / 25.4, input.bars[0].x);
         Assert.Equal(UnitSystemWidthGarranix.KN_MM, cad.PrestrainUnitSystem);
+    }
+
+    [Fact]
+    public void ListedBarSizeGivesEveryKindOfBarItsArea()
+    {
+        cad.Draw(ShapeType.Bar, 120, 130);
+        cad.Draw(ShapeType.CircularPatternBarGroup, 150, 300, 200, 300);
+        cad.Draw(ShapeType.RectangularPatternBarGroup, 300, 250, 400, 330);
+        PropertyGridControl panel = cad.PropertyGridControl;
+        foreach (CadShape bar in cad.GetAllShapes())
+        {
+            // As the panel does when "#5" is chosen from the grid's list.
+            panel.Shape = bar;
+            PropertyDescriptor barArea = TypeDescriptor.GetProperties(panel.ShapeProperties)["BarArea"];
+            barArea.SetValue(panel.ShapeProperties, barArea.Converter.GetStandardValues().Cast<string>().Single(v => v == "#5"));
+            typeof(PropertyGridControl).GetMethod("propertyGrid1_PropertyValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, null });
+        }
+
+        // Run explodes the patterns into single bars before it reads them.
+        cad.ExplodeAllBars();
+        List<CadBarInput> bars = cad.GetOutputData().bars;
+        Assert.True(bars.Count > 3);
+        Assert.All(bars, b => Near(0.31, b.barArea));
+    }
+
+    [Fact]
+    public void GridDotsAreDrawnAtTheSetSpacing()
+    {
+        cad.GridSettings = new GridSettings { SpacingX = 20 * cad.ZoomScale, SpacingY = 30 * cad.ZoomScale, NumX = 4, NumY = 4 };
+        cad.IsShowGrid = true;
+        Bitmap picture = new Bitmap(cad.Width, cad.Height);
+        cad.DrawToBitmap(picture, new Rectangle(Point.Empty, cad.Size));
+        PointF origin = cad.FromMapPoint2ScreenPoint(new MapPoint(0, 0));
+        Color background = picture.GetPixel(5, 5);
+        Func<float, float, bool> inked = (x, y) => picture.GetPixel((int)Math.Round(origin.X + x), (int)Math.Round(origin.Y + y)) != background;
+
+        Assert.True(inked(20, 30) && inked(-40, 60) && inked(40, -30));
+        Assert.False(inked(10, 30) || inked(20, 15) || inked(50, 45));
     }
 
     [Fact]

@@ -368,7 +368,8 @@ namespace Holders
                 // Two cells from different columns are each converted as lengths and become the
                 // two ends of one profile segment.
                 double first = converter.ConvertLength(Holder141.InvokeStatic(SingletonHolder078.Invoke(InstanceHolder097.Invoke(InstanceHolder143.Invoke(StaticHolder81.Invoke(InstanceHolder107.Invoke(PageGrid), CodeTable.GetInt(10628)))))));
-                double second = converter.ConvertLength(Holder141.InvokeStatic(SingletonHolder078.Invoke(InstanceHolder097.Invoke(InstanceHolder143.Invoke(StaticHolder81.Invoke(InstanceHolder107.Invoke(PageGrid), CodeTable.GetInt(10632)))))));
+                // A uniaxial row's moment is about X; its table holds phi where a biaxial one holds My.
+                double second = Loader.Call(Sentinel052.Invoke(Options), ResourceStrings.GetString(6747)) ? 0 : converter.ConvertLength(Holder141.InvokeStatic(SingletonHolder078.Invoke(InstanceHolder097.Invoke(InstanceHolder143.Invoke(StaticHolder81.Invoke(InstanceHolder107.Invoke(PageGrid), CodeTable.GetInt(10632)))))));
                 AreaCalculator calculator = new AreaCalculator(new ProfileSegment(first, second));
                 // The division runs first, so the result is the calculator value divided by the
                 // first table constant and then multiplied by the second.

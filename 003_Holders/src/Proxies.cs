@@ -237,7 +237,8 @@ namespace Holders
     static class SingletonHolder092 { public static void Invoke(ShapeOption s, double v) => s.MarginTop = v; }
     static class SingletonHolder093 { public static Font Invoke(string n, float s, FontStyle st, GraphicsUnit u, byte c) => new Font(n, s, st, u, c); public static Font Run(string n, float s, FontStyle st, GraphicsUnit u, byte c) => new Font(n, s, st, u, c); }
     static class SingletonHolder095 { public static DataRow Invoke(DataRowCollection c, object[] v) => c.Add(v); }
-    static class SingletonHolder0962 { public static void Invoke(DataGridViewRowCollection c, DataGridViewRow r) => c.Remove(r); }
+    // Removing a bound row deletes it from the bound table, as .NET does; Mono's Remove leaves it there.
+    static class SingletonHolder0962 { public static void Invoke(DataGridViewRowCollection c, DataGridViewRow r) => ((DataRowView)r.DataBoundItem).Delete(); }
     static class SingletonHolder097 { public static void Invoke(Control c, AnchorStyles v) => c.Anchor = v; }
     static class SingletonHolder098 { public static Color Call() => Color.Black; public static Color InvokeStatic() => Color.Black; }
     static class SingletonHolder103 { public static string Invoke(ToolStripItem t) => t.Text; }

@@ -85,6 +85,7 @@ namespace DalbeTec.Property
         public double Radius { get; set; }
 
         [DisplayName("Bar Area")]
+        [TypeConverter(typeof(BarAreaCombolBox))]
         public string BarArea { get; set; }
 
         [Browsable(false)]
@@ -149,6 +150,7 @@ namespace DalbeTec.Property
                 {
                     // r = sqrt(A / pi) in drawing units; e.g. area 314.16 at scale 1 gives 10.
                     this.BindingShapeMe.BarRadius = Convert.ToSingle(Math.Sqrt(area / Math.PI) / this.BuddyFrm.BuddyControl.ZoomScale);
+                    BindingShapeMe.SetBarRadius(Math.Sqrt(area / Math.PI));
                 }
                 else
                 {
@@ -158,9 +160,6 @@ namespace DalbeTec.Property
                     //显示
                     this.BuddyFrm.propertyGrid1.Refresh();
                 }
-                // This parses BarArea as a number, so a non-numeric listed size name throws here.
-                double realBarArea = Math.Sqrt(Convert.ToDouble(this.BarArea) / Math.PI);
-                BindingShapeMe.SetBarRadius(realBarArea);
             }
 
         }

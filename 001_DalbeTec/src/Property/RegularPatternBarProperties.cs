@@ -90,6 +90,7 @@ namespace DalbeTec.Property
         [Category("RegularPatternBarProperties")]
         [DisplayName("Bar area")]
         [Description("Area of a single bar")]
+        [TypeConverter(typeof(BarAreaCombolBox))]
         public string BarArea { get; set; }
 
         [Category("RegularPatternBarProperties")]
@@ -232,6 +233,7 @@ namespace DalbeTec.Property
                     // Radius from area, r = sqrt(A / pi), then scaled to drawing units; e.g.
                     // 314.16 gives 10.
                     this.BindingShapeMe.BarRadius = Convert.ToSingle(Math.Sqrt(area / Math.PI) / this.BuddyFrm.BuddyControl.ZoomScale);    
+                    BindingShapeMe.SetBarRadius(Math.Sqrt(area / Math.PI));
                 }
                 else    
                 {
@@ -241,10 +243,6 @@ namespace DalbeTec.Property
                     this.Load();         
                     this.BuddyFrm.propertyGrid1.Refresh();        
                 }
-                // Parses BarArea directly, so a listed size name that is not numeric throws here
-                // even after the lookup above succeeded.
-                double realBarArea = Math.Sqrt(Convert.ToDouble(this.BarArea) / Math.PI);                
-                BindingShapeMe.SetBarRadius(realBarArea);
                 BindingShapeMe.SetWidth(this.Width);
                 BindingShapeMe.SetHeight(this.Height);
               

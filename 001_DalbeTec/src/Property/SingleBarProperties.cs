@@ -71,6 +71,7 @@ namespace DalbeTec.Property
 		[Description("Area of bar")]
 		[DisplayName("Bar area")]
 		[Category("SingleBarProperties")]
+		[TypeConverter(typeof(BarAreaCombolBox))]
 		public string BarArea { get; set; }
 
 		public override int Opacity
@@ -133,11 +134,8 @@ namespace DalbeTec.Property
 				// For example, area 3.1416 gives radius 1.
 				float radius = Convert.ToSingle(Math.Sqrt(set / Math.PI) / BuddyFrm.BuddyControl.ZoomScale);
 				BindingShapeMe.Shape = new System.Drawing.RectangleF(BindingShapeMe.Location.X - radius, BindingShapeMe.Location.Y - radius, radius * 2, radius * 2);
+				BindingShapeMe.SetDiameter(Math.Sqrt(set / Math.PI) * 2);
 			}
-			// This parses the raw BarArea text again, so a key name that is not a number throws
-			// here.
-			double radius1 = Math.Sqrt(Convert.ToDouble(BarArea) / Math.PI);
-			BindingShapeMe.SetDiameter(radius1 * 2);
 		}
 
 		/// <summary>

@@ -836,10 +836,6 @@ namespace DalbeTec.Shape
             }
             switch (pstyle)
             {
-                // The Circle style draws nothing in this overload.
-                case PointStyle.Circle:
-                    break;
-
                 case PointStyle.Rectangle:
                     if (IsSelected)
                     {
@@ -876,6 +872,7 @@ namespace DalbeTec.Shape
                     }
                     break;
 
+                case PointStyle.Circle:
                 case PointStyle.RegularPolygon:
                     if (IsSelected)
                     {
@@ -1038,8 +1035,6 @@ namespace DalbeTec.Shape
             }
             switch (pstyle)
             {
-                case PointStyle.Circle:
-                    break;
                 case PointStyle.Rectangle:
                     eg.FillRectangle(fillBrush, pt.X - radius, pt.Y - radius, radius * 2, radius * 2);
                     eg.DrawRectangle(bordePen, pt.X - radius, pt.Y - radius, radius * 2, radius * 2);
@@ -1061,6 +1056,7 @@ namespace DalbeTec.Shape
                     eg.DrawPolygon(bordePen, diamandVertise.ToArray());
 
                     break;
+                case PointStyle.Circle:
                 case PointStyle.RegularPolygon:
                     eg.FillEllipse(fillBrush, pt.X - radius, pt.Y - radius, radius * 2, radius * 2);
                     eg.DrawEllipse(bordePen, pt.X - radius, pt.Y - radius, radius * 2, radius * 2);
