@@ -250,23 +250,57 @@ public class OutputTests : IDisposable
         }
     }
 
-    [Fact]
-    public void ExcelImportOfLoadsEndsInTheFormsMessageHere()
+    /// <summary>
+    /// Answers the loads form's Excel import with the given file and gives the loads table after it.
+    /// </summary>
+    DataTable ImportLoads(string file)
     {
-        string file = Path.Combine(dir, "loads.xls");
-        var book = new HSSFWorkbook();
-        book.CreateSheet("Loads").CreateRow(0).CreateCell(0).SetCellValue(100);
-        using (var fs = File.Create(file))
-            book.Write(fs);
         DataTableForm loads = Field<DataTableForm>(form, "exportDialog");
         loads.Show();
         Field<OpenFileDialog>(loads, "openFileDialog").FileName = file;
-
-        // The Jet OLE DB provider that reads the workbook exists only on Windows.
         using (Answer())
             Field<Button>(loads, "btnImport").PerformClick();
+        return loads.GridTable;
+    }
+
+    [Fact]
+    public void ExcelImportOfLoadsFillsTheLoadsTable()
+    {
+        string file = Path.Combine(dir, "loads.xls");
+        var book = new HSSFWorkbook();
+        ISheet sheet = book.CreateSheet("Loads");
+        double[][] loads = { new double[] { 150, 400 }, new double[] { 600, 2500 } };
+        for (int i = 0; i < loads.Length; i++)
+        {
+            IRow row = sheet.CreateRow(i);
+            row.CreateCell(0).SetCellValue(loads[i][0]);
+            row.CreateCell(1).SetCellValue(loads[i][1]);
+        }
+        using (var fs = File.Create(file))
+            book.Write(fs);
+
+        DataTable table = ImportLoads(file);
+
+        Assert.Single(answered); // the file dialog, and no message
+        Assert.Equal(new[] { "150 400", "600 2500" }, table.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));
+    }
+
+    [Fact]
+    public void ExcelImportOfAFileThatIsNoWorkbookEndsInTheFormsMessage()
+    {
+        string file = Path.Combine(dir, "loads.xls");
+        File.WriteAllText(file, "150,400\n600,2500\n");
+        DataTableForm loads = Field<DataTableForm>(form, "exportDialog");
+        loads.Show();
+        loads.GridTable.Rows.Add("100", "500");
+        DataTable before = loads.GridTable.Copy();
+
+        DataTable table = ImportLoads(file);
+
         Assert.Equal(2, answered.Count);
         Assert.StartsWith("MessageBoxForm:#74", answered[1]);
+        Assert.Equal(before.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)),
+            table.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
     }
 
     [Fact]
