@@ -114,6 +114,11 @@ namespace System.Data.OleDb
                 }
                 DataFormatter formatter = new DataFormatter();
                 IFormulaEvaluator evaluator = _connection.Workbook.GetCreationHelper().CreateFormulaEvaluator();
+                Func<IRow, int, string> text = (row, c) =>
+                {
+                    ICell cell = row == null ? null : row.GetCell(c);
+                    return cell == null ? "" : formatter.FormatCellValue(cell, evaluator);
+                };
                 int first = sheet.FirstRowNum;
                 int width = 0;
                 for (int r = first; r <= sheet.LastRowNum; r++)
@@ -124,9 +129,8 @@ namespace System.Data.OleDb
                 string[] columns = new string[width];
                 for (int c = 0; c < width; c++)
                 {
-                    ICell cell = header == null ? null : header.GetCell(c);
-                    string text = cell == null ? "" : formatter.FormatCellValue(cell, evaluator);
-                    columns[c] = text.Length == 0 ? "F" + (c + 1) : text;
+                    string heading = text(header, c);
+                    columns[c] = heading.Length == 0 ? "F" + (c + 1) : heading;
                     if (!dataTable.Columns.Contains(columns[c]))
                     {
                         dataTable.Columns.Add(columns[c]);
@@ -139,9 +143,8 @@ namespace System.Data.OleDb
                     DataRow added = dataTable.NewRow();
                     for (int c = 0; c < width; c++)
                     {
-                        ICell cell = row == null ? null : row.GetCell(c);
-                        string text = cell == null ? "" : formatter.FormatCellValue(cell, evaluator);
-                        added[columns[c]] = text.Length == 0 ? (object)DBNull.Value : text;
+                        string value = text(row, c);
+                        added[columns[c]] = value.Length == 0 ? (object)DBNull.Value : value;
                     }
                     dataTable.Rows.Add(added);
                 }
