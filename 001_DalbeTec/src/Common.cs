@@ -40,9 +40,9 @@ namespace DalbeTec
 
             float k1 = ((p2.X * p2.X - p1.X * p1.X) + (p2.Y * p2.Y - p1.Y * p1.Y)) / 2.0f;
 
-            float np4 = ((k1 - m * p1.Y) + p0.X) / 2.0f / ((p2.X - p1.X) - m * (p2.Y - p1.Y)) * k - p0.Y * m;
-            float np3 = np4 / (1 + m * k);
-            float np2 = ((k1 - m * p1.Y) + p0.X) / (2.0f * ((p2.X - p1.X) - m * (p2.Y - p1.Y))) + m * np3;
+            float np4 = ((p0.X - p1.X) * (p2.X - p1.X) + (p0.Y - p1.Y) * (p2.Y - p1.Y)) / ((p2.X - p1.X) * (p2.X - p1.X) + (p2.Y - p1.Y) * (p2.Y - p1.Y));
+            float np3 = p1.Y + np4 * (p2.Y - p1.Y);
+            float np2 = p1.X + np4 * (p2.X - p1.X);
 
             // The result is truncated to whole pixels.
             return new Point((int)(np2), (int)(np3));
@@ -90,15 +90,15 @@ namespace DalbeTec
                 //Vector OB
                 OBX = ptCollection[(i + 1) % nCount].X - pt.X;
                 OBY = ptCollection[(i + 1) % nCount].Y - pt.Y;
-                //Multiplication of vector
-                jiaodu += OAX * OBX + OAY * OBY;
+                //Angle between vectors
+                double fAngle = Math.Abs(Math.Atan2(OAX * OBY - OAY * OBX, OAX * OBX + OAY * OBY));
                 //Cross product
                 double fACrossB = OAX * OBY - OAY * OBX;
 
                 if (fACrossB >= 0)//a counterclockwise happens
-                    jiaodu -= 2 * Math.PI;
+                    jiaodu += fAngle;
                 else
-                    jiaodu += 2 * Math.PI;
+                    jiaodu -= fAngle;
             }
             // Rounding to a whole number of turns absorbs small floating-point error.
             jiaodu = Math.Round(jiaodu / (2 * Math.PI), 0);
