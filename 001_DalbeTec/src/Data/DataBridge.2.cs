@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 
 namespace DalbeTec.Data
 {
@@ -101,14 +102,14 @@ namespace DalbeTec.Data
 
                 // Points are written as "x,y|x,y"; for example two points (1,2) and (3,4) give
                 // "1,2|3,4".
-                pointsStr1 = points[0].X + "," + points[0].Y;
+                pointsStr1 = points[0].X.ToString(CultureInfo.InvariantCulture) + "," + points[0].Y.ToString(CultureInfo.InvariantCulture);
 
                 // A bar keeps only its first point; the rest are dropped on save.
                 if (!type.Equals("Bar"))
                 {
                     for (int j = 1; j < points.Count; j++)
                     {
-                        pointsStr1 += "|" + points[j].X + "," + points[j].Y;
+                        pointsStr1 += "|" + points[j].X.ToString(CultureInfo.InvariantCulture) + "," + points[j].Y.ToString(CultureInfo.InvariantCulture);
                     }
                 }
 
@@ -134,7 +135,7 @@ namespace DalbeTec.Data
                 dr[2] = includedShapesStr;
                 dr[3] = pointsStr1;
                 // The location is stored as "x,y" and read back by AddLocation.
-                dr[4] = location.X + "," + location.Y;
+                dr[4] = location.X.ToString(CultureInfo.InvariantCulture) + "," + location.Y.ToString(CultureInfo.InvariantCulture);
                 dr[5] = isMain;
                 dr[6] = isVoid;
                 dr[7] = isCenter;
@@ -198,7 +199,7 @@ namespace DalbeTec.Data
                 string label1 = ((string)labelColon[0]).Trim();
                 string label2 = ((string)labelColon[1]).Trim();
 
-                list.Add(new SavedPoint(float.Parse(label1), float.Parse(label2)));
+                list.Add(new SavedPoint(float.Parse(label1, CultureInfo.InvariantCulture), float.Parse(label2, CultureInfo.InvariantCulture)));
             }
 
             return list;
@@ -213,7 +214,7 @@ namespace DalbeTec.Data
             string label1 = ((string)labelColon[0]).Trim();
             string label2 = ((string)labelColon[1]).Trim();
 
-            SavedPoint point = new SavedPoint(float.Parse(label1), float.Parse(label2));
+            SavedPoint point = new SavedPoint(float.Parse(label1, CultureInfo.InvariantCulture), float.Parse(label2, CultureInfo.InvariantCulture));
 
             return point;
         }
