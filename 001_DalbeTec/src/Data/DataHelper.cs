@@ -110,7 +110,7 @@ namespace DalbeTec.Data
                 try
                 {
                     // If Excel cannot start, excel stays null and the next line throws, which the
-                    // outer catch absorbs; the file is then simply not written.
+                    // outer catch cleans up and rethrows; the file is then not written.
                     excel = new Excel.ApplicationClass();
                 }
                 catch (Exception ex)
@@ -200,6 +200,7 @@ namespace DalbeTec.Data
                     {
                     }
                 }
+                throw;
             }
         }
 
@@ -240,6 +241,7 @@ namespace DalbeTec.Data
                 if (!a.StartsWith("Sheet"))
                 {
                     aaa = a;
+                    break;
                 }
             }
             return aaa;
