@@ -136,6 +136,7 @@ namespace DalbeTec.DataOutput
 					catch
 					{ }
 				}
+				throw;
 			}
 		}
 		#endregion
