@@ -86,9 +86,11 @@ namespace DalbeTec
                {
                 OleDbConnection conn = GetConnection();
                 OleDbCommand cmd = new OleDbCommand(strSql, conn);
-                // ExecuteNonQuery needs an open connection, and this one is never opened, so the
-                // call throws and the catch swallows it.
+                // ExecuteNonQuery needs an open connection, so it is opened here and closed after
+                // the call.
+                conn.Open();
                 cmd.ExecuteNonQuery();
+                conn.Close();
 
                }
                catch (Exception ex)
@@ -167,7 +169,7 @@ namespace DalbeTec
                         // formatting instead of converting them to serial numbers.
                         if (dataGridView1[j, i].ValueType == typeof(DateTime))
                         {
-                            data_arry[j] = dataGridView1[j, i].Value.ToString();
+                            data_arry[j] = Convert.ToString(dataGridView1[j, i].Value);
                         }
                         else
                         {
@@ -292,7 +294,7 @@ namespace DalbeTec
 
             catch
             {
-
+                throw;
             }
             finally
             {
@@ -423,6 +425,7 @@ namespace DalbeTec
                     {
                     }
                 }
+                throw;
             }
         }
 
@@ -615,6 +618,7 @@ namespace DalbeTec
                     {
                     }
                 }
+                throw;
             }
         }
         #endregion
