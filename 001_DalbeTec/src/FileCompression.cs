@@ -70,7 +70,7 @@ public static class FileCompression
     public static void UnCompression(string zipFileName, string unZipFolderName)
     {
         // Every entry is written flat into one folder under its bare file name; any error ends the
-        // extraction silently.
+        // extraction and is passed on to the caller.
         try
         {
             ZipInputStream s = new ZipInputStream(File.OpenRead(zipFileName));         //创建zip读取流对象
@@ -118,6 +118,7 @@ public static class FileCompression
         }
         catch
         {
+            throw;
         }
     }
 
