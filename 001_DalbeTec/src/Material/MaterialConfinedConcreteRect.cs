@@ -282,7 +282,7 @@ namespace DalbeTec.Material
 
                 System.Data.DataRow dr13 = result.NewRow();
                 dr13[0] = "Clear distance between adjacent longitudinal bars";
-                dr13[1] = Wi;
+                dr13[1] = Wi == null ? null : string.Join("; ", Wi);
                 result.Rows.Add(dr13);
 
                 return result;
