@@ -83,10 +83,10 @@ namespace DalbeTec
                         sign = sign * (-1);
                     }
 
-                    flashNum = Math.Sqrt(Math.Pow((double)(lastpt.X - center.X), 2d) / Math.Pow((double)(lastpt.Y - center.Y), 2d));
+                    flashNum = Math.Sqrt(Math.Pow((double)(lastpt.Y - center.Y), 2d) / Math.Pow((double)(lastpt.X - center.X), 2d));
 
-                    lastpt.X = (float)(center.X + sign * Math.Sqrt((double)(Math.Pow((double)count, 2d) / (1 + Math.Pow(flashNum, 2d)))));
-                    lastpt.Y = (float)(center.Y + sign * (lastpt.X - center.X) / flashNum);
+                    lastpt.X = (float)(center.X + Math.Sign(lastpt.X - center.X) * Math.Sqrt((double)(Math.Pow((double)count, 2d) / (1 + Math.Pow(flashNum, 2d)))));
+                    lastpt.Y = (float)(center.Y + sign * (lastpt.X - center.X) * flashNum);
                 }
                 else if ((lastpt.X - center.X) != 0 && (lastpt.Y - center.Y) == 0)
                 {
