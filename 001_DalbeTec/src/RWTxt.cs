@@ -26,9 +26,8 @@ namespace DalbeTec
         /// </summary>
         public static string Read(string filename)
         {
-            // Reads with the system ANSI code page, while Write uses the StreamWriter default of
-            // UTF-8, so non-ASCII text may not read back the same.
-            StreamReader sr = new StreamReader(filename, System.Text.Encoding.Default);
+            // Reads with UTF-8, matching the StreamWriter default used by Write.
+            StreamReader sr = new StreamReader(filename, System.Text.Encoding.UTF8);
             // Only the first line is read; an empty file makes ReadLine return null and Trim
             // throws.
             string output = sr.ReadLine().Trim();
