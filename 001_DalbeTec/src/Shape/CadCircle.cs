@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Xml.Serialization;
 using DalbeTec.Shapes;
 using DalbeTec.Data;
@@ -222,7 +223,7 @@ namespace DalbeTec.Shape
             double diameter = GetDiameter();
             double left = cpt.X -diameter / 2;
             double top = cpt.Y + diameter / 2;
-            item.Location = string.Format("{0},{1},{2},{3}",
+            item.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}",
                 left, top, diameter, diameter);
             item.OtherInfo = "";
             return item;
@@ -237,15 +238,15 @@ namespace DalbeTec.Shape
                 string[] pts = item.Location.Trim().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 // pts[0] and pts[1] are the map left and top corner, so the screen rectangle
                 // starts at that converted point.
-                PointF pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint ( Convert.ToDouble( pts[0]), Convert.ToDouble(pts[1])));
-                float width = Convert.ToSingle(Convert.ToDouble(pts[2]) / BuddyControl.ZoomScale);
-                float height = Convert.ToSingle(Convert.ToDouble(pts[3]) / BuddyControl.ZoomScale);
+                PointF pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint ( Convert.ToDouble( pts[0], CultureInfo.InvariantCulture), Convert.ToDouble(pts[1], CultureInfo.InvariantCulture)));
+                float width = Convert.ToSingle(Convert.ToDouble(pts[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                float height = Convert.ToSingle(Convert.ToDouble(pts[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
                 Shape = new RectangleF(pt.X, pt.Y, width, height);
                 // The center is rebuilt by undoing the offsets written in Serialization: left plus
                 // half width, top minus half height.
-                MapPoint cpt = new MapPoint( Convert.ToDouble (pts[0])+Convert.ToDouble (pts[2])/2,Convert.ToDouble (pts[1])-Convert.ToDouble (pts[3])/2);
+                MapPoint cpt = new MapPoint( Convert.ToDouble (pts[0], CultureInfo.InvariantCulture)+Convert.ToDouble (pts[2], CultureInfo.InvariantCulture)/2,Convert.ToDouble (pts[1], CultureInfo.InvariantCulture)-Convert.ToDouble (pts[3], CultureInfo.InvariantCulture)/2);
                 SetCenterPointUnit(cpt);
-                SetDiameter(Convert.ToDouble(pts[2]));
+                SetDiameter(Convert.ToDouble(pts[2], CultureInfo.InvariantCulture));
             }
             catch
             {
