@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 
 namespace DalbeTec.Shape
 {
@@ -434,12 +435,12 @@ namespace DalbeTec.Shape
             // example, center (0,0) with diameter 10 gives "-5,5,10,10".
             double x = centerMap.X - diameter / 2;
             double y = centerMap.Y + diameter / 2;
-            result.Location = string.Format("{0},{1},{2},{3}", x, y, diameter ,diameter);
+            result.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", x, y, diameter ,diameter);
             double Radius = GetBarRadius();
 
             // The field order EdgeNumber, bar radius, Prestrain must match the indices read in
             // Deserialization.
-            result.OtherInfo = string.Format("{0},{1},{2}"
+            result.OtherInfo = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}"
                            , EdgeNumber
                            , Radius
                            , Prestrain);
@@ -455,11 +456,11 @@ namespace DalbeTec.Shape
                                                    , StringSplitOptions.RemoveEmptyEntries);
                 // The top-left map corner becomes the screen position. Stored sizes are divided by
                 // ZoomScale to get back to screen units.
-                PointF p = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(strs[0])
-                                                           , Convert.ToDouble(strs[1])));
+                PointF p = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(strs[0], CultureInfo.InvariantCulture)
+                                                           , Convert.ToDouble(strs[1], CultureInfo.InvariantCulture)));
                 
-                float width = Convert.ToSingle(Convert.ToDouble(strs[2]) / BuddyControl.ZoomScale);
-                float height = Convert.ToSingle(Convert.ToDouble(strs[3]) / BuddyControl.ZoomScale);
+                float width = Convert.ToSingle(Convert.ToDouble(strs[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                float height = Convert.ToSingle(Convert.ToDouble(strs[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
                 this.Shape = new System.Drawing.RectangleF(p.X, p.Y
                                                    , width
                                                    , height);
@@ -467,17 +468,17 @@ namespace DalbeTec.Shape
                 string[] text = item.OtherInfo.Trim().Split(new char[] { ',' }
                                         , StringSplitOptions.RemoveEmptyEntries);
                 this.EdgeNumber = Convert.ToInt32(text[0]);
-                this.BarRadius = Convert.ToSingle(Convert.ToDouble(text[1]) / BuddyControl.ZoomScale);
-                this.Prestrain = Convert.ToDouble(text[2]);
+                this.BarRadius = Convert.ToSingle(Convert.ToDouble(text[1], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                this.Prestrain = Convert.ToDouble(text[2], CultureInfo.InvariantCulture);
                 // The center is recovered from the stored corner as x + w/2 and y - h/2, the
                 // inverse of Serialization.
-                MapPoint centerMap = new MapPoint(Convert.ToDouble(strs[0]) + Convert.ToDouble(strs[2]) / 2.0
-                    , Convert.ToDouble(strs[1]) - Convert.ToDouble(strs[3]) / 2.0);
+                MapPoint centerMap = new MapPoint(Convert.ToDouble(strs[0], CultureInfo.InvariantCulture) + Convert.ToDouble(strs[2], CultureInfo.InvariantCulture) / 2.0
+                    , Convert.ToDouble(strs[1], CultureInfo.InvariantCulture) - Convert.ToDouble(strs[3], CultureInfo.InvariantCulture) / 2.0);
                 this.SetCenterPointUnit(centerMap);
                 // The caches are set last, from the saved numbers, so GetDiameter and GetBarRadius
                 // return exactly what was stored.
-                SetDiameter(Convert.ToDouble(strs[2]));
-                SetBarRadius(Convert.ToDouble(text[1]));
+                SetDiameter(Convert.ToDouble(strs[2], CultureInfo.InvariantCulture));
+                SetBarRadius(Convert.ToDouble(text[1], CultureInfo.InvariantCulture));
             }
             catch
             {
