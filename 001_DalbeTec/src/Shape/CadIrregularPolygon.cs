@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace DalbeTec.Shape
@@ -577,7 +578,7 @@ namespace DalbeTec.Shape
                     {
                         // Arc points are converted with the screen-to-map mapping only, not into
                         // kip-inch, unlike the vertex list they are merged with.
-                        ms.Add(BuddyControl.FromScreenPoint2MapPoint(p));
+                        ms.Add(BuddyControl.FromScreenPoint2MapPoint(Arc2Rotate.GetRotatePoint(GetCenterPoint(), p, TotalRotateAngle)));
                     }
                     // The first and last arc points duplicate the arc's start and end vertices, so
                     // they are dropped. An arc yielding fewer than 2 points throws here.
@@ -694,7 +695,7 @@ namespace DalbeTec.Shape
             {
                 // Location is a flat list of the form "x,y,x,y,", with a trailing comma. It is
                 // written in current display units and formatted with the current culture.
-                loc += string.Format("{0},{1},", mp.X, mp.Y);
+                loc += string.Format(CultureInfo.InvariantCulture, "{0},{1},", mp.X, mp.Y);
             }
             sl.Location = loc;
 
@@ -718,7 +719,7 @@ namespace DalbeTec.Shape
                 }
                 // Each arc is written as "(key,fromX,fromY,toX,toY,sweep,large,ccw)", with 1
                 // meaning large or counterclockwise and 0 otherwise.
-                ArcIndexsResult += string.Format("({0},{1},{2},{3},{4},{5},{6},{7})", item.Key, mpF.X, mpF.Y, mpT.X, mpT.Y, SweepAngle, small, counterclockwaise);
+                ArcIndexsResult += string.Format(CultureInfo.InvariantCulture, "({0},{1},{2},{3},{4},{5},{6},{7})", item.Key, mpF.X, mpF.Y, mpT.X, mpT.Y, SweepAngle, small, counterclockwaise);
             }
             sl.OtherInfo = ArcIndexsResult;
 
@@ -740,7 +741,7 @@ namespace DalbeTec.Shape
                 List<PointF> pts = new List<PointF>();
                 for (int i = 0; i < split.Length - 1; i += 2)
                 {
-                    pts.Add(BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(split[i]), Convert.ToDouble(split[i + 1]))));
+                    pts.Add(BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(split[i], CultureInfo.InvariantCulture), Convert.ToDouble(split[i + 1], CultureInfo.InvariantCulture))));
                 }
                 this.Shape.Clear();
                 this.Shape.AddRange(pts.ToArray());
@@ -753,9 +754,9 @@ namespace DalbeTec.Shape
                 {
                     string[] sss = ss.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     ArcWidth2Points arcwidth = new ArcWidth2Points();
-                    arcwidth.PtFrom = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(sss[1]), Convert.ToDouble(sss[2])));
-                    arcwidth.PtTo = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(sss[3]), Convert.ToDouble(sss[4])));
-                    arcwidth.SweepAngle = Convert.ToDouble(sss[5]);
+                    arcwidth.PtFrom = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(sss[1], CultureInfo.InvariantCulture), Convert.ToDouble(sss[2], CultureInfo.InvariantCulture)));
+                    arcwidth.PtTo = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(sss[3], CultureInfo.InvariantCulture), Convert.ToDouble(sss[4], CultureInfo.InvariantCulture)));
+                    arcwidth.SweepAngle = Convert.ToDouble(sss[5], CultureInfo.InvariantCulture);
 
                     int s = Convert.ToInt32(sss[6]);
                     int cl = Convert.ToInt32(sss[7]);
