@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Windows.Forms;
 
 #endregion
@@ -58,9 +59,9 @@ namespace DalbeTec.Shape
         public override DalbeTec.Data.ShapeSerialization Serialization()
         {
             DalbeTec.Data.ShapeSerialization item = base.Serialization();
-            // Saved as "x,y" in screen coordinates using the current culture's number format, so
-            // reading it back needs the same culture.
-            item.StartPoint = Shape.X.ToString() + "," + Shape.Y.ToString();
+            // Saved as "x,y" in screen coordinates using the invariant culture's number format, so
+            // reading it back does not depend on the current culture.
+            item.StartPoint = Shape.X.ToString(CultureInfo.InvariantCulture) + "," + Shape.Y.ToString(CultureInfo.InvariantCulture);
             return item;
         }
 
@@ -71,7 +72,7 @@ namespace DalbeTec.Shape
                 base.Deserialization(item);
                 string str = item.StartPoint.Trim();
                 string[] list = str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                this.Shape = new PointF(Convert.ToSingle(list[0]), Convert.ToSingle(list[1]));
+                this.Shape = new PointF(Convert.ToSingle(list[0], CultureInfo.InvariantCulture), Convert.ToSingle(list[1], CultureInfo.InvariantCulture));
             }
             catch
             {
