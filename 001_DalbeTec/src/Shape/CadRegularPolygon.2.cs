@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using DalbeTec.UI;
 using DalbeTec.Data;
 
@@ -308,7 +309,7 @@ namespace DalbeTec.Shape
             double side =GetDiameter();
             double x = mp.X - side/2;
             double y = mp.Y + side/2;
-            item.Location = string.Format("{0},{1},{2},{3}", x, y, side, side);
+            item.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", x, y, side, side);
             // OtherInfo is "edges,flag", with 1 for inscribed and 0 for circumscribed, e.g. "6,1".
             int rect = 0;
             if (this._InscribedOrCircumscribed == InscribedOrCircumscribed.Inscribed)
@@ -328,10 +329,10 @@ namespace DalbeTec.Shape
             {
                 string location = item.Location.Trim();
                 string[] vs = location.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                PointF pf = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(vs[0]), Convert.ToDouble(vs[1])));
+                PointF pf = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(vs[0], CultureInfo.InvariantCulture), Convert.ToDouble(vs[1], CultureInfo.InvariantCulture)));
                 // Map sizes become pixels by dividing by ZoomScale, e.g. 10 at 0.2 gives 50 px.
-                float width = Convert.ToSingle(Convert.ToDouble(vs[2]) / BuddyControl.ZoomScale);
-                float height = Convert.ToSingle(Convert.ToDouble(vs[3]) / BuddyControl.ZoomScale);
+                float width = Convert.ToSingle(Convert.ToDouble(vs[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                float height = Convert.ToSingle(Convert.ToDouble(vs[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
                 Shape = new RectangleF(pf.X, pf.Y, width, height);
                 string other = item.OtherInfo.Trim();
                 string[] tmp = other.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
@@ -348,11 +349,11 @@ namespace DalbeTec.Shape
                     _InscribedOrCircumscribed = InscribedOrCircumscribed.Circumscribed;
                 }
                 // Reverses Serialization: the center is x + side/2, y - side/2.
-                MapPoint mp = new MapPoint(Convert.ToDouble(vs[0]) + Convert.ToDouble(vs[2]) / 2, Convert.ToDouble(vs[1]) - Convert.ToDouble(vs[3]) / 2);
+                MapPoint mp = new MapPoint(Convert.ToDouble(vs[0], CultureInfo.InvariantCulture) + Convert.ToDouble(vs[2], CultureInfo.InvariantCulture) / 2, Convert.ToDouble(vs[1], CultureInfo.InvariantCulture) - Convert.ToDouble(vs[3], CultureInfo.InvariantCulture) / 2);
                 this.SetCenterPointUnit(mp);
                 // The saved side restores the cached diameter directly, instead of deriving it
                 // from zoomed pixels.
-                SetDiameter(Convert.ToDouble(vs[2]));
+                SetDiameter(Convert.ToDouble(vs[2], CultureInfo.InvariantCulture));
             }
             catch { }
         }
