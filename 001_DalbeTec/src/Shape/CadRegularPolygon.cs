@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Windows.Forms;
 
 #endregion
@@ -62,10 +63,10 @@ namespace DalbeTec.Shape
 
         protected override List<PointF> ToPointsWidthNoRotate()
         {
-            // Always six vertices, and the rectangle width is passed as the radius, so the outline
-            // reaches a full width from the centre. For example, a 10 wide rectangle at (0,0)
-            // gives vertices 10 units from (5,5).
-            List<PointF> list = CadShape.GetVerticesOnCircle(GetRectCenter(this.Shape), this.Shape.Width,6);
+            // Always six vertices, and half the rectangle width is passed as the radius, so the outline
+            // reaches half a width from the centre. For example, a 10 wide rectangle at (0,0)
+            // gives vertices 5 units from (5,5).
+            List<PointF> list = CadShape.GetVerticesOnCircle(GetRectCenter(this.Shape), this.Shape.Width / 2,6);
 
             return list;
 
@@ -105,7 +106,7 @@ namespace DalbeTec.Shape
         public override DalbeTec.Data.ShapeSerialization Serialization()
         {
             DalbeTec.Data.ShapeSerialization item = base.Serialization();
-            item.StartPoint = this.Shape.X.ToString() + "," + this.Shape.Y.ToString();
+            item.StartPoint = this.Shape.X.ToString(CultureInfo.InvariantCulture) + "," + this.Shape.Y.ToString(CultureInfo.InvariantCulture);
             // Only the width is stored; on load it becomes both width and height, so a non-square
             // rectangle comes back square.
             item.EndPoint = this.Shape.Width.ToString();
@@ -119,8 +120,8 @@ namespace DalbeTec.Shape
                 base.Deserialization(item);
                 string str = item.StartPoint.Trim();
                 string[] list = str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                this.Shape = new RectangleF(Convert.ToSingle(list[0]),
-                  Convert.ToSingle(list[1]),
+                this.Shape = new RectangleF(Convert.ToSingle(list[0], CultureInfo.InvariantCulture),
+                  Convert.ToSingle(list[1], CultureInfo.InvariantCulture),
                   Convert.ToSingle(item.EndPoint.Trim()),
                   Convert.ToSingle(item.EndPoint.Trim()));
             }
