@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 #endregion
 
 namespace DalbeTec.Shape
@@ -1135,9 +1136,9 @@ namespace DalbeTec.Shape
             List<MapPoint> list = GetMapPoint();
             foreach (MapPoint pt in list)
             {
-                // Coordinates are formatted with the current culture; a culture whose decimal mark
-                // is a comma would make the list ambiguous.
-                pts += string.Format("{0},{1},", pt.X, pt.Y);
+                // Coordinates are formatted with the invariant culture, so the decimal mark is
+                // always a dot and never clashes with the comma separator.
+                pts += string.Format(CultureInfo.InvariantCulture, "{0},{1},", pt.X, pt.Y);
             }
             item.ToPoints = pts.TrimEnd(',');
 
