@@ -47,13 +47,14 @@ namespace DalbeTec.Shape
                 OBX = ptCollection[(i + 1) % nCount].X - pt.X;
                 OBY = ptCollection[(i + 1) % nCount].Y - pt.Y;
                 //向量的乘积
-                jiaodu += OAX * OBX + OAY * OBY;
+                double fDot = OAX * OBX + OAY * OBY;
                 //叉集                               
                 double fACrossB = OAX * OBY - OAY * OBX;
+                double fAngle = Math.Atan2(Math.Abs(fACrossB), fDot);
                 if (fACrossB >= 0)//逆时针发生了变化
-                    jiaodu -= 2 * Math.PI;
+                    jiaodu += fAngle;
                 else
-                    jiaodu += 2 * Math.PI;
+                    jiaodu -= fAngle;
             }
             // Rounded to whole turns to absorb floating-point error.
             jiaodu = Math.Round(jiaodu / (2 * Math.PI), 0);
@@ -65,14 +66,13 @@ namespace DalbeTec.Shape
         //计算给定点到线段的垂线与线段的交点
         public static Point foot(PointF p1, PointF p2, PointF p0)
         {
-            float k = (float)((p2.Y - p1.Y) / (p2.X - p1.X));
-            float m = (float)((p2.X - p1.X) / (p2.Y - p1.Y));
+            float dx = p2.X - p1.X;
+            float dy = p2.Y - p1.Y;
 
-            float k1 = ((p2.X * p2.X - p1.X * p1.X) + (p2.Y * p2.Y - p1.Y * p1.Y)) / 2.0f;
+            float t = ((p0.X - p1.X) * dx + (p0.Y - p1.Y) * dy) / (dx * dx + dy * dy);
 
-            float np4 = ((k1 - m * p1.Y) + p0.X) / 2.0f / ((p2.X - p1.X) - m * (p2.Y - p1.Y)) * k - p0.Y * m;
-            float np3 = np4 / (1 + m * k);
-            float np2 = ((k1 - m * p1.Y) + p0.X) / (2.0f * ((p2.X - p1.X) - m * (p2.Y - p1.Y))) + m * np3;
+            float np2 = p1.X + t * dx;
+            float np3 = p1.Y + t * dy;
 
             return new Point((int)(np2), (int)(np3));
         }
