@@ -63,8 +63,8 @@ namespace DalbeTec.Shapes
              CadShapeList.Add(shape);
          }
          shape.BuddyControl = this.BuddyControl;
-         // The new index is the last circle's index plus 1, not the count. After BringToFront or a
-         // removal, indexes can repeat.
+         // The new index is the highest circle index plus 1, not the count. After BringToFront or a
+         // removal, indexes stay unique.
          shape.Index = GetMaxIndex();
          int indexx = shape.Index;
          string indexxx = "";
@@ -150,8 +150,8 @@ namespace DalbeTec.Shapes
              // An empty list starts numbering at 1.
              return 1;
          }
-         // Reads the index of the last circle in the list, which is not always the highest one.
-         return _Shapes[_Shapes.Count - 1].Index + 1;
+         // Reads the highest index of any circle in the list, wherever it sits.
+         return _Shapes.Max(s => s.Index) + 1;
      }
      #endregion
 
