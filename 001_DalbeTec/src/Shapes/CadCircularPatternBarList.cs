@@ -97,7 +97,12 @@ namespace DalbeTec.Shapes
         {
             // An empty list starts numbering at 1.
             if (_Shapes.Count < 1) return 1;
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            int max = _Shapes[0].Index;
+            foreach (CadCircularPatternBar s in _Shapes)
+            {
+                if (s.Index > max) max = s.Index;
+            }
+            return max + 1;
         }
 
         public IEnumerator GetEnumerator()
