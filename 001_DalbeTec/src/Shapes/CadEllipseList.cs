@@ -50,8 +50,8 @@ namespace DalbeTec.Shapes
             }
         }
         /// <summary>
-        /// The shape is numbered one higher than the last shape in the list, not the highest number
-        /// overall. Numbers under 10 get a leading zero, so the names are ep01, ep02 and so on up
+        /// The shape is numbered one higher than the highest number in the list.
+        /// Numbers under 10 get a leading zero, so the names are ep01, ep02 and so on up
         /// to ep10.
         /// </summary>
         public void Add(DalbeTec.Shape.CadEllipse shape)
@@ -113,7 +113,15 @@ namespace DalbeTec.Shapes
             {
                 return 1;
             }
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            int max = 0;
+            foreach (DalbeTec.Shape.CadEllipse item in _Shapes)
+            {
+                if (item.Index > max)
+                {
+                    max = item.Index;
+                }
+            }
+            return max + 1;
         }
         public System.Collections.IEnumerator GetEnumerator()
         {
