@@ -72,8 +72,7 @@ namespace DalbeTec.Shapes
             if (this.CadShapeList != null)
                 this.CadShapeList.Add(shape);
             shape.BuddyControl = this.BuddyControl;
-            // The index comes from the last item in list order, not from a scan. For example, with
-            // indices 1, 2, 3 and 3 moved to the front, 2 is last, so the next shape also gets 3.
+            // The index is one more than the highest index currently in the list, whatever the order.
             shape.Index = GetMaxIndex();
 
             int index = shape.Index;
@@ -138,7 +137,13 @@ namespace DalbeTec.Shapes
         {
             if (_Shapes.Count < 1)
                 return 1;
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            int max = _Shapes[0].Index;
+            foreach (CadIrregularPolygon item in _Shapes)
+            {
+                if (item.Index > max)
+                    max = item.Index;
+            }
+            return max + 1;
         }
         /// <summary>
         /// 枚举接口
