@@ -88,15 +88,17 @@ namespace DalbeTec.Shapes
             _Shapes.Clear();
         }
         /// <summary>
-        /// Gets the next index after the last rectangle.
+        /// Gets the next index after the largest rectangle index.
         /// </summary>
         /// <returns></returns>
         private int GetMaxIndex()
         {
             if (_Shapes.Count < 1) return 1;
-            // The next index follows the last rectangle in list order, not the largest one, so
-            // reordering or removal can produce repeated names.
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            // The next index follows the largest index in the list, whatever the list order.
+            int max = 0;
+            foreach (CadRectangle item in _Shapes)
+                if (item.Index > max) max = item.Index;
+            return max + 1;
         }
         public System.Collections.IEnumerator GetEnumerator()
         {
