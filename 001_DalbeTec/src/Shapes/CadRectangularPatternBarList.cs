@@ -45,7 +45,7 @@ namespace DalbeTec.Shapes
                  this.CadShapeList.Add(shape);
             }
             shape.BuddyControl = this.BuddyControl;
-            // The new index is the last item's Index plus one, not the largest, so it depends on
+            // The new index is the largest item Index plus one, so it does not depend on
             // list order. For example 1,2,3 gives 4, and an empty list gives 1.
             shape.Index = GetMaxIndex();
             int index = shape.Index;
@@ -98,7 +98,12 @@ namespace DalbeTec.Shapes
         private int GetMaxIndex()
         {
             if (this._Shapes.Count < 1) { return 1; }
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            int max = _Shapes[0].Index;
+            foreach (var item in _Shapes)
+            {
+                if (item.Index > max) { max = item.Index; }
+            }
+            return max + 1;
         }
 
         public IEnumerator GetEnumerator()
