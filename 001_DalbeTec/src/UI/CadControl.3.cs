@@ -713,7 +713,7 @@ namespace DalbeTec.UI
                 // The spacing is measured from the first two grid points, so this needs at least
                 // two of them. Grid snapping is skipped when the points lie closer than twice the
                 // threshold, because then more than one point could be in range.
-                double gridDist = GetPointsDist(GridPoints[0].Shape, GridPoints[1].Shape);
+                double gridDist = GridPoints.Count < 2 ? 0 : GetPointsDist(GridPoints[0].Shape, GridPoints[1].Shape);
                 if (gridDist >= SnapThreshold * 2)
                 {
                     foreach (CadPoint pt in GridPoints)
