@@ -630,13 +630,13 @@ namespace DalbeTec.UI
                 return false;
             }
 
-            // Edges run between stored points only; the closing edge from the last point to the
-            // first is not tested.
-            for (int i = 0; i < points1.Count - 1; i++)
+            // Edges run between stored points, including the closing edge from the last point to
+            // the first.
+            for (int i = 0; i < points1.Count; i++)
             {
-                for (int j = 0; j < points2.Count - 1; j++)
+                for (int j = 0; j < points2.Count; j++)
                 {
-                    if (CadShape.LineSegmentsIntersects(points1[i], points1[i + 1], points2[j], points2[j + 1]))
+                    if (CadShape.LineSegmentsIntersects(points1[i], points1[(i + 1) % points1.Count], points2[j], points2[(j + 1) % points2.Count]))
                     {
                         shape1.IsSelected = true;
                         shape2.IsSelected = true;
@@ -750,14 +750,14 @@ namespace DalbeTec.UI
 
         /// <summary>
         /// Writes the tables and material file to a temporary folder, zips it and moves the zip
-        /// over the target; any failure is ignored apart from removing temporary files.
+        /// over the target; a failure removes temporary files and is shown to the user.
         /// </summary>
         public void Save(string filePath)
         {
             try
             {
                 // The view is switched for saving and switched back after the write; on failure it
-                // is not switched back.
+                // is switched back before the error is shown.
                 Go2FullView();
 
                 FileInfo fileInfo = new FileInfo(filePath);
@@ -813,15 +813,17 @@ namespace DalbeTec.UI
                 GoBackFromFullView();
                 ClearData(filePath);
             }
-            catch
+            catch (Exception ex)
             {
+                GoBackFromFullView();
+                MessageBox.Show("Project could not be saved: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 ClearData(filePath);
             }
         }
 
         /// <summary>
         /// Clears the current drawing before reading; a failure while reading leaves an empty
-        /// drawing and no message.
+        /// drawing and shows the error.
         /// </summary>
         public void Open(string filePath)
         {
@@ -886,8 +888,9 @@ namespace DalbeTec.UI
                 this.Invalidate();
                 IsDateLoaded = true;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Project could not be opened: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 ClearData(filePath);
             }
         }
@@ -999,6 +1002,7 @@ namespace DalbeTec.UI
                 {
                     File.Delete(materialFilePath);
                 }
+                throw;
             }
         }
 
