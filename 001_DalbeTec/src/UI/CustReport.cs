@@ -372,6 +372,7 @@ namespace DalbeTec.UI
         {
             cadControl1.Clear(false);
             GeneralDgv.DataSource = null;
+            DesingnerDgv.DataSource = null;
 
             ZedChart.GraphPane.CurveList.Clear();
             ZedChart.Refresh();
