@@ -73,8 +73,9 @@ namespace DalbeTec.UI
         {
             if (shapes == null)
             {
-                // _Shapes keeps the previous list here, so a later ApplyMaterialModified still
-                // writes to the old shapes.
+                // _Shapes forgets the previous list here, so a later ApplyMaterialModified
+                // writes to no shapes.
+                _Shapes = null;
                 propertygrid.SelectedObject = null;
             }               
             else
