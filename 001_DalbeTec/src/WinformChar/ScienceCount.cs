@@ -14,6 +14,7 @@ namespace DalbeTec.WinformChar
         {
             // Scales the magnitude into [1, 10) and counts the shifts as the exponent, e.g.
             // 0.00234 gives 2.34 and -3. Zero fails both tests and stays 0 with exponent 0.
+            if (double.IsInfinity(num)) return num.ToString();
             double numA = Math.Abs(num);
             int numB = 0;
 
@@ -49,6 +50,7 @@ namespace DalbeTec.WinformChar
         /// and 2 gives "2.0E+00".
         /// </summary>
         public static string KXJSFWithoutZ(double num, int validNum) {
+            if (double.IsInfinity(num)) return num.ToString();
             double numA = Math.Abs(num);
             int numB = 0;
 
