@@ -171,7 +171,7 @@ namespace Geometry
                 List<Cell> cgL21 = new List<Cell>();
                 for (int i = ConstantTable.GetInt(2452); i <= ConstantTable.GetInt(2460); i += ConstantTable.GetInt(2456))
                 {
-                    int count = cgList[i].Count;
+                    int count = i < cgList.Count ? cgList[i].Count : 0;
                     int total = cgList.Count;
                     if (i < total && x < count)
                     {
