@@ -103,9 +103,9 @@ namespace Geometry
                 // The last non-excluded sample stays in currentSample, and ComputeBounds reads it.
                 // Samples needs at least one non-excluded element before ComputeBounds runs.
                 this.currentSample = sample;
-                totalWeight = sample.GetWeight();
-                weightedX = totalWeight * sample.GetX();
-                weightedY = totalWeight * sample.GetY();
+                totalWeight += sample.GetWeight();
+                weightedX += sample.GetWeight() * sample.GetX();
+                weightedY += sample.GetWeight() * sample.GetY();
             }
 
             double weight = ConstantTable.GetDouble(1472);
@@ -158,7 +158,7 @@ namespace Geometry
                 {
                     // This uses position from ComputeCentroid, so the centroid must be computed
                     // first.
-                    ay = pier.GetBase() + pier.GetWeight() * MathHelper.Limit(this.position.Y - pier.GetY(), ConstantTable.GetDouble(1512));
+                    ay += pier.GetBase() + pier.GetWeight() * MathHelper.Limit(this.position.Y - pier.GetY(), ConstantTable.GetDouble(1512));
                 }
                 if (pier.IsExcluded())
                 {
