@@ -1060,13 +1060,17 @@ namespace Holders {
 		#region New Private Methods
 
 		/// <summary>
-		/// _entries is cleared first. A failure anywhere after that leaves it empty or only partly
-		/// rebuilt.
+		/// _entries is left as it is when no grid table is bound, and is cleared otherwise. A failure
+		/// anywhere after the clear leaves it empty or only partly rebuilt.
 		/// </summary>
 		private void ReadEntriesFromGrid()
 		{
 			try
 			{
+				if (GridTable == null)
+				{
+					return;
+				}
 
 				StaticHolder131.Invoke
 				(_entries);
@@ -1083,8 +1087,7 @@ namespace Holders {
 				as DataTable;
 
 				// The column collection is read before the null check below. A grid source that is
-				// not a DataTable throws here, and the outer catch returns with _entries already
-				// cleared.
+				// not a DataTable has already returned above, before _entries is cleared.
 				int columnCount = Holder061.Invoke
 				(Formatter.Invoke(table));
 
