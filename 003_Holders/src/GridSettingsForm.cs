@@ -111,8 +111,10 @@ namespace Holders
 			catch
 			{
 				this.settings = StaticHolder1262.Execute();
+				DialogResult dialogResult = SingletonHolder1172.Execute(ResourceStrings.GetString(90), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(132), (MessageBoxIcon)CodeTable.GetInt(136));
+				return;
 			}
-			// Runs on both the success and failure paths, so the dialog always closes.
+			// Runs only on the success path; on failure the dialog stays open.
 			Holder023.Execute(this, CodeTable.GetInt(112) != 0);
 		}
 
