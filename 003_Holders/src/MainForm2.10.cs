@@ -201,7 +201,10 @@ namespace Holders
                 CurrentDocument = ActiveSession.LoadDocument(profileName, sourceName, Document);
                 RefreshGrids();
             }
-            catch { }
+            catch (System.Exception e)
+            {
+                System.Windows.Forms.MessageBox.Show(e.Message, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
 
         bool HandleError(System.Exception e)
