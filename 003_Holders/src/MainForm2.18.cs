@@ -131,7 +131,10 @@ namespace Holders
                     {
                         if (this.CadView.SnapObject < ESnapObject.None)
                         {
-                            MessageBox.Show("EvvaVia kivalasztasa ilyenkor torli az aktualis betu-vonalvastagsag- es pontstilus- valasztast, azonban fogad koordinatat. Folytatja?", "EvvaVia", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                            if (MessageBox.Show("EvvaVia kivalasztasa ilyenkor torli az aktualis betu-vonalvastagsag- es pontstilus- valasztast, azonban fogad koordinatat. Folytatja?", "EvvaVia", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                            {
+                                return;
+                            }
                             // On this path the tool is left unchanged and HasChanges is not
                             // cleared.
                             this.ResetAll();
@@ -182,7 +185,10 @@ namespace Holders
                     {
                         if (this.CadView.SnapObject < ESnapObject.None)
                         {
-                            MessageBox.Show("EvvaVia kivalasztasa ilyenkor torli az aktualis betu-vonalvastagsag- es pontstilus- valasztast, azonban fogad koordinatat. Folytatja?", "EvvaVia", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                            if (MessageBox.Show("EvvaVia kivalasztasa ilyenkor torli az aktualis betu-vonalvastagsag- es pontstilus- valasztast, azonban fogad koordinatat. Folytatja?", "EvvaVia", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                            {
+                                return true;
+                            }
                             this.ResetAll();
                             // The guard path and the error path both return true.
                             return true;
