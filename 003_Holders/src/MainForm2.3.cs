@@ -61,7 +61,7 @@ namespace Holders
                     {
                         DataTable dataTable = new DataTable();
                         // Both column names come from the axis titles, so equal titles make the
-                        // second Add throw. The catch below ends the export quietly.
+                        // second Add throw. The catch below reports the error.
                         dataTable.Columns.Add(this.XAxisTitle);
                         dataTable.Columns.Add(this.YAxisTitle);
                         foreach (PointPair pointPair in this.ActiveCurve)
@@ -86,9 +86,10 @@ namespace Holders
                 // The cursor is reset on both the normal path and the failure path.
                 this.Cursor = Cursors.Default;
             }
-            catch
+            catch (Exception ex)
             {
                 this.Cursor = Cursors.Default;
+                MessageBox.Show("The data was not saved.\n" + ex.Message, "Save Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
