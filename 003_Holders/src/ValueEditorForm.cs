@@ -267,12 +267,12 @@ namespace Holders
 			{
 				for (int i = 0; i < originalValues.Count; ++i)
 				{
-					if (string.Equals(originalValues[i], currentValues[i]))
+					if (!string.Equals(originalValues[i], currentValues[i]))
 					{
 						return false;
 					}
 				}
-				return false;
+				return true;
 			}
 			catch
 			{
