@@ -113,7 +113,15 @@ namespace DalbeTec.Shapes
             {
                 return 1;
             }
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            int max = 0;
+            foreach (DalbeTec.Shape.CadRegularPolygon item in _Shapes)
+            {
+                if (item.Index > max)
+                {
+                    max = item.Index;
+                }
+            }
+            return max + 1;
         }
         public System.Collections.IEnumerator GetEnumerator()
         {
