@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Drawing.Drawing2D;
 using DalbeTec.UI;
 using DalbeTec.Data;
@@ -384,7 +385,7 @@ namespace DalbeTec.Shape
             // height. Center (10,5) with size 4 by 2 gives "8,6,4,2".
             double leftX = ctrMap.X - width / 2;
             double orgY = ctrMap.Y + height / 2;
-            item.Location = string.Format("{0},{1},{2},{3}", leftX, orgY, width, height);
+            item.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", leftX, orgY, width, height);
             item.OtherInfo = "";
 
             return item;
@@ -400,22 +401,22 @@ namespace DalbeTec.Shape
                 string locationStr = item.Location.Trim();
                 string[] locs = locationStr.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 // The saved corner is in map units and becomes the screen top-left of Shape.
-                PointF sPt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(locs[0]), Convert.ToDouble(locs[1])));
+                PointF sPt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(locs[0], CultureInfo.InvariantCulture), Convert.ToDouble(locs[1], CultureInfo.InvariantCulture)));
 
                 // Dividing by ZoomScale reverses the multiplication done in LoadMapPoints.
-                float w = Convert.ToSingle(Convert.ToDouble(locs[2]) / BuddyControl.ZoomScale);
-                float h = Convert.ToSingle(Convert.ToDouble(locs[3]) / BuddyControl.ZoomScale);
+                float w = Convert.ToSingle(Convert.ToDouble(locs[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                float h = Convert.ToSingle(Convert.ToDouble(locs[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
 
                 this.Shape = new RectangleF(sPt.X, sPt.Y, w, h);
 
                 //初始化尺寸信息
-                MapPoint ctrPt = new MapPoint(Convert.ToDouble(locs[0]) + Convert.ToDouble(locs[2])/2,
-                    Convert.ToDouble(locs[1]) - Convert.ToDouble(locs[3])/2);
+                MapPoint ctrPt = new MapPoint(Convert.ToDouble(locs[0], CultureInfo.InvariantCulture) + Convert.ToDouble(locs[2], CultureInfo.InvariantCulture)/2,
+                    Convert.ToDouble(locs[1], CultureInfo.InvariantCulture) - Convert.ToDouble(locs[3], CultureInfo.InvariantCulture)/2);
                 // Setting the sizes directly fills the kip-inch cache, so LoadMapPoints will not
                 // overwrite them from the rounded float rectangle.
                 this.SetCenterPointUnit(ctrPt);
-                this.SetWidth(Convert.ToDouble(locs[2]));
-                this.SetHeight(Convert.ToDouble(locs[3]));
+                this.SetWidth(Convert.ToDouble(locs[2], CultureInfo.InvariantCulture));
+                this.SetHeight(Convert.ToDouble(locs[3], CultureInfo.InvariantCulture));
             }
             catch
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -147,7 +148,7 @@ namespace DalbeTec.Shape
             ShapeSerialization item = base.Serialization();
             MapPoint mp = GetCenterPointUnit();
             // Saved as the map-unit center "x,y". OtherInfo stays empty.
-            item.Location = string.Format("{0},{1}",mp.X , mp.Y);
+            item.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1}",mp.X , mp.Y);
             item.OtherInfo = "";
             return item;
         }
@@ -161,11 +162,11 @@ namespace DalbeTec.Shape
             {
                 string location = item.Location.Trim();
                 string[] vs=location.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                PointF pf = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(vs[0]),Convert.ToDouble(vs[1])));
+                PointF pf = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(vs[0], CultureInfo.InvariantCulture),Convert.ToDouble(vs[1], CultureInfo.InvariantCulture)));
                 Shape = pf;
                 // Screen position and map-unit center come from the same two values, so they agree
                 // after loading.
-                SetCenterPointUnit(new MapPoint(Convert.ToDouble(vs[0]), Convert.ToDouble(vs[1])));
+                SetCenterPointUnit(new MapPoint(Convert.ToDouble(vs[0], CultureInfo.InvariantCulture), Convert.ToDouble(vs[1], CultureInfo.InvariantCulture)));
             }
             catch { }
         }

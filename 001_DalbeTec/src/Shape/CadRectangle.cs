@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using DalbeTec.Data;
 
 namespace DalbeTec.Shape
@@ -200,7 +201,7 @@ namespace DalbeTec.Shape
             MapPoint ctrMap = GetCenterPointUnit();
             double width = GetWidth();
             double height = GetHeight();
-            item.Location = string.Format("{0},{1},{2},{3}", ctrMap.X - width / 2, ctrMap.Y + height / 2, width, height);
+            item.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", ctrMap.X - width / 2, ctrMap.Y + height / 2, width, height);
             item.OtherInfo = "";
             return item;
         }
@@ -211,10 +212,10 @@ namespace DalbeTec.Shape
             try
             {
                 string[] locs = item.Location.Trim().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                double x = Convert.ToDouble(locs[0]);
-                double y = Convert.ToDouble(locs[1]);
-                double w = Convert.ToDouble(locs[2]);
-                double h = Convert.ToDouble(locs[3]);
+                double x = Convert.ToDouble(locs[0], CultureInfo.InvariantCulture);
+                double y = Convert.ToDouble(locs[1], CultureInfo.InvariantCulture);
+                double w = Convert.ToDouble(locs[2], CultureInfo.InvariantCulture);
+                double h = Convert.ToDouble(locs[3], CultureInfo.InvariantCulture);
                 PointF sPt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(x, y));
                 this.Shape = new RectangleF(sPt.X, sPt.Y, Convert.ToSingle(w / BuddyControl.ZoomScale), Convert.ToSingle(h / BuddyControl.ZoomScale));
                 this.SetCenterPointUnit(new MapPoint(x + w / 2, y - h / 2));

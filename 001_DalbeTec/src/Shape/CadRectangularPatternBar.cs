@@ -2,6 +2,7 @@ using DalbeTec.Data;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 
 namespace DalbeTec.Shape
 {
@@ -638,10 +639,10 @@ namespace DalbeTec.Shape
 			double y = center.Y + height / 2;
 			// The location is stored as the top-left corner in unit coordinates followed by width
 			// and height; Deserialization reads them back in the same order.
-			fatherResult.Location = string.Format("{0},{1},{2},{3}", x, y, width, height);
+			fatherResult.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", x, y, width, height);
 			double radius = GetBarRadius();
 			// The field order here must match the indexes read in Deserialization.
-			fatherResult.OtherInfo = string.Format("{0},{1},{2},{3},{4},{5}", Prestrain, radius, TopSideBarNum, RightSideBarNum, BottomtSideBarNum, LeftSideBarNum);
+			fatherResult.OtherInfo = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", Prestrain, radius, TopSideBarNum, RightSideBarNum, BottomtSideBarNum, LeftSideBarNum);
 			return fatherResult;
 		}
 
@@ -657,15 +658,15 @@ namespace DalbeTec.Shape
 				var locationTemp = item.Location.Trim();
 				string[] locationValue = locationTemp.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 				// The stored top-left point maps to the screen rectangle's Left and Top.
-				var point = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(locationValue[0]), Convert.ToDouble(locationValue[1])));
-				float width = Convert.ToSingle(Convert.ToDouble(locationValue[2]) / BuddyControl.ZoomScale);
-				float height = Convert.ToSingle(Convert.ToDouble(locationValue[3]) / BuddyControl.ZoomScale);
+				var point = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(locationValue[0], CultureInfo.InvariantCulture), Convert.ToDouble(locationValue[1], CultureInfo.InvariantCulture)));
+				float width = Convert.ToSingle(Convert.ToDouble(locationValue[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+				float height = Convert.ToSingle(Convert.ToDouble(locationValue[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
 				Shape = new RectangleF(point.X, point.Y, width, height);
 
 				var otherTemp = item.OtherInfo.Trim();
 				string[] otherValue = otherTemp.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-				Prestrain = Convert.ToDouble(otherValue[0]);
-				BarRadius = Convert.ToSingle(Convert.ToDouble(otherValue[1]) / BuddyControl.ZoomScale);
+				Prestrain = Convert.ToDouble(otherValue[0], CultureInfo.InvariantCulture);
+				BarRadius = Convert.ToSingle(Convert.ToDouble(otherValue[1], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
 				TopSideBarNum = Convert.ToInt32(otherValue[2]);
 				RightSideBarNum = Convert.ToInt32(otherValue[3]);
 				BottomtSideBarNum = Convert.ToInt32(otherValue[4]);
@@ -673,13 +674,13 @@ namespace DalbeTec.Shape
 
 				// The center comes from top-left plus half the size, with y going down by half the
 				// height in unit coordinates.
-				MapPoint center = new MapPoint(Convert.ToDouble(locationValue[0]) + Convert.ToDouble(locationValue[2]) / 2, Convert.ToDouble(locationValue[1]) - Convert.ToDouble(locationValue[3]) / 2);
+				MapPoint center = new MapPoint(Convert.ToDouble(locationValue[0], CultureInfo.InvariantCulture) + Convert.ToDouble(locationValue[2], CultureInfo.InvariantCulture) / 2, Convert.ToDouble(locationValue[1], CultureInfo.InvariantCulture) - Convert.ToDouble(locationValue[3], CultureInfo.InvariantCulture) / 2);
 				SetCenterPointUnit(center);
 				// The cached unit sizes are set straight from the file, so GetWidth and related
 				// methods return the saved values without recomputing them from the zoom.
-				SetWidth(Convert.ToDouble(locationValue[2]));
-				SetHeight(Convert.ToDouble(locationValue[3]));
-				SetBarRadius(Convert.ToDouble(otherValue[1]));
+				SetWidth(Convert.ToDouble(locationValue[2], CultureInfo.InvariantCulture));
+				SetHeight(Convert.ToDouble(locationValue[3], CultureInfo.InvariantCulture));
+				SetBarRadius(Convert.ToDouble(otherValue[1], CultureInfo.InvariantCulture));
 			}
 			catch
 			{

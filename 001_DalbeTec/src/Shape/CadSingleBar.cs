@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using DalbeTec.Data;
 
 namespace DalbeTec.Shape
@@ -194,12 +195,12 @@ namespace DalbeTec.Shape
         {
             ShapeSerialization item = base.Serialization();
             MapPoint point = GetCenterPointUnit();
-            item.Location = string.Format("{0},{1}", point.X, point.Y);
+            item.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1}", point.X, point.Y);
 
             double rSceen = (GetDiameter() / 2);
             // OtherInfo holds "prestrain,radius"; Deserialization reads the two values back in
             // this order.
-            item.OtherInfo = string.Format("{0},{1}", Prestrain, rSceen);
+            item.OtherInfo = string.Format(CultureInfo.InvariantCulture, "{0},{1}", Prestrain, rSceen);
             return item;
         }
 
@@ -212,19 +213,19 @@ namespace DalbeTec.Shape
                 string[] values = item.Location.Trim().Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
                 // The saved unit-space centre is turned back into screen space with the current
                 // zoom, so BuddyControl must be set before this is called.
-                PointF pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(System.Convert.ToDouble(values[0]), System.Convert.ToDouble(values[1])));
+                PointF pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(System.Convert.ToDouble(values[0], CultureInfo.InvariantCulture), System.Convert.ToDouble(values[1], CultureInfo.InvariantCulture)));
                 this.Location = pt;
 
                 string[] others = item.OtherInfo.Trim().Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
-                Prestrain = System.Convert.ToDouble(others[0]);
+                Prestrain = System.Convert.ToDouble(others[0], CultureInfo.InvariantCulture);
                 // Divides the unit radius by the zoom scale to get the screen radius; e.g. radius
                 // 0.5 at ZoomScale 0.05 gives 10 screen units.
-                Radius = System.Convert.ToSingle(System.Convert.ToDouble(others[1]) / BuddyControl.ZoomScale);
+                Radius = System.Convert.ToSingle(System.Convert.ToDouble(others[1], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
 
-                MapPoint cuPt = new MapPoint(System.Convert.ToDouble(values[0]), System.Convert.ToDouble(values[1]));
+                MapPoint cuPt = new MapPoint(System.Convert.ToDouble(values[0], CultureInfo.InvariantCulture), System.Convert.ToDouble(values[1], CultureInfo.InvariantCulture));
                 this.SetCenterPointUnit(cuPt);
                 // The saved value is a radius, so it is doubled to restore the unit diameter.
-                SetDiameter(System.Convert.ToDouble(others[1]) * 2);
+                SetDiameter(System.Convert.ToDouble(others[1], CultureInfo.InvariantCulture) * 2);
             }
             catch
             {
