@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -87,19 +88,32 @@ public class CadControlTests : IDisposable
         Assert.Equal(9, before.Select(s => s.Type).Distinct().Count());
 
         string file = Path.Combine(dir, "section.dat");
-        cad.Save(file);
-        cad.New();
-        Assert.Empty(cad.GetAllShapes());
-        cad.Open(file);
-
-        List<ShapeSerialization> after = cad.Serialization();
-        Assert.Equal(before.Select(s => s.Type), after.Select(s => s.Type));
-        for (int i = 0; i < before.Count; i++)
+        CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        // The second round is saved and opened where the decimal mark is a comma.
+        foreach (CultureInfo saving in new[] { culture, new CultureInfo("de-DE") })
         {
-            List<double> b = Numbers(before[i]), a = Numbers(after[i]);
-            Assert.Equal(b.Count, a.Count);
-            for (int j = 0; j < b.Count; j++)
-                Near(b[j], a[j]);
+            System.Threading.Thread.CurrentThread.CurrentCulture = saving;
+            try
+            {
+                cad.Save(file);
+                cad.New();
+                Assert.Empty(cad.GetAllShapes());
+                cad.Open(file);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            List<ShapeSerialization> after = cad.Serialization();
+            Assert.Equal(before.Select(s => s.Type), after.Select(s => s.Type));
+            for (int i = 0; i < before.Count; i++)
+            {
+                List<double> b = Numbers(before[i]), a = Numbers(after[i]);
+                Assert.Equal(b.Count, a.Count);
+                for (int j = 0; j < b.Count; j++)
+                    Near(b[j], a[j]);
+            }
         }
     }
 

@@ -177,6 +177,9 @@ public class OutputTests : IDisposable
         MapPoint bar = form.CadView.CadSingleBarList[0].GetCenterPointUnit();
         Near(bar.X, bars[1][0]);
         Near(bar.Y, bars[1][1]);
+
+        // A file that can't be written reaches the caller, whose catch shows the message.
+        Assert.ThrowsAny<IOException>(() => form.CadView.ExportSelectedShapes(Path.Combine(dir, "missing", "shapes.xls")));
     }
 
     static string[] Values(DataRow row)
