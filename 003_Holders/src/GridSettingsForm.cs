@@ -111,7 +111,7 @@ namespace Holders
 			catch
 			{
 				this.settings = StaticHolder1262.Execute();
-				DialogResult dialogResult = SingletonHolder1172.Execute(ResourceStrings.GetString(90), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(132), (MessageBoxIcon)CodeTable.GetInt(136));
+				SingletonHolder1172.Execute(ResourceStrings.GetString(90), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(132), (MessageBoxIcon)CodeTable.GetInt(136));
 				return;
 			}
 			// Runs only on the success path; on failure the dialog stays open.
@@ -132,13 +132,13 @@ namespace Holders
 				// limit and unreadable input each show their own message and reset the box.
 				if (length > CodeTable.GetInt(120))
 				{
-					DialogResult dialogResult = SingletonHolder1172.Execute(ResourceStrings.GetString(39), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(124), (MessageBoxIcon)CodeTable.GetInt(128));
+					SingletonHolder1172.Execute(ResourceStrings.GetString(39), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(124), (MessageBoxIcon)CodeTable.GetInt(128));
 					StaticHolder15.Invoke(this.firstLengthTextBox, ResourceStrings.GetString(85));
 				}
 			}
 			catch
 			{
-				DialogResult dialogResult2 = SingletonHolder1172.Execute(ResourceStrings.GetString(90), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(132), (MessageBoxIcon)CodeTable.GetInt(136));
+				SingletonHolder1172.Execute(ResourceStrings.GetString(90), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(132), (MessageBoxIcon)CodeTable.GetInt(136));
 				StaticHolder15.Invoke(this.firstLengthTextBox, ResourceStrings.GetString(133));
 			}
 		}
@@ -150,13 +150,13 @@ namespace Holders
 				int length = Holder028.Execute(SingletonHolder010.Invoke(Holder125.Invoke(this.secondLengthTextBox)));
 				if (length > CodeTable.GetInt(140))
 				{
-					DialogResult dialogResult = SingletonHolder1172.Execute(ResourceStrings.GetString(39), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(144), (MessageBoxIcon)CodeTable.GetInt(148));
+					SingletonHolder1172.Execute(ResourceStrings.GetString(39), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(144), (MessageBoxIcon)CodeTable.GetInt(148));
 					StaticHolder15.Invoke(this.secondLengthTextBox, ResourceStrings.GetString(85));
 				}
 			}
 			catch
 			{
-				DialogResult dialogResult2 = SingletonHolder1172.Execute(ResourceStrings.GetString(90), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(152), (MessageBoxIcon)CodeTable.GetInt(156));
+				SingletonHolder1172.Execute(ResourceStrings.GetString(90), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetInt(152), (MessageBoxIcon)CodeTable.GetInt(156));
 				StaticHolder15.Invoke(this.secondLengthTextBox, ResourceStrings.GetString(133));
 			}
 		}

@@ -29,7 +29,7 @@ namespace Holders
 						this.ExportDetail(text);
 					}
 					this.Cursor = System.Windows.Forms.Cursors.Default;
-					System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(15918), ResourceStrings.Get(15967), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk);
+					System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(15918), ResourceStrings.Get(15967), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk);
 				}
 			}
 			catch (Exception ex)
@@ -37,7 +37,7 @@ namespace Holders
 				// An exception skips the reset after the export, so the wait cursor is cleared
 				// here as well.
 				this.Cursor = System.Windows.Forms.Cursors.Default;
-				System.Windows.Forms.DialogResult dialogResult2 = System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			}
 		}
 
@@ -52,13 +52,13 @@ namespace Holders
 					this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 					this.ExportWorkbook(text);
 					this.Cursor = System.Windows.Forms.Cursors.Default;
-					System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(15918), ResourceStrings.Get(15967), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk);
+					System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(15918), ResourceStrings.Get(15967), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk);
 				}
 			}
 			catch (Exception ex)
 			{
 				this.Cursor = System.Windows.Forms.Cursors.Default;
-				System.Windows.Forms.DialogResult dialogResult2 = System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			}
 		}
 
@@ -73,44 +73,44 @@ namespace Holders
 					this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 					this.ExportToExcel(text);
 					this.Cursor = System.Windows.Forms.Cursors.Default;
-					System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(15918), ResourceStrings.Get(15967), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk);
+					System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(15918), ResourceStrings.Get(15967), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk);
 				}
 			}
 			catch (Exception ex)
 			{
 				this.Cursor = System.Windows.Forms.Cursors.Default;
-				System.Windows.Forms.DialogResult dialogResult2 = System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			}
 		}
 
 		private void ShowOptionsDialog(object sender, EventArgs e)
 		{
-			System.Windows.Forms.DialogResult dialogResult = this.exportSettings.ShowDialog();
+			this.exportSettings.ShowDialog();
 		}
 
 		private void ShowPrintDialog(object sender, EventArgs e)
 		{
-			System.Windows.Forms.DialogResult dialogResult = this.chartView.ShowDialog();
+			this.chartView.ShowDialog();
 		}
 
 		private void ShowPreviewDialog(object sender, EventArgs e)
 		{
-			System.Windows.Forms.DialogResult dialogResult = this.blockLibrary.ShowDialog();
+			this.blockLibrary.ShowDialog();
 		}
 
 		private void ShowExportDialog(object sender, EventArgs e)
 		{
-			System.Windows.Forms.DialogResult dialogResult = this.exportDialog.ShowDialog();
+			this.exportDialog.ShowDialog();
 		}
 
 		private void ShowAboutDialog(object sender, EventArgs e)
 		{
-			System.Windows.Forms.DialogResult dialogResult = this.aboutDialog.ShowDialog();
+			this.aboutDialog.ShowDialog();
 		}
 
 		private void ShowHelpDialog(object sender, EventArgs e)
 		{
-			System.Windows.Forms.DialogResult dialogResult = this.helpDialog.ShowDialog();
+			this.helpDialog.ShowDialog();
 		}
 
 		/// <summary>
@@ -130,7 +130,7 @@ namespace Holders
 			}
 			catch (Exception ex)
 			{
-				System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 				this.ResetAll();
 			}
 		}
@@ -166,14 +166,14 @@ namespace Holders
 					this.CadView.ExportSelectedShapes(text);
 					// Unlike the export handlers, the wait cursor stays up until this message box
 					// is dismissed.
-					System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(15918), ResourceStrings.Get(15967), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk);
+					System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(15918), ResourceStrings.Get(15967), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk);
 					this.Cursor = System.Windows.Forms.Cursors.Default;
 				}
 			}
 			catch (Exception ex)
 			{
 				this.Cursor = System.Windows.Forms.Cursors.Default;
-				System.Windows.Forms.DialogResult dialogResult2 = System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			}
 		}
 
@@ -248,7 +248,7 @@ namespace Holders
 			}
 			catch (Exception ex)
 			{
-				System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			}
 		}
 
@@ -260,7 +260,7 @@ namespace Holders
 				// A missing file gets its own message rather than an exception from Process.Start.
 				if (!System.IO.File.Exists(text))
 				{
-					System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(21172), ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+					System.Windows.Forms.MessageBox.Show(ResourceStrings.Get(21172), ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 				}
 				else
 				{
@@ -271,14 +271,14 @@ namespace Holders
 			}
 			catch (Exception ex)
 			{
-				System.Windows.Forms.DialogResult dialogResult2 = System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			}
 		}
 
 		private void ShowAboutForm(object sender, EventArgs e)
 		{
 			AboutForm mf = new AboutForm();
-			System.Windows.Forms.DialogResult dialogResult = mf.ShowDialog();
+			mf.ShowDialog();
 		}
 
 		private void OpenWebsite(object sender, EventArgs e)
@@ -289,7 +289,7 @@ namespace Holders
 			}
 			catch (Exception ex)
 			{
-				System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(ex.Message, ResourceStrings.Get(74), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			}
 		}
 	}

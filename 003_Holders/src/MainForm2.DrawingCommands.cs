@@ -50,7 +50,7 @@ namespace Holders
 				// On any failure the path is set to the same resource value ExportReport uses when
 				// the file is not found.
 				CurrentFilePath = ResourceStrings.GetString(5465);
-				DialogResult dialogResult = SingletonHolder1172.Run(SingletonHolder1302.Invoke(ex), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetValue(9972), (MessageBoxIcon)CodeTable.GetValue(9976));
+				SingletonHolder1172.Run(SingletonHolder1302.Invoke(ex), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetValue(9972), (MessageBoxIcon)CodeTable.GetValue(9976));
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace Holders
 			}
 			catch (Exception ex)
 			{
-				DialogResult dialogResult = SingletonHolder1172.Run(SingletonHolder1302.Invoke(ex), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetValue(10004), (MessageBoxIcon)CodeTable.GetValue(10008));
+				SingletonHolder1172.Run(SingletonHolder1302.Invoke(ex), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetValue(10004), (MessageBoxIcon)CodeTable.GetValue(10008));
 			}
 		}
 
@@ -125,7 +125,7 @@ namespace Holders
 			}
 			catch (Exception ex)
 			{
-				DialogResult dialogResult = SingletonHolder1172.Run(SingletonHolder1302.Invoke(ex), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetValue(10024), (MessageBoxIcon)CodeTable.GetValue(10028));
+				SingletonHolder1172.Run(SingletonHolder1302.Invoke(ex), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetValue(10024), (MessageBoxIcon)CodeTable.GetValue(10028));
 			}
 		}
 
@@ -286,11 +286,11 @@ namespace Holders
 				// The append mode must be set before the prompt is shown, because the prompt reads
 				// it.
 				promptState.SetAppendMode(appendMode);
-				DialogResult dialogResult = Sentinel091.Invoke(promptState);
+				Sentinel091.Invoke(promptState);
 			}
 			else
 			{
-				DialogResult dialogResult = SingletonHolder1172.Run(ResourceStrings.GetString(18383), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetValue(10064), (MessageBoxIcon)CodeTable.GetValue(10068));
+				SingletonHolder1172.Run(ResourceStrings.GetString(18383), ResourceStrings.GetString(74), (MessageBoxButtons)CodeTable.GetValue(10064), (MessageBoxIcon)CodeTable.GetValue(10068));
 			}
 		}
 
@@ -374,7 +374,7 @@ namespace Holders
 		{
 			if (!IsReadOnly)
 			{
-				DialogResult dialogResult = SingletonHolder1172.Run(ResourceStrings.GetString(16305), ResourceStrings.GetString(16290), (MessageBoxButtons)CodeTable.GetValue(10144), (MessageBoxIcon)CodeTable.GetValue(10148));
+				SingletonHolder1172.Run(ResourceStrings.GetString(16305), ResourceStrings.GetString(16290), (MessageBoxButtons)CodeTable.GetValue(10144), (MessageBoxIcon)CodeTable.GetValue(10148));
 			}
 			else
 			{

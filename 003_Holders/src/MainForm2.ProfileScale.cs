@@ -99,7 +99,7 @@ namespace Holders
             }
             catch (System.Exception e)
             {
-                System.Windows.Forms.DialogResult dr = System.Windows.Forms.MessageBox.Show(e.Message, "", System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show(e.Message, "", System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Error);
                 ResetGraph(GraphView);
             }
         }
@@ -112,7 +112,6 @@ namespace Holders
                 // maxHeight is rejected. With no active session the check is skipped entirely.
                 if (ActiveSession != null && (height <= ActiveSession.Limits.Lowest.Height || height >= ActiveSession.Limits.maxHeight))
                 {
-                    System.Windows.Forms.DialogResult dr =
                     System.Windows.Forms.MessageBox.Show("Ввод невалидных высот РВ", "", System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Warning);
                     // Returns before isEnabled and scaleFactor change, so a rejected height leaves
                     // the previous state and chart in place.
@@ -180,7 +179,7 @@ namespace Holders
             catch(System.Exception e)
             {
                 // Any failure clears the chart, so no half-built curve is left on screen.
-                System.Windows.Forms.DialogResult dr = System.Windows.Forms.MessageBox.Show(e.Message, "", System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show(e.Message, "", System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Error);
                 ResetGraph(GraphView);
             }
         }
@@ -211,7 +210,7 @@ namespace Holders
         {
             // State is reset before the message appears, and the method always returns false.
             ResetAll();
-            System.Windows.Forms.DialogResult dr = System.Windows.Forms.MessageBox.Show(e.Message, "Не существует объектов с такой командой",
+            System.Windows.Forms.MessageBox.Show(e.Message, "Не существует объектов с такой командой",
                 System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
             return false;
         }
