@@ -107,7 +107,7 @@ namespace Holders
                 // new document.
                 this.Document = this.ActiveSession.GetDocument();
                 this.Document.SetName(ResourceStrings.Get(0x40b1));
-                this.LoadProfile(SingletonHolder1112.Invoke(SingletonHolder078.Invoke((object) ((DalbeTec.UnitSystemWidthGarranix) CodeTable.GetInt(0x258c)))), SingletonHolder1112.Invoke(SingletonHolder078.Invoke((object) this.UnitSystem)));
+                this.LoadProfile(SingletonHolder1112.Invoke(SingletonHolder078.Invoke((DalbeTec.UnitSystemWidthGarranix) CodeTable.GetInt(0x258c))), SingletonHolder1112.Invoke(SingletonHolder078.Invoke(this.UnitSystem)));
                 // The same option key as in the Document setter picks a plot: the profile chart or
                 // the other graph.
                 if (Loader.InvokeStatic(Sentinel052.Invoke(this.Options), ResourceStrings.Get(0x1a5b)))
@@ -133,11 +133,11 @@ namespace Holders
                     string str = string.Empty;
                     if (this.CurrentDocument.ErrorCount != 0)
                     {
-                        str = StaticHolder91.InvokeStatic(str, (object) this.CurrentDocument.ErrorCount, ResourceStrings.Get(0x40f0));
+                        str = StaticHolder91.InvokeStatic(str, this.CurrentDocument.ErrorCount, ResourceStrings.Get(0x40f0));
                     }
                     if (this.CurrentDocument.WarningCount != 0)
                     {
-                        str = StaticHolder91.InvokeStatic(str, (object) this.CurrentDocument.WarningCount, ResourceStrings.Get(0x4103));
+                        str = StaticHolder91.InvokeStatic(str, this.CurrentDocument.WarningCount, ResourceStrings.Get(0x4103));
                     }
                     StaticHolder15.Invoke(this.statusLabel, str);
                 }

@@ -314,7 +314,7 @@ namespace Holders
             }
             finally
             {
-                System.IDisposable disposable = (object)cells as System.IDisposable;
+                System.IDisposable disposable = cells as System.IDisposable;
                 if (disposable != null)
                 {
                     Holder116.Invoke(disposable);
@@ -340,7 +340,7 @@ namespace Holders
             }
             // Converts from the current UnitSystem to a fixed unit system from the code table.
             // Here the value goes through ConvertScale, not ConvertLength.
-            UnitConverter converter = new UnitConverter(SingletonHolder078.Invoke((object)UnitSystem), SingletonHolder078.Invoke((object)(DalbeTec.UnitSystemWidthGarranix)CodeTable.GetInt(10592)));
+            UnitConverter converter = new UnitConverter(SingletonHolder078.Invoke(UnitSystem), SingletonHolder078.Invoke((DalbeTec.UnitSystemWidthGarranix)CodeTable.GetInt(10592)));
             double value = converter.ConvertScale(Holder141.InvokeStatic(SingletonHolder078.Invoke(InstanceHolder097.Invoke(InstanceHolder143.Invoke(StaticHolder81.Invoke(InstanceHolder107.Invoke(PageGrid), CodeTable.GetInt(10596)))))));
             // This path uses UpdateScaleWithinRange, while the area path calls UpdateScale
             // directly.
@@ -364,7 +364,7 @@ namespace Holders
                     SingletonHolder1172.InvokeStatic(ResourceStrings.GetString(21020), ResourceStrings.GetString(74), (System.Windows.Forms.MessageBoxButtons)CodeTable.GetInt(10616), (System.Windows.Forms.MessageBoxIcon)CodeTable.GetInt(10620));
                     return;
                 }
-                UnitConverter converter = new UnitConverter(SingletonHolder078.Invoke((object)UnitSystem), SingletonHolder078.Invoke((object)(DalbeTec.UnitSystemWidthGarranix)CodeTable.GetInt(10624)));
+                UnitConverter converter = new UnitConverter(SingletonHolder078.Invoke(UnitSystem), SingletonHolder078.Invoke((DalbeTec.UnitSystemWidthGarranix)CodeTable.GetInt(10624)));
                 // Two cells from different columns are each converted as lengths and become the
                 // two ends of one profile segment.
                 double first = converter.ConvertLength(Holder141.InvokeStatic(SingletonHolder078.Invoke(InstanceHolder097.Invoke(InstanceHolder143.Invoke(StaticHolder81.Invoke(InstanceHolder107.Invoke(PageGrid), CodeTable.GetInt(10628)))))));

@@ -158,7 +158,7 @@ namespace Holders {
 			try {
 				host = new CadHost();
 				MCShapesInput input = Sentinel105.Invoke(CadView2);
-				host.UnitSystemName = SingletonHolder078.Invoke((object)(UnitSystemWidthGarranix)CodeTable.Resolve(8780));
+				host.UnitSystemName = SingletonHolder078.Invoke((UnitSystemWidthGarranix)CodeTable.Resolve(8780));
 				host.Bars = InstanceHolder014.Call();
 				CallHolder2.Invoke(host.Bars);
 				foreach (CadBarInput bar in input.bars) {

@@ -359,17 +359,17 @@ namespace Holders
 				// integer bounds read from separate table entries.
 				if (cap <= CodeTable.GetDouble(2828) || cap > CodeTable.GetDouble(2836))
 				{
-					MessageBox.Show(string.Format(string.Concat(ResourceStrings.GetString(6609), capLabel.Text, ResourceStrings.GetString(6632)), (object)CodeTable.GetInt32(2844), (object)CodeTable.GetInt32(2848)), ResourceStrings.GetString(74), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(string.Format(string.Concat(ResourceStrings.GetString(6609), capLabel.Text, ResourceStrings.GetString(6632)), CodeTable.GetInt32(2844), CodeTable.GetInt32(2848)), ResourceStrings.GetString(74), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return false;
 				}
 				if (price <= CodeTable.GetDouble(2864) || price > CodeTable.GetDouble(2872))
 				{
-					MessageBox.Show(string.Format(string.Concat(ResourceStrings.GetString(6609), priceLabel.Text, ResourceStrings.GetString(6632)), (object)CodeTable.GetInt32(2880), (object)CodeTable.GetInt32(2884)), ResourceStrings.GetString(74), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(string.Format(string.Concat(ResourceStrings.GetString(6609), priceLabel.Text, ResourceStrings.GetString(6632)), CodeTable.GetInt32(2880), CodeTable.GetInt32(2884)), ResourceStrings.GetString(74), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return false;
 				}
 				if (rate <= CodeTable.GetDouble(2900) || rate > CodeTable.GetDouble(2908))
 				{
-					MessageBox.Show(string.Format(string.Concat(ResourceStrings.GetString(6609), rateLabel.Text, ResourceStrings.GetString(6632)), (object)CodeTable.GetInt32(2916), (object)CodeTable.GetInt32(2920)), ResourceStrings.GetString(74), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(string.Format(string.Concat(ResourceStrings.GetString(6609), rateLabel.Text, ResourceStrings.GetString(6632)), CodeTable.GetInt32(2916), CodeTable.GetInt32(2920)), ResourceStrings.GetString(74), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return false;
 				}
 				// The profile is written only after all three values pass their range checks.
