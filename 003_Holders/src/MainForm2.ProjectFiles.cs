@@ -9,6 +9,11 @@ namespace Holders {
         {
 			DataTable table = ReadTable();
 			List<string> lines = ReadLines();
+			// ReadLines gives null when the data folder is missing or the read fails; the settings
+			// then stay as they are.
+			if (lines == null) {
+				return;
+			}
 			// Each setting's meaning comes only from its position in the saved list, so this read
 			// order must match the order the list was written in. Inserting or reordering a step
 			// shifts every later value and misreads lists saved earlier.
